@@ -1,0 +1,28 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class AnimationButtonScale : MonoBehaviour
+{
+    void OnEnable()
+    {
+        RunDotween();
+    }
+
+    void Start()
+    {
+        
+    }
+
+    /// <summary>
+    /// Squashes and stretches in 0.6 s steps forever by restarting from the inner callback; nothing
+    /// here kills the chain when the object is disabled.
+    /// </summary>
+    void RunDotween()
+    {
+      transform.DOScale(new Vector2(0.98f, 1.03f), 0.6f).OnComplete(delegate {
+          transform.DOScale(new Vector2(1.02f, 0.98f), 0.6f).OnComplete(delegate {
+              RunDotween();
+          });
+      });
+    }
+}

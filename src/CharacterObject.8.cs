@@ -1,0 +1,38 @@
+using CubeSystem;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+public partial class CharacterObject : MonoBehaviour
+{
+    public string pathName = "";
+
+    private string DataAssetName = "";
+
+    #region ACTION STEAKHOUSE
+
+    void CheckTargetActionSteakhouse()
+    {
+        if (MoveTarget == Target.PAYMENT)
+        {
+            // The last entry of LstPositionMove is the final position; an empty array makes this
+            // index -1 and throws.
+            int temp = LstPositionMove[LstPositionMove.Length - 1];
+            TypeMovePos tt = GameManage.Instance.ListTypePos[0];
+            if (GameSetting.isSceneIPAD)
+            {
+                ActionRes4_Ipad(temp, tt);
+            }
+            else
+            {
+                ActionRes4_Iphone(temp, tt);
+
+            }
+            // Runs after either layout's payment action, so the step always ends once payment is
+            // reached.
+            StateCharDone();
+        }
+    }
+    #endregion
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Declares no members and has no behaviour of its own.
+/// </summary>
+public class ClearPrefData {
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+
+/// <summary>
+/// JsonUtility cannot read or write a top-level array, so arrays are wrapped in an object with an
+/// "Items" field.
+/// </summary>
+public static class JsonHelper
+{
+    public static T[] FromJson<T>(string json)
+    {
+        // The JSON must look like {"Items":[...]}, because a bare array is not read into Items.
+        Wrapper<T> wrapper = JsonUtility.FromJson<Wrapper<T>>(json);
+        return wrapper.Items;
+    }
+
+    public static string ToJson<T>(T[] array)
+    {
+        Wrapper<T> wrapper = new Wrapper<T>();
+        wrapper.Items = array;
+        return JsonUtility.ToJson(wrapper);
+    }
+
+    public static string ToJson<T>(T[] array, bool prettyPrint)
+    {
+        Wrapper<T> wrapper = new Wrapper<T>();
+        wrapper.Items = array;
+        return JsonUtility.ToJson(wrapper, prettyPrint);
+    }
+
+    [System.Serializable]
+    private class Wrapper<T>
+    {
+        public T[] Items;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Declares no members and has no behaviour of its own.
+/// </summary>
+public class RemoteImageEditor
+{
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Empty MonoBehaviour with no fields or methods.
+/// </summary>
+public class UITermsOfUseHandle : MonoBehaviour
+{
+
+}

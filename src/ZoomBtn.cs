@@ -1,0 +1,37 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class ZoomBtn : MonoBehaviour
+{
+	private Tween tween;
+
+	private void OnEnable()
+	{
+		playBtn();
+	}
+
+	public void playBtn()
+	{
+		// Grows to 1.05 and back over one second, then calls itself again to loop; unscaled time
+		// keeps it pulsing while the game is paused.
+		tween = base.gameObject.transform.DOScale(new Vector3(1.05f, 1.05f, 1f), 0.5f).SetUpdate(isIndependentUpdate: true).OnComplete(delegate
+		{
+			base.gameObject.transform.DOScale(new Vector3(1f, 1f, 1f), 0.5f).SetUpdate(isIndependentUpdate: true).OnComplete(delegate
+			{
+				playBtn();
+			});
+		});
+	}
+
+	private void OnDestroy()
+	{
+		// Only the outward tween is stored, so a kill during the shrink half leaves the loop
+		// running.
+		tween.Kill();
+	}
+
+	public void KillZoom()
+	{
+		tween.Kill();
+	}
+}
