@@ -130,7 +130,7 @@ public class AchievementControl : MonoBehaviour
         });
     }
 
-    public static void AddScoreAchiment(AchievementType typeAchi, int number)
+    public static void AddScoreAchiment(AchievementType typeAchi, int number = 1)
     {
         // Adds to the stored score; a key never written reads as 0 through GetInt.
         int score = GetScoreAchiment(typeAchi) + number;

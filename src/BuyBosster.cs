@@ -179,11 +179,11 @@ public class BuyBosster : MonoBehaviour {
             case 0:
                 // The balance is saved before the charge, presumably so the top bar's gem effect
                 // can count from the old value.
-                GameSetting.Current_Gems_Temp = GameSupport.GameConstan.GetGem();
-                if (GameSupport.GameConstan.GetGem() >= GameSetting.PriceNoFire) {
+                GameSetting.Current_Gems_Temp = GameConstan.GetGem();
+                if (GameConstan.GetGem() >= GameSetting.PriceNoFire) {
                     // Gems are taken off before the counter rises, and the check just above stops
                     // the balance going below zero.
-                    GameSupport.GameConstan.AddGem(-GameSetting.PriceNoFire);
+                    GameConstan.AddGem(-GameSetting.PriceNoFire);
                     if (TopBarMap.Instance != null)
                         TopBarMap.Instance.UpdateCoinsGemEffect();
                     GameSupport.GameData.boostNoFire += 3;
@@ -203,9 +203,9 @@ public class BuyBosster : MonoBehaviour {
                 }
                 break;
             case 1:
-                GameSetting.Current_Gems_Temp = GameSupport.GameConstan.GetGem();
-                if (GameSupport.GameConstan.GetGem() >= GameSetting.PriceSpeedCook) {
-                    GameSupport.GameConstan.AddGem(-GameSetting.PriceSpeedCook);
+                GameSetting.Current_Gems_Temp = GameConstan.GetGem();
+                if (GameConstan.GetGem() >= GameSetting.PriceSpeedCook) {
+                    GameConstan.AddGem(-GameSetting.PriceSpeedCook);
                     if (TopBarMap.Instance != null)
                         TopBarMap.Instance.UpdateCoinsGemEffect();
                     GameSupport.GameData.boostTimer += 3;
@@ -222,9 +222,9 @@ public class BuyBosster : MonoBehaviour {
                 }
                 break;
             case 2:
-                GameSetting.Current_Gems_Temp = GameSupport.GameConstan.GetGem();
-                if (GameSupport.GameConstan.GetGem() >= GameSetting.PriceDoubleCoin) {
-                    GameSupport.GameConstan.AddGem(-GameSetting.PriceDoubleCoin);
+                GameSetting.Current_Gems_Temp = GameConstan.GetGem();
+                if (GameConstan.GetGem() >= GameSetting.PriceDoubleCoin) {
+                    GameConstan.AddGem(-GameSetting.PriceDoubleCoin);
                     if (TopBarMap.Instance != null)
                         TopBarMap.Instance.UpdateCoinsGemEffect();
                     GameSupport.GameData.boostPrice += 3;
@@ -241,9 +241,9 @@ public class BuyBosster : MonoBehaviour {
                 }
                 break;
             case 3:
-                GameSetting.Current_Gems_Temp = GameSupport.GameConstan.GetGem();
-                if (GameSupport.GameConstan.GetGem() >= GameSetting.PriceSpeedCharacter) {
-                    GameSupport.GameConstan.AddGem(-GameSetting.PriceSpeedCharacter);
+                GameSetting.Current_Gems_Temp = GameConstan.GetGem();
+                if (GameConstan.GetGem() >= GameSetting.PriceSpeedCharacter) {
+                    GameConstan.AddGem(-GameSetting.PriceSpeedCharacter);
                     if (TopBarMap.Instance != null)
                         TopBarMap.Instance.UpdateCoinsGemEffect();
                     GameSupport.GameData.boostShoeSpeed += 3;
@@ -260,9 +260,9 @@ public class BuyBosster : MonoBehaviour {
                 }
                 break;
             case 4:
-                GameSetting.Current_Gems_Temp = GameSupport.GameConstan.GetGem();
-                if (GameSupport.GameConstan.GetGem() >= GameSetting.PricePartience) {
-                    GameSupport.GameConstan.AddGem(-GameSetting.PricePartience);
+                GameSetting.Current_Gems_Temp = GameConstan.GetGem();
+                if (GameConstan.GetGem() >= GameSetting.PricePartience) {
+                    GameConstan.AddGem(-GameSetting.PricePartience);
                     if (TopBarMap.Instance != null)
                         TopBarMap.Instance.UpdateCoinsGemEffect();
                     GameSupport.GameData.boostPatience += 3;
@@ -279,9 +279,9 @@ public class BuyBosster : MonoBehaviour {
                 }
                 break;
             case 5:
-                GameSetting.Current_Gems_Temp = GameSupport.GameConstan.GetGem();
-                if (GameSupport.GameConstan.GetGem() >= GameSetting.PriceBoost3) {
-                    GameSupport.GameConstan.AddGem(-GameSetting.PriceBoost3);
+                GameSetting.Current_Gems_Temp = GameConstan.GetGem();
+                if (GameConstan.GetGem() >= GameSetting.PriceBoost3) {
+                    GameConstan.AddGem(-GameSetting.PriceBoost3);
                     if (TopBarMap.Instance != null)
                         TopBarMap.Instance.UpdateCoinsGemEffect();
                     GameSupport.GameData.boostFastCook += 3;
@@ -298,9 +298,9 @@ public class BuyBosster : MonoBehaviour {
                 }
                 break;
             case 6:
-                GameSetting.Current_Gems_Temp = GameSupport.GameConstan.GetGem();
-                if (GameSupport.GameConstan.GetGem() >= GameSetting.Price3Customer) {
-                    GameSupport.GameConstan.AddGem(-GameSetting.Price3Customer);
+                GameSetting.Current_Gems_Temp = GameConstan.GetGem();
+                if (GameConstan.GetGem() >= GameSetting.Price3Customer) {
+                    GameConstan.AddGem(-GameSetting.Price3Customer);
                     if (TopBarMap.Instance != null)
                         TopBarMap.Instance.UpdateCoinsGemEffect();
                     GameSupport.GameData.boostNeedMoreCus += 3;
@@ -317,9 +317,9 @@ public class BuyBosster : MonoBehaviour {
                 }
                 break;
             case 7:
-                GameSetting.Current_Gems_Temp = GameSupport.GameConstan.GetGem();
-                if (GameSupport.GameConstan.GetGem() >= GameSetting.Price30s) {
-                    GameSupport.GameConstan.AddGem(-GameSetting.Price30s);
+                GameSetting.Current_Gems_Temp = GameConstan.GetGem();
+                if (GameConstan.GetGem() >= GameSetting.Price30s) {
+                    GameConstan.AddGem(-GameSetting.Price30s);
                     if (TopBarMap.Instance != null)
                         TopBarMap.Instance.UpdateCoinsGemEffect();
                     GameSupport.GameData.boostNeedMoreTime += 3;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using DG.Tweening.Plugins;
-using DG.Tweening.Plugins.Options;
 
 public class ChairObject : MonoBehaviour {
 
@@ -77,7 +75,7 @@ public class ChairObject : MonoBehaviour {
         
         if (!IsLock)
         {
-            if (GamePlay.Instance.IsSelectedCustomer && !GamePlay.Instance.ObjCustomerCurrentSelect.IsMoving && GamePlay.Instance.ObjCustomerCurrentSelect.TypeOrder == TypeOrder.SITTIING)
+            if (GamePlay.Instance.IsSelectedCustomer && !GamePlay.Instance.ObjCustomerCurrentSelect.IsMoving && (int)GamePlay.Instance.ObjCustomerCurrentSelect.TypeOrder == (int)TypeOrder.SITTIING)
             {
                 //Lock Chairs
                 IsLock = true;

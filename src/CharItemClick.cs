@@ -1,5 +1,4 @@
 using UnityEngine;
-using AlnoZo;
 using static GameSetting;
 
 /// <summary>
@@ -30,7 +29,7 @@ public class CharItemClick : MonoBehaviour {
     public void StartMoveCustomer(int index) {
         if (!IsLock) {
             if (Singleton<GameManage>.Instance.IsSelectedCustomer && !Singleton<GameManage>.Instance.ObjCustomerCurrentSelect.IsMoving
-                && Singleton<GameManage>.Instance.ObjCustomerCurrentSelect.TypeOrder == CustumerOrderColor.WHITE) {
+                && (int)Singleton<GameManage>.Instance.ObjCustomerCurrentSelect.TypeOrder == (int)CustumerOrderColor.WHITE) {
                 // The seat locks before the move starts so a second tap cannot seat another
                 // customer there.
                 IsLock = true;

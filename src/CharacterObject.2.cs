@@ -432,20 +432,20 @@ public partial class CharacterObject : MonoBehaviour
 	/// Only (false, false) and (true, false) change anything. Any call with right set to true
 	/// leaves both hands as they are.
 	/// </summary>
-	private void StateChangeHandAnimation(bool left, bool right)
+	private void StateChangeHandAnimation(bool left = false, bool isHandRight = false)
 	{
-		if (!left && !right)
+		if (!left && !isHandRight)
 		{
-			isHandLeft = (isHandRight = false);
+			isHandLeft = (this.isHandRight = false);
 			_handFood.TypeLeft = TypeFoodLeft.NONE;
 			_handFood.TypeRight = TypeFoodRight.NONE;
 			_handFood.HandLeft.SetActive(false);
 			_handFood.HandRight.SetActive(false);
 			checkFood1L = (checkFood2L = (checkFood3L = (checkFood4L = false)));
 		}
-		else if (!right)
+		else if (!isHandRight)
 		{
-			isHandRight = false;
+			this.isHandRight = false;
 			_handFood.TypeRight = TypeFoodRight.NONE;
 			_handFood.HandRight.SetActive(false);
 			checkFood1R = (checkFood2R = (checkFood3R = (checkFood4R = false)));
@@ -608,7 +608,7 @@ public partial class CharacterObject : MonoBehaviour
 	/// id 0 tests whether both hands are occupied; ids 1 to 4 test whether both hands have that
 	/// checkFood flag. This only ever shows FullHand and never hides it.
 	/// </summary>
-	protected void CheckFullHand(int id)
+	protected void CheckFullHand(int id = 0)
 	{
 		switch (id)
 		{
@@ -731,9 +731,9 @@ public partial class CharacterObject : MonoBehaviour
 		}
 	}
 
-	private void CheckFoodIDBBQ(bool _left, int id)
+	private void CheckFoodIDBBQ(bool isHandLeft, int id)
 	{
-		if (_left)
+		if (isHandLeft)
 		{
 			switch (id)
 			{

@@ -24,6 +24,156 @@ public partial class CharacterObject : MonoBehaviour
         }
     }
 
+    // Burger waiter at the station at the head of GameSetting's queue (index CurrentIndexTouch of
+    // ListProductObj or of the chairs, type GameSetting.ListTypePos[0]). IndexPos becomes the route
+    // table the next walk starts from: 1 payment, 2 burger pan, 3 hotdog pan, 4 soda and bin.
+    private void ActionRes1_Ipad()
+    {
+        ActionRes1();
+    }
+
+    private void ActionRes1_Iphone()
+    {
+        ActionRes1();
+    }
+
+    private void ActionRes1()
+    {
+        TypePosChar typePos = GameSetting.ListTypePos[0];
+        ProductObject product = CurrentIndexTouch < ListProductObj.Count ? ListProductObj[CurrentIndexTouch] : null;
+        switch (typePos)
+        {
+            case TypePosChar.PAYMENT:
+                IndexPos = 1;
+                if (product != null && product.TypePos == TypePosChar.PAYMENT)
+                {
+                    product.CheckClick.SetActive(false);
+                    _productObj = product;
+                    if (_productObj.ObjCustomerCurrent != null)
+                    {
+                        ServeCus(false, null, null);
+                    }
+                }
+                else if (CurrentIndexTouch < LstChairObject.Count && LstChairObject[CurrentIndexTouch].ObjCustomerCurrent != null)
+                {
+                    ServeCus(true, LstChairObject[CurrentIndexTouch], null);
+                }
+                break;
+            case TypePosChar.PANBURGER:
+                IndexPos = 2;
+                TakeOrCookRes1(product, 0);
+                break;
+            case TypePosChar.PANHOTDOG:
+                IndexPos = 3;
+                TakeOrCookRes1(product, 5);
+                break;
+            case TypePosChar.SODA:
+                IndexPos = 4;
+                product.CheckClick.SetActive(false);
+                for (int j = 0; j < product._clock.LstCoffee.Count; j++)
+                {
+                    if (product._clock.LstCoffee[j] == 0)
+                    {
+                        continue;
+                    }
+                    if (TakeFoodRes1(1))
+                    {
+                        product._clock.LstCoffee[j] = 0;
+                        if (j < product._clock.FriedFood.Length)
+                        {
+                            product._clock.FriedFood[j].SetActive(false);
+                        }
+                    }
+                    break;
+                }
+                break;
+            case TypePosChar.RECYCLEBIN:
+                IndexPos = 4;
+                product.CheckClick.SetActive(false);
+                if (isHandLeft || isHandRight)
+                {
+                    AudioManage.instance.PlaySoundTrash();
+                    _handFood.RemoveFoodLeft();
+                    _handFood.RemoveFoodRight();
+                    _handFood.HandLeft.SetActive(false);
+                    _handFood.HandRight.SetActive(false);
+                    isHandLeft = isHandRight = false;
+                    idfoodL = idfoodR = -1;
+                    ResetHandLeft();
+                    ResetHandRight();
+                    product.EffectMinusCoin();
+                    GameSetting.Current_Coins -= 3;
+                    TopBar.instance.updateProgressCoin();
+                    GameSetting.isItemRecebin = true;
+                    StateIdleAnimation();
+                }
+                break;
+        }
+    }
+
+    // A pan with cooked food gives it to a free hand; otherwise a free pan starts cooking.
+    private void TakeOrCookRes1(ProductObject pan, int idFood)
+    {
+        pan.CheckClick.SetActive(false);
+        List<ClockManage> clocks = new List<ClockManage>();
+        if (pan._controPan != null)
+        {
+            clocks.AddRange(pan._controPan.LstClock);
+        }
+        if (pan._clock != null && !clocks.Contains(pan._clock))
+        {
+            clocks.Add(pan._clock);
+        }
+        foreach (ClockManage clock in clocks)
+        {
+            if (clock.isComplete)
+            {
+                if (TakeFoodRes1(idFood))
+                {
+                    clock.GetFood();
+                }
+                return;
+            }
+        }
+        if (idFood == 0)
+        {
+            OpenPanBurger();
+        }
+        else
+        {
+            OpenPanHotdog();
+        }
+    }
+
+    private bool TakeFoodRes1(int idFood)
+    {
+        Sprite sprite = idFood == 1 ? ManageSprite.LstSprCoffee[1] : (idFood == 5 ? ManageSprite.LstSprHotdog[5] : ManageSprite.LstSprBurger[4]);
+        Vector3 scale = idFood == 1 ? Vector3.one * 0.4f : (idFood == 5 ? new Vector3(0.7f, 0.7f, 1f) : new Vector3(0.32f, 0.32f, 1f));
+        if (!isHandLeft)
+        {
+            isHandLeft = true;
+            idfoodL = idFood;
+            _handFood.HandLeft.SetActive(true);
+            _handFood.ChangeHandLeft(sprite, scale, Vector3.zero, Flip: idFood != 1);
+            CheckFoodID(true, idFood);
+        }
+        else if (!isHandRight)
+        {
+            isHandRight = true;
+            idfoodR = idFood;
+            _handFood.HandRight.SetActive(true);
+            _handFood.ChangeHandRight(sprite, scale, Vector3.zero, Flip: idFood != 1);
+            CheckFoodID(false, idFood);
+        }
+        else
+        {
+            CheckFullHand();
+            return false;
+        }
+        StateIdleAnimation();
+        return true;
+    }
+
     private void StateCharDone()
     {
         switch (GameSetting.IDRestaurant)

@@ -690,4 +690,168 @@ public partial class CharacterObject : MonoBehaviour
         return new Vector2();
     }
     #endregion Các hàm tính vị trí
+    #region ACTION STEAKHOUSE STATIONS
+    // Steakhouse waiter at the station at the head of GameManage's queue (LstItemClick
+    // [CurrentIndexTouch]): a place with a customer is served, a pan gives its cooked food or
+    // starts cooking, a drink machine gives a drink, the bin takes the food in hand. IndexPos
+    // becomes the route table the next walk starts from: 1 places, 2 meat pan, 3 chicken pan, 4
+    // drinks, 5 soup, 6 bin and the rest.
+    private void ActionRes4_Ipad(int node, TypeMovePos typePos)
+    {
+        ActionRes4(typePos);
+    }
+
+    private void ActionRes4_Iphone(int node, TypeMovePos typePos)
+    {
+        ActionRes4(typePos);
+    }
+
+    private void ActionRes4(TypeMovePos typePos)
+    {
+        ItemClick item = LstItemClick[CurrentIndexTouch];
+        _itemClick = item;
+        if (item.CheckClick)
+        {
+            item.CheckClick.SetActive(false);
+        }
+        IndexPos = GetIndexPosRes4(typePos);
+        if (item.ObjCustomerCurrent != null)
+        {
+            if (item.ObjCustomerCurrent.ProductID.Count > 0 && (isHandLeft || isHandRight))
+            {
+                ServeCusSeafood(tableSeafood: item.ObjCustomerCurrent.MoveTarget == Target.TAKEACHAIR, item);
+            }
+            return;
+        }
+        if (item._controPan != null && item._controPan.LstClock.Count > 0)
+        {
+            int idFood = CurrentIndexTouch == 12 ? 9 : 2;
+            foreach (ClockManage clock in item._controPan.LstClock)
+            {
+                if (clock.isComplete)
+                {
+                    if (TakeFoodRes4(idFood))
+                    {
+                        clock.GetFood();
+                    }
+                    return;
+                }
+            }
+            if (CurrentIndexTouch == 12)
+            {
+                SHOpenPanChicken();
+            }
+            else if (CurrentIndexTouch == 11)
+            {
+                SHOpenPanMeat();
+            }
+            else
+            {
+                foreach (ClockManage clock in item._controPan.LstClock)
+                {
+                    if (!clock.isOpenClock)
+                    {
+                        clock.gameObject.SetActive(true);
+                        break;
+                    }
+                }
+            }
+            return;
+        }
+        if (item._clock != null && item._clock.LstCoffee.Count > 0)
+        {
+            for (int j = 0; j < item._clock.LstCoffee.Count; j++)
+            {
+                if (item._clock.LstCoffee[j] == 0)
+                {
+                    continue;
+                }
+                if (TakeFoodRes4(1))
+                {
+                    item._clock.LstCoffee[j] = 0;
+                    if (j < item._clock.FriedFood.Length)
+                    {
+                        item._clock.FriedFood[j].SetActive(false);
+                    }
+                }
+                break;
+            }
+            return;
+        }
+        if (typePos == TypeMovePos.RECYCLE && (isHandLeft || isHandRight))
+        {
+            AudioManage.instance.PlaySoundTrash();
+            _handFood.RemoveFoodLeft();
+            _handFood.RemoveFoodRight();
+            _handFood.HandLeft.SetActive(false);
+            _handFood.HandRight.SetActive(false);
+            isHandLeft = isHandRight = false;
+            idfoodL = idfoodR = 0;
+            ResetHandLeft();
+            ResetHandRight();
+            item.EffectMinusCoin();
+            GameSetting.Current_Coins -= 3;
+            TopBar.instance.updateProgressCoin();
+            GameSetting.isItemRecebin = true;
+            StateIdleAnimation();
+        }
+    }
+
+    private int GetIndexPosRes4(TypeMovePos typePos)
+    {
+        switch (typePos)
+        {
+            case TypeMovePos.PAYMENT:
+            case TypeMovePos.BAR1:
+            case TypeMovePos.BAR2:
+            case TypeMovePos.CHAIR1:
+            case TypeMovePos.CHAIR2:
+            case TypeMovePos.CHAIR3:
+            case TypeMovePos.CHAIR4:
+            case TypeMovePos.TABLE1:
+            case TypeMovePos.TABLE2:
+                return 1;
+            case TypeMovePos.PAN1:
+                return 2;
+            case TypeMovePos.PAN3:
+                return 3;
+            case TypeMovePos.COFFEE:
+            case TypeMovePos.COFFEE1:
+            case TypeMovePos.COFFEE2:
+            case TypeMovePos.COFFEE3:
+            case TypeMovePos.TRAYCOFFEE:
+                return 4;
+            case TypeMovePos.SOUP:
+            case TypeMovePos.TRAYSOUP:
+                return 5;
+            default:
+                return 6;
+        }
+    }
+
+    private bool TakeFoodRes4(int idFood)
+    {
+        if (!isHandLeft)
+        {
+            isHandLeft = true;
+            idfoodL = idFood;
+            _handFood.InitFoodLeftSH(idFood, true);
+            CheckFoodIDSteakhouse(true, idFood);
+        }
+        else if (!isHandRight)
+        {
+            isHandRight = true;
+            idfoodR = idFood;
+            _handFood.InitFoodRightSH(idFood, true);
+            CheckFoodIDSteakhouse(false, idFood);
+        }
+        else
+        {
+            CheckFullHand();
+            return false;
+        }
+        StateIdleAnimation();
+        return true;
+    }
+    #endregion
 }

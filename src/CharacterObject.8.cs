@@ -1,4 +1,3 @@
-using CubeSystem;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -6,9 +5,6 @@ using Random = UnityEngine.Random;
 
 public partial class CharacterObject : MonoBehaviour
 {
-    public string pathName = "";
-
-    private string DataAssetName = "";
 
     #region ACTION STEAKHOUSE
 

@@ -3,7 +3,6 @@ using DG.Tweening;
 using UnityEngine;
 using GameSupport;
 using Spine.Unity;
-using ExtensionTransform;
 using UnityEngine.UI;
 
 public partial class CharacterObject : MonoBehaviour
@@ -536,14 +535,14 @@ public partial class CharacterObject : MonoBehaviour
     /// Each matched dish removes one wanted product, adds its price, adds 15 seconds to the
     /// customer's timer and counts a served dish.
     /// </summary>
-    private void ServeCusSeafood(bool isChair, ItemClick _itemClick1, ItemClick _itemClick2)
+    private void ServeCusSeafood(bool tableSeafood, ItemClick _itemClick1, ItemClick _itemClick2 = null)
     {
         _itemClick = _itemClick1;
         for (int i = 0; i < _itemClick.ObjCustomerCurrent.ProductID.Count; i++)
         {
             if (_itemClick.ObjCustomerCurrent.ProductID[i] == idfoodL)
             {
-                TopBar.instance.UpdateClockCombo(_itemClick.ObjCustomerCurrent.gameObject, isChair);
+                TopBar.instance.UpdateClockCombo(_itemClick.ObjCustomerCurrent.gameObject, tableSeafood);
                 isServe = true;
                 GameSetting.Current_Dishes++;
                 TopBar.instance.updateProgressGem();
@@ -635,7 +634,7 @@ public partial class CharacterObject : MonoBehaviour
                     // The recursive call tries the remaining hand on the same customer. The loop
                     // must break afterwards, because ProductID has shrunk and i no longer points
                     // at the right entry.
-                    ServeCusSeafood(isChair, _itemClick1, _itemClick2);
+                    ServeCusSeafood(tableSeafood, _itemClick1, _itemClick2);
                     _itemClick.ObjCustomerCurrent.CusHappy();
                     break;
                 }
@@ -668,7 +667,7 @@ public partial class CharacterObject : MonoBehaviour
             }
             else if (_itemClick.ObjCustomerCurrent.ProductID[i] == idfoodR)
             {
-                TopBar.instance.UpdateClockCombo(_itemClick.ObjCustomerCurrent.gameObject, isChair);
+                TopBar.instance.UpdateClockCombo(_itemClick.ObjCustomerCurrent.gameObject, tableSeafood);
                 isServe = true;
                 GameSetting.Current_Dishes++;
                 TopBar.instance.updateProgressGem();
@@ -701,7 +700,7 @@ public partial class CharacterObject : MonoBehaviour
 
                 if (_itemClick.ObjCustomerCurrent.ProductID.Count > 0)
                 {
-                    ServeCusSeafood(isChair, _itemClick, null);
+                    ServeCusSeafood(tableSeafood, _itemClick, null);
                     _itemClick.ObjCustomerCurrent.CusHappy();
                     break;
                 }

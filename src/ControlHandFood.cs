@@ -63,9 +63,9 @@ public class ControlHandFood : MonoBehaviour
     /// Shows a caller-supplied sprite in the left hand. The caller owns the scale and position
     /// values. Nothing under LstFoodLeft is cleared here.
     /// </summary>
-    public void ChangeHandLeft(Sprite Sprimg, Vector3 scale, Vector3 pos, bool OpenDish)
+    public void ChangeHandLeft(Sprite Sprimg, Vector3 scale, Vector3 pos, bool Flip = false)
     {
-        DishLeft.SetActive(OpenDish);
+        DishLeft.SetActive(Flip);
         _handEffectLeft.OnPlayEffect();
         HandLeft.SetActive(true);
         FoodLeft.gameObject.SetActive(true);
@@ -77,9 +77,9 @@ public class ControlHandFood : MonoBehaviour
         FoodLeft.transform.localPosition = pos;
     }
 
-    public void ChangeHandRight(Sprite Sprimg, Vector3 scale, Vector3 pos, bool OpenDish)
+    public void ChangeHandRight(Sprite Sprimg, Vector3 scale, Vector3 pos, bool Flip = false)
     {
-        DishRight.SetActive(OpenDish);
+        DishRight.SetActive(Flip);
         _handEffectRight.OnPlayEffect();
         HandRight.SetActive(true);
         FoodRight.gameObject.SetActive(true);
@@ -100,7 +100,7 @@ public class ControlHandFood : MonoBehaviour
     /// Seafood menu, left hand. IDs 1, 8 and 9 are drawn as sprites and 2 to 7 as prefabs. Any
     /// other ID leaves the hand shown but empty.
     /// </summary>
-    public void InitFoodLeft(int ID, bool OpenDish)
+    public void InitFoodLeft(int ID, bool OpenDish = true)
     {
         _handEffectLeft.OnPlayEffect();
         HandLeft.SetActive(true);
@@ -174,7 +174,7 @@ public class ControlHandFood : MonoBehaviour
     /// Mirror of InitFoodLeft for the right hand. Keep the IDs, names, scales and offsets matched
     /// between the two.
     /// </summary>
-    public void InitFoodRight(int ID, bool OpenDish)
+    public void InitFoodRight(int ID, bool OpenDish = true)
     {
         _handEffectRight.OnPlayEffect();
         HandRight.SetActive(true);
@@ -534,12 +534,12 @@ public class ControlHandFood : MonoBehaviour
     /// BBQ menu, left hand. Sprites and prefabs come from ManageSprite instead of GameSetting's
     /// bundles. IDs 1, 9 and 10 are sprites and 2 to 8 are prefabs.
     /// </summary>
-    public void InitFoodLeftBBQ(int ID, bool OpenDish)
+    public void InitFoodLeftBBQ(int ID, bool OpenDish = true, bool playAnimation = true)
     {
         posBBQ = Vector2.zero;
         _scaleFoodBBQ = 1;
         HandLeft.SetActive(true);
-        _handEffectLeft.OnPlayEffect();
+        if (playAnimation) _handEffectLeft.OnPlayEffect();
         DishLeft.SetActive(OpenDish);
 
         for (int i = 0; i < LstFoodLeft.childCount; i++)
@@ -565,34 +565,34 @@ public class ControlHandFood : MonoBehaviour
                 // IDs 2 to 8 map to LstFoodPrefab index ID - 2, so that list needs at least seven
                 // entries.
                 go = ManageSprite.LstFoodPrefab[0];
-                _scaleFood = 1.2f;
-                pos = new Vector2(0, 3);
+                _scaleFoodBBQ = 1.2f;
+                posBBQ = new Vector2(0, 3);
                 break;
             case 3:
                 go = ManageSprite.LstFoodPrefab[1];
-                _scaleFood = 1.2f;
+                _scaleFoodBBQ = 1.2f;
                 break;
             case 4:
                 go = ManageSprite.LstFoodPrefab[2];
-                _scaleFood = 1.2f;
-                pos = new Vector2(3.1f, 3.9f);
+                _scaleFoodBBQ = 1.2f;
+                posBBQ = new Vector2(3.1f, 3.9f);
                 break;
             case 5:
                 go = ManageSprite.LstFoodPrefab[3];
-                _scaleFood = 1.2f;
-                pos = new Vector2(3.9f, 2.5f);
+                _scaleFoodBBQ = 1.2f;
+                posBBQ = new Vector2(3.9f, 2.5f);
                 break;
             case 6:
                 go = ManageSprite.LstFoodPrefab[4];
-                pos = new Vector2(1.1f, 2.5f);
+                posBBQ = new Vector2(1.1f, 2.5f);
                 break;
             case 7:
                 go = ManageSprite.LstFoodPrefab[5];
-                pos = new Vector2(3.6f, 3);
+                posBBQ = new Vector2(3.6f, 3);
                 break;
             case 8:
                 go = ManageSprite.LstFoodPrefab[6];
-                pos = new Vector2(3.6f, 2.4f);
+                posBBQ = new Vector2(3.6f, 2.4f);
                 break;
 
             case 9:
@@ -624,12 +624,12 @@ public class ControlHandFood : MonoBehaviour
     /// Mirror of InitFoodLeftBBQ for the right hand. Keep the ID-to-index mapping the same on both
     /// sides.
     /// </summary>
-    public void InitFoodRightBBQ(int ID, bool OpenDish)
+    public void InitFoodRightBBQ(int ID, bool OpenDish = true, bool playAnimation = true)
     {
         posBBQ = Vector3.zero;
         _scaleFoodBBQ = 1;
         HandRight.SetActive(true);
-        _handEffectRight.OnPlayEffect();
+        if (playAnimation) _handEffectRight.OnPlayEffect();
         DishRight.SetActive(OpenDish);
         for (int i = 0; i < LstFoodRight.childCount; i++)
         {
@@ -650,34 +650,34 @@ public class ControlHandFood : MonoBehaviour
                 break;
             case 2:
                 go = ManageSprite.LstFoodPrefab[0];
-                _scaleFood = 1.2f;
-                pos = new Vector2(0, 3);
+                _scaleFoodBBQ = 1.2f;
+                posBBQ = new Vector2(0, 3);
                 break;
             case 3:
                 go = ManageSprite.LstFoodPrefab[1];
-                _scaleFood = 1.2f;
+                _scaleFoodBBQ = 1.2f;
                 break;
             case 4:
                 go = ManageSprite.LstFoodPrefab[2];
-                _scaleFood = 1.2f;
-                pos = new Vector2(3.1f, 3.9f);
+                _scaleFoodBBQ = 1.2f;
+                posBBQ = new Vector2(3.1f, 3.9f);
                 break;
             case 5:
                 go = ManageSprite.LstFoodPrefab[3];
-                _scaleFood = 1.2f;
-                pos = new Vector2(3.9f, 2.5f);
+                _scaleFoodBBQ = 1.2f;
+                posBBQ = new Vector2(3.9f, 2.5f);
                 break;
             case 6:
                 go = ManageSprite.LstFoodPrefab[4];
-                pos = new Vector2(1.1f, 2.5f);
+                posBBQ = new Vector2(1.1f, 2.5f);
                 break;
             case 7:
                 go = ManageSprite.LstFoodPrefab[5];
-                pos = new Vector2(3.6f, 3);
+                posBBQ = new Vector2(3.6f, 3);
                 break;
             case 8:
                 go = ManageSprite.LstFoodPrefab[6];
-                pos = new Vector2(3.6f, 2.4f);
+                posBBQ = new Vector2(3.6f, 2.4f);
                 break;
 
             case 9:

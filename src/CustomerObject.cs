@@ -1,5 +1,4 @@
 using System.Linq;
-using DataBase;
 using Mono.Data.Sqlite;
 using Spine.Unity;
 using System.Collections;
@@ -653,7 +652,7 @@ public class CustomerObject : MonoBehaviour
     /// next CheckDirection replays "walk" even if the facing is unchanged. The parameter hides the
     /// StateMove field of the same name.
     /// </summary>
-    public void AnimationPlay(string AnimName, bool loop, float speed, bool StateMove)
+    public void AnimationPlay(string AnimName, bool loop, float speed = 1f, bool StateMove = false)
     {
         ObjSkeleton.loop = loop;
         ObjSkeleton.state.SetAnimation(0, AnimName, loop).TimeScale = speed;

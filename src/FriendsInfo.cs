@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Facebook.Unity;
-using Facebook.MiniJSON;
 using System.Collections.Generic;
 using System;
 

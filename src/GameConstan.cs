@@ -599,19 +599,19 @@ public class GameConstan
         }
     }
 
-    public static void AddGem(int number, bool refresh = true)
+    public static void AddGem(int number, bool isPlus = true)
     {
         int total = GetGem();
         int tmp = total + number; 
         UserDataUtils.SetInt("PlayerGems1", tmp);
         MyFirebaseTracking.SetUserProperties("PlayerGems1", GetGem()+"");
         OnUpdateCoinGemUpgrade();
-        // Runs before the refresh check, so it happens even when refresh is false.
+        // Runs before the isPlus check, so it happens even when isPlus is false.
         if (UICupcakeBtnHandle.Instance)
         {
             UICupcakeBtnHandle.Instance.checkUpgradeCupcake();
         }
-        if (!refresh) return;
+        if (!isPlus) return;
         if (TopBarMap.Instance)
         {
             TopBarMap.Instance.updateCoinGem();
@@ -641,7 +641,7 @@ public class GameConstan
         }
     }
 
-    public static void AddHeart(int number)
+    public static void AddHeart(int number = 1)
     {
         maxHeart = 5;
         int total = GetHeart();

@@ -4,6 +4,8 @@
 /// </summary>
 public class GameSetting : UnityEngine.MonoBehaviour
 {
+	public enum SceneLoading { InSideMap = GameConstan.id_scene_map }
+
 	public static string SERVER_API_BASE_URL = "https://game-api.example";
 
 	public static string DB_URL = "https://downloads.example/DataCSC_140.db";

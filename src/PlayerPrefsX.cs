@@ -46,7 +46,7 @@ public class PlayerPrefsX
         return Convert.ToInt64(PlayerPrefs.GetString(name, defaultValue.ToString()));
     }
 
-    public static int GetInt(string name, int defaultValue)
+    public static int GetInt(string name, int defaultValue = 0)
     {
         if (PlayerPrefs.HasKey(name))
         {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using OneSignalPush;
 
 /// <summary>
 /// Sets up OneSignal once on Start and exposes the last started instance through Instance.

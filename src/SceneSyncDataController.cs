@@ -1,6 +1,4 @@
-using ExternalModules.Reporting;
 using ExternalModules.ServerAPI;
-using MEC;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

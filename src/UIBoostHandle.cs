@@ -1,5 +1,4 @@
 using GameSupport;
-using MiniPopup;
 using UnityEngine;
 using UnityEngine.UI;
 

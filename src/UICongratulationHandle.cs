@@ -1,5 +1,4 @@
 using Mono.Data.Sqlite;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Data;

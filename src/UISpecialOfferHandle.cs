@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Supyrb;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

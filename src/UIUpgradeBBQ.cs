@@ -1,11 +1,9 @@
 using DG.Tweening;
 using Facebook.Unity;
 using UnityEngine;
-using UnityEngine.Rendering;
 using UnityEngine.UI;
 using ExternalModules.UpLTV;
 using System.Collections;
-using TMPro;
 
 /// <summary>
 /// Upgrade screen for the barbecue venue: recommends and scrolls to the next affordable upgrade,

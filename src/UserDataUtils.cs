@@ -79,6 +79,16 @@ public static class UserDataUtils
         AddKeyToList(key, DATA_TYPE.STRING);
     }
 
+    public static bool ContainsKey(string key)
+    {
+        return PlayerPrefs.HasKey(key);
+    }
+
+    public static string GetString(string key, string defaultValue = "")
+    {
+        return PlayerPrefs.GetString(key, defaultValue);
+    }
+
     /// <summary>
     /// The removal is passed to the sync task as well as dropped from the key list.
     /// </summary>

@@ -2,7 +2,6 @@ using System;
 using DG.Tweening;
 using ExternalModules.UpLTV;
 using GameSupport;
-using Singleton;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,0 +1,209 @@
+// The start: the short program that does the Unity player's part for the game's scripts
+// (settings, the scene table, the frame loop and the typed commands of the README).
+using System;
+using System.Collections;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class GameHost
+{
+	public const float FrameTime = 1f / 60f;
+
+	// Build index -> the root components Unity would load for that scene ("-" before a name: the root starts inactive).
+	public static readonly string[][] Scenes =
+	{
+		/* 0 boot */ new[] { "AudioManage", "NotificationCenter", "Map", "GameInitSetting", "LoadData", "UserDataSyncBehavior", "SyncDataServer", "FbInit", "AppflyerInit", "PushNotiCtl", "FirebaseCloudMessageUtils", "ProcessLoading", "LoadingScene" },
+		/* 1 menu */ new[] { "MenuController", "UILoadingHandle", "SetData", "-PolycyControl", "-CheckNewVersion", "-ThanksUpdate", "-ProcessLoading" },
+		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading" },
+		/* 3 burger */ new[] { "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "-ProcessLoading" },
+		/* 4 BBQ */ new[] { "UIGamePlayHandle", "GameManage", "BBQResources", "TopBar", "-ProcessLoading" },
+		/* 5 seafood */ new[] { "UIGamePlayHandle", "GameManage", "LoadItemSeafood", "TopBar", "-ProcessLoading" },
+		/* 6 steakhouse */ new[] { "UIGamePlayHandle", "GameManage", "ManageItem", "TopBar", "-ProcessLoading" },
+		/* 7-10 the iPad layouts of 3-6 */ null, null, null, null,
+		/* 11 data-sync choice */ new[] { "SceneSyncDataController", "-ProcessLoading" },
+		/* 12 world map */ new[] { "UIMapHandle", "ResoureMapHandle", "WorldmapControll", "UnlockController", "-OpenMap", "TopBarMap", "-DailyBonus", "DownloadBundleRes", "-ShopController", "-ProcessLoading" },
+	};
+
+	static Assembly game = typeof(GameConstan).Assembly;
+
+	// Settings from environment variables, with defaults (README lists them).
+	public static void Configure()
+	{
+		string baseDir = AppContext.BaseDirectory;
+		Application.persistentDataPath = Setting("GAME_DATA_DIR", Path.Combine(baseDir, "data"));
+		Directory.CreateDirectory(Application.persistentDataPath);
+		Application.streamingAssetsPath = Path.Combine(baseDir, "StreamingAssets");
+		Application.dataPath = baseDir;
+		Application.version = Setting("GAME_VERSION", "1.0");
+		SystemInfo.deviceUniqueIdentifier = Setting("GAME_DEVICE_ID", "test-device");
+		EngineLoop.ServerUrl = Setting("GAME_SERVER_URL", "http://127.0.0.1:5080");
+		string[] screen = Setting("GAME_SCREEN", "1080x1920").Split('x');
+		Screen.width = int.Parse(screen[0]);
+		Screen.height = int.Parse(screen[1]);
+		Application.internetReachability = Setting("GAME_ONLINE", "1") == "1" ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
+	}
+
+	static string Setting(string name, string value)
+	{
+		string set = Environment.GetEnvironmentVariable(name);
+		return string.IsNullOrEmpty(set) ? value : set;
+	}
+
+	// Loads scene 0 and runs its first frame.
+	public static void Start()
+	{
+		EngineLoop.Reset();
+		Configure();
+		EngineLoop.SceneBuilder = BuildScene;
+		SceneManager.LoadScene(0);
+		EngineLoop.Frame(FrameTime);
+	}
+
+	static void BuildScene(int index)
+	{
+		string[] roots = Scenes[index >= 7 && index <= 10 ? index - 4 : index];
+		Type[] types = roots.Select(name => FindType(name.TrimStart('-'))).ToArray();
+		GameObject[] objects = EngineLoop.BuildScene(types, roots.Select(name => !name.StartsWith("-")).ToArray());
+	}
+
+	static Type FindType(string name)
+	{
+		Type type = game.GetType(name) ?? typeof(EngineLoop).Assembly.GetType(name);
+		if (type == null)
+		{
+			throw new ArgumentException("no such class: " + name);
+		}
+		return type;
+	}
+
+	public static void Wait(float seconds)
+	{
+		for (float t = 0; t < seconds - FrameTime / 2; t += FrameTime)
+		{
+			EngineLoop.Frame(FrameTime);
+		}
+	}
+
+	// Runs one typed command; false once the game should stop.
+	public static bool Run(string line)
+	{
+		line = line.Trim();
+		if (line.Length == 0 || line.StartsWith("#"))
+		{
+			return true;
+		}
+		string[] words = line.Split(new[] { ' ' }, 2);
+		string rest = words.Length > 1 ? words[1].Trim() : "";
+		switch (words[0])
+		{
+			case "wait":
+				Wait(float.Parse(rest, CultureInfo.InvariantCulture));
+				break;
+			case "click":
+				Click(rest);
+				break;
+			case "get":
+				Console.WriteLine(rest + " = " + Show(Get(rest)));
+				break;
+			case "prefs":
+				Console.WriteLine(rest + " = " + PlayerPrefs.GetString(rest, PlayerPrefs.HasKey(rest) ? PlayerPrefs.GetInt(rest, 0).ToString() : "(none)"));
+				break;
+			case "press":
+				Console.WriteLine(PaperPlaneTools.Alert.Press(rest) ? "pressed " + rest : "no dialog has a button " + rest);
+				break;
+			case "push":
+				OneSignal.DeliverPush(rest);
+				break;
+			case "pause":
+				EngineLoop.SendApplicationPause(rest == "true");
+				break;
+			case "scene":
+				Console.WriteLine("scene " + SceneManager.GetActiveScene().buildIndex + ": " + string.Join(", ", AllObjects(typeof(MonoBehaviour)).Where(c => c.transform.parent == null).Select(c => c.GetType().Name + (c.gameObject.activeSelf ? "" : " (inactive)"))));
+				break;
+			case "quit":
+				return false;
+			default:
+				Console.WriteLine("unknown command: " + line);
+				break;
+		}
+		return !EngineLoop.QuitRequested;
+	}
+
+	static Component[] AllObjects(Type type)
+	{
+		return Resources.FindObjectsOfTypeAll(type).OfType<Component>().Where(c => c).OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).ToArray();
+	}
+
+	// "Class.member": the live object of that class (an active one first), or the class itself for a static member.
+	static object Target(string name, out string member, out Type type)
+	{
+		int dot = name.IndexOf('.');
+		type = FindType(name.Substring(0, dot));
+		member = name.Substring(dot + 1);
+		return typeof(Component).IsAssignableFrom(type) ? AllObjects(type).FirstOrDefault() : null;
+	}
+
+	const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+	static void Click(string text)
+	{
+		string[] words = text.Split(' ');
+		object target = Target(words[0], out string name, out Type type);
+		string[] args = words.Skip(1).ToArray();
+		MethodInfo method = type.GetMethods(Members).First(m => m.Name == name && m.GetParameters().Length == args.Length);
+		object[] values = method.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
+		object result = method.Invoke(method.IsStatic ? null : target, values);
+		if (result is IEnumerator routine)
+		{
+			((MonoBehaviour)target).StartCoroutine(routine);
+		}
+	}
+
+	static object Convert(string text, Type type)
+	{
+		if (type.IsEnum)
+		{
+			return Enum.Parse(type, text);
+		}
+		return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+	}
+
+	public static object Get(string path)
+	{
+		string[] names = path.Split('.');
+		object value = Target(names[0] + "." + names[1], out string name, out Type type);
+		for (int i = 1; i < names.Length; i++)
+		{
+			if (i > 1)
+			{
+				type = value.GetType();
+			}
+			FieldInfo field = type.GetField(names[i], Members);
+			value = field != null ? field.GetValue(field.IsStatic ? null : value) : type.GetProperty(names[i], Members).GetValue(value);
+		}
+		return value;
+	}
+
+	static string Show(object value)
+	{
+		switch (value)
+		{
+			case null:
+				return "null";
+			case UnityEngine.UI.Text text:
+				return text.text;
+			case GameObject gameObject:
+				return gameObject.name + (gameObject.activeInHierarchy ? " (active)" : " (inactive)");
+			case string s:
+				return s;
+			case IEnumerable list:
+				return "[" + string.Join(", ", list.Cast<object>().Select(Show)) + "]";
+			default:
+				return System.Convert.ToString(value, CultureInfo.InvariantCulture);
+		}
+	}
+}

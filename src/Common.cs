@@ -1,0 +1,330 @@
+/// <summary>
+/// Global tuning figures. Prices and cook, burn and walk times start at 0 and are copied in from
+/// the database and PlayerPrefs (LoadData, InfoUpgrade, WorldmapControll) before a level runs.
+/// </summary>
+public static class Common
+{
+	#region Prices
+
+	public static int BBQBeer_Price;
+	public static int BBQChesse_Price;
+	public static int BBQChili_Price;
+	public static int BBQCorn_Price;
+	public static int BBQCucumer_Price;
+	public static int BBQLemon_Price;
+	public static int BBQMeat_Price;
+	public static int BBQShirmp_Price;
+	public static int BBQSoup_Price;
+	public static int BBQSuppose_Price;
+	public static int Bap_Price;
+	public static int Bittet_Price;
+	public static int Bittet_Sauce_Price;
+	public static int BunBurgerPrice;
+	public static int BunHotdogPrice;
+	public static int CocaPrice;
+	public static int CoffeePrice;
+	public static int CupcakePrice;
+	public static int Duiga_Ketchup_Price;
+	public static int Duiga_Price;
+	public static int FishPrice;
+	public static int Fish_SaucePrice;
+	public static int Fish_VegiePrice;
+	public static int HotdogPrice;
+	public static int Khoaitay_Price;
+	public static int LectucePrice;
+	public static int LobsterPrice;
+	public static int Lobster_LemonPrice;
+	public static int Lobster_SaladPrice;
+	public static int MangTay_Price;
+	public static int MeatPrice;
+	public static int PizzaPrice;
+	public static int PotatoPrice;
+	public static int RauDG_Price;
+	public static int SHKem_Price;
+	public static int SHSoup_Price;
+	public static int S_CheesePrice;
+	public static int S_SnackPrice;
+	public static int SnackPrice;
+	public static int SoupPrice;
+	public static int TomatoPrice;
+	public static int TuongPrice;
+	public static int Votka_Price;
+
+	#endregion
+
+	#region Cook, burn and walk times (seconds)
+
+	public static float BBQTimeBurntMeat;
+	public static float BBQTimeBurntShirmp;
+	public static float BBQTimeCookBeer;
+	public static float BBQTimeCookMeat;
+	public static float BBQTimeCookShirmp;
+	public static float BBQTimeCookSoup;
+	public static float TimeBurntBittet;
+	public static float TimeBurntBurger;
+	public static float TimeBurntDuiga;
+	public static float TimeBurntFish;
+	public static float TimeBurntHotdog;
+	public static float TimeBurntLobster;
+	public static float TimeCookBittet;
+	public static float TimeCookBurger;
+	public static float TimeCookCoca;
+	public static float TimeCookCoffee;
+	public static float TimeCookDuiga;
+	public static float TimeCookFish;
+	public static float TimeCookHotdog;
+	public static float TimeCookLobster;
+	public static float TimeCookPotato;
+	public static float TimeCookSoup;
+	public static float TimeCookSoupSH;
+	public static float TimeCookVotka;
+	public static float TimeRunChar;
+	public static float TimeWalkChar;
+	public static float TimeWalkCus;
+
+	#endregion
+
+	#region Spin wheel
+
+	// SpinPack1..8: weight of each slice in percent; SpinRewardPack1..8: what it gives (pack 8 is
+	// minutes of unlimited hearts); SpinWheelCoins: the price of a spin.
+	public static int SpinPack1;
+	public static int SpinPack2;
+	public static int SpinPack3;
+	public static int SpinPack4;
+	public static int SpinPack5;
+	public static int SpinPack6;
+	public static int SpinPack7;
+	public static int SpinPack8;
+	public static int SpinRewardPack1;
+	public static int SpinRewardPack2;
+	public static int SpinRewardPack3;
+	public static int SpinRewardPack4;
+	public static int SpinRewardPack5;
+	public static int SpinRewardPack6;
+	public static int SpinRewardPack7;
+	public static int SpinRewardPack8;
+	public static int SpinWheelCoins;
+
+	#endregion
+
+	#region Map grid
+
+	// Map lays out sizeMapX * sizeMapY walk nodes, row by row, from (posX, posY) in steps of
+	// sizeWidth and sizeHeight canvas units.
+	public static int sizeMapX = 32;
+	public static int sizeMapY = 18;
+	public static float sizeWidth = 40f;
+	public static float sizeHeight = 40f;
+	public static float posX = -620f;
+	public static float posY = -340f;
+
+	#endregion
+
+	#region Walking routes
+
+	// Per restaurant and layout (IPAD_/plain: burger, BBQIPAD_/BBQ_: BBQ, IPADS/S: seafood,
+	// IPAD_SH/SH: steakhouse): [route][step] = index of a node of Map.LstNodePostion. Empty here;
+	// the routes are level design data.
+	public static int[][] BBQIPAD_LstCharWaitToPoint = new int[0][];
+	public static int[][] BBQIPAD_LstFood1ToPoint = new int[0][];
+	public static int[][] BBQIPAD_LstPaymentToPoint = new int[0][];
+	public static int[][] BBQIPAD_LstPositionStart = new int[0][];
+	public static int[][] BBQIPAD_LstTable1ToPoint = new int[0][];
+	public static int[][] BBQIPAD_LstTable2ToPoint = new int[0][];
+	public static int[][] BBQIPAD_LstTypeCus0TakeABar = new int[0][];
+	public static int[][] BBQIPAD_LstTypeCus0TakeAChair = new int[0][];
+	public static int[][] BBQIPAD_LstTypeCusTakeExit = new int[0][];
+	public static int[][] BBQ_LstCharWaitToPoint = new int[0][];
+	public static int[][] BBQ_LstFood1ToPoint = new int[0][];
+	public static int[][] BBQ_LstFood2ToPoint = new int[0][];
+	public static int[][] BBQ_LstPaymentToPoint = new int[0][];
+	public static int[][] BBQ_LstPositionStart = new int[0][];
+	public static int[][] BBQ_LstTable1ToPoint = new int[0][];
+	public static int[][] BBQ_LstTable2ToPoint = new int[0][];
+	public static int[][] BBQ_LstTypeCus0TakeABar = new int[0][];
+	public static int[][] BBQ_LstTypeCus0TakeAChair = new int[0][];
+	public static int[][] BBQ_LstTypeCusTakeExit = new int[0][];
+	public static int[][] IPADSLstCharWaitToPoint = new int[0][];
+	public static int[][] IPADSLstFood1ToPoint = new int[0][];
+	public static int[][] IPADSLstFood2ToPoint = new int[0][];
+	public static int[][] IPADSLstFood3ToPoint = new int[0][];
+	public static int[][] IPADSLstFood4ToPoint = new int[0][];
+	public static int[][] IPADSLstFood5ToPoint = new int[0][];
+	public static int[][] IPADSLstPaymentToPoint = new int[0][];
+	public static int[][] IPADSLstTypeCus0TakeABar = new int[0][];
+	public static int[][] IPADSLstTypeCusTakeExit = new int[0][];
+	public static int[][] IPADS_LstPositionStart = new int[0][];
+	public static int[][] IPADS_LstTypeCus0TakeAChair = new int[0][];
+	public static int[][] IPAD_LstCharWaitToPoint = new int[0][];
+	public static int[][] IPAD_LstCus0ToBar = new int[0][];
+	public static int[][] IPAD_LstCus0ToChair = new int[0][];
+	public static int[][] IPAD_LstCusToStart = new int[0][];
+	public static int[][] IPAD_LstFood1ToPoint = new int[0][];
+	public static int[][] IPAD_LstFood2ToPoint = new int[0][];
+	public static int[][] IPAD_LstFood3ToPoint = new int[0][];
+	public static int[][] IPAD_LstFood4ToPoint = new int[0][];
+	public static int[][] IPAD_LstPaymentToPoint = new int[0][];
+	public static int[][] IPAD_LstPositionStart = new int[0][];
+	public static int[][] IPAD_LstTable1ToPoint = new int[0][];
+	public static int[][] IPAD_LstTable2ToPoint = new int[0][];
+	public static int[][] IPAD_LstTypeCus0TakeABar = new int[0][];
+	public static int[][] IPAD_LstTypeCus0TakeAChair = new int[0][];
+	public static int[][] IPAD_LstTypeCusTakeExit = new int[0][];
+	public static int[][] IPAD_SHLstCharWaitToPoint = new int[0][];
+	public static int[][] IPAD_SHLstFood1ToPoint = new int[0][];
+	public static int[][] IPAD_SHLstFood2ToPoint = new int[0][];
+	public static int[][] IPAD_SHLstFood3ToPoint = new int[0][];
+	public static int[][] IPAD_SHLstFood4ToPoint = new int[0][];
+	public static int[][] IPAD_SHLstFood5ToPoint = new int[0][];
+	public static int[][] IPAD_SHLstPaymentToPoint = new int[0][];
+	public static int[][] IPAD_SHLstTable1ToPoint = new int[0][];
+	public static int[][] IPAD_SHLstTable2ToPoint = new int[0][];
+	public static int[][] IPAD_SHLstTypeCusTakeExit = new int[0][];
+	public static int[][] LstCharWaitToPoint = new int[0][];
+	public static int[][] LstCus0ToBar = new int[0][];
+	public static int[][] LstCus0ToChair = new int[0][];
+	public static int[][] LstCusToStart = new int[0][];
+	public static int[][] LstFood1ToPoint = new int[0][];
+	public static int[][] LstFood2ToPoint = new int[0][];
+	public static int[][] LstFood3ToPoint = new int[0][];
+	public static int[][] LstPaymentToPoint = new int[0][];
+	public static int[][] LstPositionStart = new int[0][];
+	public static int[][] LstTypeCus0TakeABar = new int[0][];
+	public static int[][] LstTypeCus0TakeAChair = new int[0][];
+	public static int[][] LstTypeCusTakeExit = new int[0][];
+	public static int[][] SHLstCharWaitToPoint = new int[0][];
+	public static int[][] SHLstFood1ToPoint = new int[0][];
+	public static int[][] SHLstFood2ToPoint = new int[0][];
+	public static int[][] SHLstFood3ToPoint = new int[0][];
+	public static int[][] SHLstFood4ToPoint = new int[0][];
+	public static int[][] SHLstFood5ToPoint = new int[0][];
+	public static int[][] SHLstPaymentToPoint = new int[0][];
+	public static int[][] SHLstTable1ToPoint = new int[0][];
+	public static int[][] SHLstTable2ToPoint = new int[0][];
+	public static int[][] SHLstTypeCusTakeExit = new int[0][];
+	public static int[][] SLstCharWaitToPoint = new int[0][];
+	public static int[][] SLstFood1ToPoint = new int[0][];
+	public static int[][] SLstFood2ToPoint = new int[0][];
+	public static int[][] SLstFood3ToPoint = new int[0][];
+	public static int[][] SLstFood4ToPoint = new int[0][];
+	public static int[][] SLstFood5ToPoint = new int[0][];
+	public static int[][] SLstPaymentToPoint = new int[0][];
+	public static int[][] SLstTypeCus0TakeABar = new int[0][];
+	public static int[][] SLstTypeCusTakeExit = new int[0][];
+	public static int[][] S_LstPositionStart = new int[0][];
+	public static int[][] S_LstTypeCus0TakeAChair = new int[0][];
+
+	#endregion
+
+	/// <summary>
+	/// Price of a finished BBQ dish by order id: 1 beer, 2 to 5 meat with corn, chili and sausage
+	/// added one by one, 6 to 8 shrimp with cucumber and lemon, 9 soup, 10 cheese.
+	/// </summary>
+	public static int GetPriceBBQ(int id)
+	{
+		switch (id)
+		{
+		case 1:
+			return BBQBeer_Price;
+		case 2:
+			return BBQMeat_Price;
+		case 3:
+			return BBQMeat_Price + BBQCorn_Price;
+		case 4:
+			return BBQMeat_Price + BBQCorn_Price + BBQChili_Price;
+		case 5:
+			return BBQMeat_Price + BBQCorn_Price + BBQChili_Price + BBQSuppose_Price;
+		case 6:
+			return BBQShirmp_Price;
+		case 7:
+			return BBQShirmp_Price + BBQCucumer_Price;
+		case 8:
+			return BBQShirmp_Price + BBQCucumer_Price + BBQLemon_Price;
+		case 9:
+			return BBQSoup_Price;
+		case 10:
+			return BBQChesse_Price;
+		}
+		return 0;
+	}
+
+	/// <summary>
+	/// Price of a finished seafood dish by order id: 1 drink, 2 to 4 fish with vegetables and
+	/// sauce, 5 to 7 lobster with lemon and salad, 8 soup, 9 cheese, 10 snack.
+	/// </summary>
+	public static int GetPriceSeafood(int id)
+	{
+		switch (id)
+		{
+		case 1:
+			return CocaPrice;
+		case 2:
+			return FishPrice;
+		case 3:
+			return FishPrice + Fish_VegiePrice;
+		case 4:
+			return FishPrice + Fish_VegiePrice + Fish_SaucePrice;
+		case 5:
+			return LobsterPrice;
+		case 6:
+			return LobsterPrice + Lobster_LemonPrice;
+		case 7:
+			return LobsterPrice + Lobster_LemonPrice + Lobster_SaladPrice;
+		case 8:
+			return SoupPrice;
+		case 9:
+			return S_CheesePrice;
+		case 10:
+			return S_SnackPrice;
+		}
+		return 0;
+	}
+
+	/// <summary>
+	/// Price of a finished steakhouse dish by order id: 1 drink, 2 to 8 steak (Bittet1..7),
+	/// 9 to 15 chicken (Duiga1..7), 16 soup, 17 cake. The seven plates of a main are: plain, each
+	/// of its three sides alone, the first side with each of the others, and all three.
+	/// </summary>
+	public static int GetPriceSteakhouse(int id)
+	{
+		if (id >= 2 && id <= 8)
+		{
+			return Bittet_Price + GetPriceSides(id - 2, MangTay_Price, Bap_Price, Bittet_Sauce_Price);
+		}
+		if (id >= 9 && id <= 15)
+		{
+			return Duiga_Price + GetPriceSides(id - 9, RauDG_Price, Duiga_Ketchup_Price, Khoaitay_Price);
+		}
+		switch (id)
+		{
+		case 1:
+			return Votka_Price;
+		case 16:
+			return SHSoup_Price;
+		case 17:
+			return SHKem_Price;
+		}
+		return 0;
+	}
+
+	static int GetPriceSides(int plate, int side1, int side2, int side3)
+	{
+		switch (plate)
+		{
+		case 1:
+			return side1;
+		case 2:
+			return side2;
+		case 3:
+			return side3;
+		case 4:
+			return side1 + side2;
+		case 5:
+			return side1 + side3;
+		case 6:
+			return side1 + side2 + side3;
+		}
+		return 0;
+	}
+}

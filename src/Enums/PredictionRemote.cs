@@ -1,0 +1,7 @@
+/// <summary>
+/// Player segment predicted by Remote Config.
+/// </summary>
+public enum PredictionRemote
+{
+    DEFAULT,
+}

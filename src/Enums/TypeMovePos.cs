@@ -1,0 +1,38 @@
+/// <summary>
+/// Station a waiter walks to in the BBQ, seafood and steakhouse restaurants.
+/// </summary>
+public enum TypeMovePos
+{
+    TABLE1,
+    TABLE2,
+    CHAIR1,
+    CHAIR2,
+    CHAIR3,
+    CHAIR4,
+    POINT1,
+    POINT2,
+    POINT3,
+    POINT4,
+    POINT5,
+    POINT6,
+    POINT7,
+    POINT8,
+    POINT9,
+    COFFEE,
+    COFFEE1,
+    COFFEE2,
+    COFFEE3,
+    TRAYCOFFEE,
+    SOUP,
+    TRAYSOUP,
+    BANHKEM1,
+    SNACK,
+    BAR1,
+    BAR2,
+    BARWAIT1,
+    BARWAIT2,
+    PAN1,
+    PAN3,
+    RECYCLE,
+    PAYMENT,
+}

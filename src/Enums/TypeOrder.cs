@@ -1,0 +1,7 @@
+/// <summary>
+/// Order kind as the burger chairs see it; same values as OrderType.
+/// </summary>
+public enum TypeOrder
+{
+    SITTIING = 0,
+}

@@ -1,0 +1,104 @@
+using UnityEngine;
+using Firebase.RemoteConfig;
+
+/// <summary>
+/// Menu scene: terms of use (first launch), then the version check, then the thanks-for-updating
+/// reward; after that Play opens the world map.
+/// </summary>
+public class MenuController : MonoBehaviour
+{
+    public static MenuController Instance;
+
+    public UILoadingHandle uiLoading;
+    public CheckNewVersion checkNewVersion;
+    public ThanksUpdate thanksUpdate;
+    public ProcessLoading loading;
+
+    bool isReadyPlay;
+
+    void Awake()
+    {
+        Instance = this;
+    }
+
+    void Start()
+    {
+        if (uiLoading.btnPlay)
+            uiLoading.btnPlay.onClick.AddListener(OnClickPlayButton);
+
+        if (!PlayerPrefs.HasKey("FirstInteraction"))
+        {
+            // A new player has nothing to be thanked for: this version counts as thanked.
+            UserDataUtils.SetString("ThanksVersion", Application.version);
+            // Accepting the terms calls StartCheckVersion.
+            uiLoading.StartShowPopup();
+        }
+        else
+        {
+            StartCheckVersion();
+        }
+    }
+
+    /// <summary>
+    /// Compares the installed version with the one Remote Config holds (fetched by MyFirebase).
+    /// A newer one shows the update popup; "YES" in ForceUpdate leaves it without Later.
+    /// </summary>
+    public void StartCheckVersion()
+    {
+        string version = FirebaseRemoteConfig.GetValue(GameConstan.KEY_VERSION_CODE).StringValue;
+        if (IsNewerVersion(version, Application.version))
+        {
+            string forceUpdate = FirebaseRemoteConfig.GetValue(GameConstan.KEY_FORCE_UPDATE).StringValue;
+            checkNewVersion.gameObject.SetActive(true);
+            checkNewVersion.ShowInfo("New version", "Version " + version + " is available. Update now to enjoy the newest restaurants and dishes!", forceUpdate);
+        }
+        else
+        {
+            StartGame();
+        }
+    }
+
+    /// <summary>
+    /// Called after the version check (and by the update popup's Later). Once per version the
+    /// thanks popup comes first; its reward calls StartGame again. Then Play may go on.
+    /// </summary>
+    public void StartGame()
+    {
+        if (PlayerPrefs.GetString("ThanksVersion") != Application.version)
+        {
+            thanksUpdate.gameObject.SetActive(true);
+            return;
+        }
+        isReadyPlay = true;
+    }
+
+    public void OnClickPlayButton()
+    {
+        if (!isReadyPlay)
+            return;
+        isReadyPlay = false;
+        uiLoading.OnClickPlayButton();
+        loading.gameObject.SetActive(true);
+        loading.StartLoading(GameConstan.id_scene_WorldMap);
+    }
+
+    bool IsNewerVersion(string remote, string local)
+    {
+        if (string.IsNullOrEmpty(remote))
+            return false;
+        string[] remoteParts = remote.Split('.');
+        string[] localParts = local.Split('.');
+        int count = Mathf.Max(remoteParts.Length, localParts.Length);
+        for (int i = 0; i < count; i++)
+        {
+            int r = 0, l = 0;
+            if (i < remoteParts.Length)
+                int.TryParse(remoteParts[i], out r);
+            if (i < localParts.Length)
+                int.TryParse(localParts[i], out l);
+            if (r != l)
+                return r > l;
+        }
+        return false;
+    }
+}
