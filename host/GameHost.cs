@@ -16,8 +16,8 @@ public class GameHost
 	// Build index -> the root components Unity would load for that scene ("-" before a name: the root starts inactive).
 	public static readonly string[][] Scenes =
 	{
-		/* 0 boot */ new[] { "AudioManage", "NotificationCenter", "Map", "GameInitSetting", "LoadData", "UserDataSyncBehavior", "SyncDataServer", "FbInit", "AppflyerInit", "PushNotiCtl", "FirebaseCloudMessageUtils", "ProcessLoading", "LoadingScene" },
-		/* 1 menu */ new[] { "MenuController", "UILoadingHandle", "SetData", "-PolycyControl", "-CheckNewVersion", "-ThanksUpdate", "-ProcessLoading" },
+		/* 0 boot */ new[] { "AudioManage", "NotificationCenter", "Map", "IAPControler", "LoadingController" },
+		/* 1 menu */ new[] { "GameInitSetting", "LoadData", "MenuController", "UILoadingHandle", "SetData", "-CheckNewVersion", "-ThanksUpdate", "-ProcessLoading" },
 		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading" },
 		/* 3 burger */ new[] { "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "-ProcessLoading" },
 		/* 4 BBQ */ new[] { "UIGamePlayHandle", "GameManage", "BBQResources", "TopBar", "-ProcessLoading" },
@@ -67,7 +67,7 @@ public class GameHost
 	{
 		string[] roots = Scenes[index >= 7 && index <= 10 ? index - 4 : index];
 		Type[] types = roots.Select(name => FindType(name.TrimStart('-'))).ToArray();
-		GameObject[] objects = EngineLoop.BuildScene(types, roots.Select(name => !name.StartsWith("-")).ToArray());
+		EngineLoop.BuildScene(types, roots.Select(name => !name.StartsWith("-")).ToArray());
 	}
 
 	static Type FindType(string name)
@@ -135,7 +135,7 @@ public class GameHost
 
 	static Component[] AllObjects(Type type)
 	{
-		return Resources.FindObjectsOfTypeAll(type).OfType<Component>().Where(c => c).OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).ToArray();
+		return UnityEngine.Object.FindObjectsOfType(type, true).OfType<Component>().Where(c => c).OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).ToArray();
 	}
 
 	// "Class.member": the live object of that class (an active one first), or the class itself for a static member.

@@ -12,6 +12,8 @@ public class LoadingController : MonoBehaviour
     {
         GameSetting.isSceneIPAD = OnCheckScreenIpad();
         OnCopyDatabase();
+        // Remote Config is fetched while the menu loads; the version check reads it.
+        MyFirebase.getInstance();
     }
 
     void Start()

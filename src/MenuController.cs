@@ -1,5 +1,4 @@
 using UnityEngine;
-using Firebase.RemoteConfig;
 
 /// <summary>
 /// Menu scene: terms of use (first launch), then the version check, then the thanks-for-updating
@@ -40,15 +39,15 @@ public class MenuController : MonoBehaviour
     }
 
     /// <summary>
-    /// Compares the installed version with the one Remote Config holds (fetched by MyFirebase).
+    /// Compares the installed version with the one Remote Config holds (MyFirebase fetched it at boot).
     /// A newer one shows the update popup; "YES" in ForceUpdate leaves it without Later.
     /// </summary>
     public void StartCheckVersion()
     {
-        string version = FirebaseRemoteConfig.GetValue(GameConstan.KEY_VERSION_CODE).StringValue;
+        string version = MyFirebase.versionCode;
         if (IsNewerVersion(version, Application.version))
         {
-            string forceUpdate = FirebaseRemoteConfig.GetValue(GameConstan.KEY_FORCE_UPDATE).StringValue;
+            string forceUpdate = MyFirebase.forceUpdate;
             checkNewVersion.gameObject.SetActive(true);
             checkNewVersion.ShowInfo("New version", "Version " + version + " is available. Update now to enjoy the newest restaurants and dishes!", forceUpdate);
         }

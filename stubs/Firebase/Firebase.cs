@@ -1,20 +1,6 @@
-// Stands in for the Firebase SDK for Unity: Analytics (no-op), Cloud Messaging (the two events; no
-// message ever arrives) and the app's dependency check (always available).
+// Stands in for the Firebase SDK for Unity: Analytics (no-op) and Cloud Messaging (the two events; no
+// message ever arrives).
 using System;
-using System.Threading.Tasks;
-
-namespace Firebase
-{
-	public enum DependencyStatus { Available, UnavailableOther }
-
-	public class FirebaseApp
-	{
-		public static Task<DependencyStatus> CheckAndFixDependenciesAsync()
-		{
-			return Task.FromResult(DependencyStatus.Available);
-		}
-	}
-}
 
 namespace Firebase.Analytics
 {
@@ -30,10 +16,6 @@ namespace Firebase.Analytics
 		public static void SetUserId(string userId) { }
 		public static void SetUserProperty(string name, string property) { }
 		public static void SetCurrentScreen(string screenName, string screenClass) { }
-		public static void LogEvent(string name) { }
-		public static void LogEvent(string name, string parameterName, string parameterValue) { }
-		public static void LogEvent(string name, string parameterName, long parameterValue) { }
-		public static void LogEvent(string name, string parameterName, double parameterValue) { }
 		public static void LogEvent(string name, params Parameter[] parameters) { }
 	}
 }

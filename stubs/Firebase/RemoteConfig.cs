@@ -1,5 +1,4 @@
-// Stands in for Firebase Remote Config (Firebase.RemoteConfig) and Firebase.Extensions'
-// ContinueWithOnMainThread. A fetch reads a flat JSON object (key -> value) from the file named by the
+// Stands in for Firebase Remote Config (Firebase.RemoteConfig). The fetch's task is already finished. A fetch reads a flat JSON object (key -> value) from the file named by the
 // environment variable REMOTE_CONFIG_FILE; with no such variable the fetch succeeds with no values, with
 // an unreadable file it fails. Activated values win; a key they lack gives the default set by SetDefaults.
 using System;
@@ -70,11 +69,6 @@ namespace Firebase.RemoteConfig
 			}
 		}
 
-		public static Task FetchAsync()
-		{
-			return FetchAsync(TimeSpan.Zero);
-		}
-
 		public static Task FetchAsync(TimeSpan cacheExpiration)
 		{
 			string file = Environment.GetEnvironmentVariable("REMOTE_CONFIG_FILE");
@@ -110,11 +104,6 @@ namespace Firebase.RemoteConfig
 			return true;
 		}
 
-		public static Task<bool> ActivateAsync()
-		{
-			return Task.FromResult(ActivateFetched());
-		}
-
 		public static ConfigValue GetValue(string key)
 		{
 			string text;
@@ -132,23 +121,6 @@ namespace Firebase.RemoteConfig
 				return (bool)value ? "true" : "false";
 			}
 			return Convert.ToString(value, CultureInfo.InvariantCulture);
-		}
-	}
-}
-
-namespace Firebase.Extensions
-{
-	public static class TaskExtension
-	{
-		// The stand-in's tasks are already finished, so the continuation runs at once, on the caller's thread.
-		public static Task ContinueWithOnMainThread(this Task task, Action<Task> continuation)
-		{
-			return task.ContinueWith(continuation, TaskContinuationOptions.ExecuteSynchronously);
-		}
-
-		public static Task ContinueWithOnMainThread<T>(this Task<T> task, Action<Task<T>> continuation)
-		{
-			return task.ContinueWith(continuation, TaskContinuationOptions.ExecuteSynchronously);
 		}
 	}
 }

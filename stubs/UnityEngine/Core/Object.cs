@@ -128,5 +128,6 @@ namespace UnityEngine
 		}
 
 		public static Object[] FindObjectsOfType(Type type) { return new List<Object>(EngineLoop.FindAll(type, false)).ToArray(); }
+		public static Object[] FindObjectsOfType(Type type, bool includeInactive) { return new List<Object>(EngineLoop.FindAll(type, includeInactive)).ToArray(); }
 	}
 }
