@@ -110,7 +110,7 @@ public class GameHost
 				Console.WriteLine(rest + " = " + Show(Get(rest)));
 				break;
 			case "prefs":
-				Console.WriteLine(rest + " = " + PlayerPrefs.GetString(rest, PlayerPrefs.HasKey(rest) ? PlayerPrefs.GetInt(rest, 0).ToString() : "(none)"));
+				Console.WriteLine(rest + " = " + (!PlayerPrefs.HasKey(rest) ? "(none)" : PlayerPrefs.GetString(rest, null) ?? (PlayerPrefs.GetInt(rest, int.MinValue) != int.MinValue ? PlayerPrefs.GetInt(rest, 0).ToString() : PlayerPrefs.GetFloat(rest, 0).ToString(CultureInfo.InvariantCulture))));
 				break;
 			case "press":
 				Console.WriteLine(PaperPlaneTools.Alert.Press(rest) ? "pressed " + rest : "no dialog has a button " + rest);
@@ -141,7 +141,7 @@ public class GameHost
 	// "Class.member": the live object of that class (an active one first), or the class itself for a static member.
 	static object Target(string name, out string member, out Type type)
 	{
-		int dot = name.IndexOf('.');
+		int dot = name.LastIndexOf('.');
 		type = FindType(name.Substring(0, dot));
 		member = name.Substring(dot + 1);
 		return typeof(Component).IsAssignableFrom(type) ? AllObjects(type).FirstOrDefault() : null;
@@ -172,13 +172,15 @@ public class GameHost
 		return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
 	}
 
+	// "Class.member.member...": the class name may carry its namespace (GameSupport.GameData.boostTimer).
 	public static object Get(string path)
 	{
 		string[] names = path.Split('.');
-		object value = Target(names[0] + "." + names[1], out string name, out Type type);
-		for (int i = 1; i < names.Length; i++)
+		int first = game.GetType(names[0]) != null ? 1 : 2;
+		object value = Target(string.Join(".", names.Take(first + 1)), out string name, out Type type);
+		for (int i = first; i < names.Length; i++)
 		{
-			if (i > 1)
+			if (i > first)
 			{
 				type = value.GetType();
 			}
@@ -198,6 +200,8 @@ public class GameHost
 				return text.text;
 			case GameObject gameObject:
 				return gameObject.name + (gameObject.activeInHierarchy ? " (active)" : " (inactive)");
+			case Component component:
+				return Show(component.gameObject);
 			case string s:
 				return s;
 			case IEnumerable list:

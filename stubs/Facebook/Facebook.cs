@@ -12,8 +12,8 @@ namespace Facebook.Unity
 	public delegate void HideUnityDelegate(bool isUnityShown);
 	public delegate void FacebookDelegate<T>(T result) where T : IResult;
 
-	public enum HttpMethod { GET, POST, DELETE }
-	public enum ShareDialogMode { DEFAULT, NATIVE, WEB, FEED }
+	public enum HttpMethod { GET }
+	public enum ShareDialogMode { DEFAULT }
 
 	public static class AppEventName
 	{

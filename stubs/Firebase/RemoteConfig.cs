@@ -1,6 +1,7 @@
-// Stands in for Firebase Remote Config (Firebase.RemoteConfig). The fetch's task is already finished. A fetch reads a flat JSON object (key -> value) from the file named by the
-// environment variable REMOTE_CONFIG_FILE; with no such variable the fetch succeeds with no values, with
-// an unreadable file it fails. Activated values win; a key they lack gives the default set by SetDefaults.
+// Stands in for Firebase Remote Config (Firebase.RemoteConfig). A fetch (its task already finished)
+// reads a flat JSON object (key -> value) from the file named by the environment variable
+// REMOTE_CONFIG_FILE; with no such variable it succeeds with no values, with an unreadable file it
+// fails. Activated values win; a key they lack gives the default set by SetDefaults.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

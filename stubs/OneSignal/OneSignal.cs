@@ -2,23 +2,18 @@
 // handlers; tags and e-mail do nothing. A push is delivered only when the host says so:
 // OneSignal.DeliverPush(additionalDataJson) calls the registered received and opened handlers with
 // that JSON object as the payload's additionalData.
-using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using UnityEngine;
 
 public class OSNotificationPayload
 {
-	public string notificationID;
-	public string title;
 	public string body;
 	public Dictionary<string, object> additionalData;
 }
 
 public class OSNotification
 {
-	public bool isAppInFocus;
-	public bool shown;
 	public OSNotificationPayload payload;
 }
 
@@ -38,7 +33,7 @@ public class OneSignal : MonoBehaviour
 	public delegate void NotificationReceived(OSNotification notification);
 	public delegate void NotificationOpened(OSNotificationOpenedResult result);
 
-	public enum OSInFocusDisplayOption { None, InAppAlert, Notification }
+	public enum OSInFocusDisplayOption { InAppAlert, Notification }
 
 	public static OSInFocusDisplayOption inFocusDisplayType { get; set; }
 
@@ -97,11 +92,7 @@ public class OneSignal : MonoBehaviour
 	public static void DeliverPush(string additionalDataJson)
 	{
 		Dictionary<string, object> data = string.IsNullOrWhiteSpace(additionalDataJson) ? new Dictionary<string, object>() : JsonConvert.DeserializeObject<Dictionary<string, object>>(additionalDataJson);
-		OSNotification notification = new OSNotification
-		{
-			shown = true,
-			payload = new OSNotificationPayload { notificationID = Guid.NewGuid().ToString(), title = "", body = "", additionalData = data }
-		};
+		OSNotification notification = new OSNotification { payload = new OSNotificationPayload { body = "", additionalData = data } };
 		if (receivedHandler != null) receivedHandler(notification);
 		if (openedHandler != null) openedHandler(new OSNotificationOpenedResult { action = new OSNotificationAction { actionID = null }, notification = notification });
 	}
