@@ -84,6 +84,11 @@ public class GameHost
 	{
 		for (float t = 0; t < seconds - FrameTime / 2; t += FrameTime)
 		{
+			// A web answer comes within the frame it was asked in, however fast the frames run.
+			for (int waited = 0; EngineLoop.PendingWebRequests > 0 && waited < 10000; waited += 5)
+			{
+				System.Threading.Thread.Sleep(5);
+			}
 			EngineLoop.Frame(FrameTime);
 		}
 	}
@@ -108,6 +113,12 @@ public class GameHost
 				break;
 			case "get":
 				Console.WriteLine(rest + " = " + Show(Get(rest)));
+				break;
+			case "type":
+				words = rest.Split(new[] { ' ' }, 2);
+				UnityEngine.UI.InputField field = (UnityEngine.UI.InputField)Get(words[0]);
+				field.text = words.Length > 1 ? words[1] : "";
+				field.onEndEdit.Invoke(field.text);
 				break;
 			case "prefs":
 				Console.WriteLine(rest + " = " + (!PlayerPrefs.HasKey(rest) ? "(none)" : PlayerPrefs.GetString(rest, null) ?? (PlayerPrefs.GetInt(rest, int.MinValue) != int.MinValue ? PlayerPrefs.GetInt(rest, 0).ToString() : PlayerPrefs.GetFloat(rest, 0).ToString(CultureInfo.InvariantCulture))));

@@ -19,6 +19,8 @@ namespace UnityEngine
 		public static bool QuitRequested;
 		public static int LoadedScene = -1;
 		public static string ServerUrl = "http://127.0.0.1:5080";
+		// Web requests still waiting for their answer (the host lets them finish before the next frame).
+		public static int PendingWebRequests;
 		public static string[] ServerHosts = { "game-api.example", "api.example", "downloads.example", "sheets.example" };
 
 		private const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
@@ -276,6 +278,8 @@ namespace UnityEngine
 						if (ft.IsInstanceOfType(rc)) return rc;
 				if (ft.IsAbstract || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour)) return null;
 				GameObject go = new GameObject(fieldName, asset);
+				// A panel of the game's own starts hidden, as the scene has it until the code shows it with SetActive(true).
+				go.m_ActiveSelf = ft.Assembly == typeof(Object).Assembly;
 				go.transform.SetParent(owner.transform, false);
 				if (typeof(Transform).IsAssignableFrom(ft)) return go.transform;
 				Component c = go.AddComponent(ft);

@@ -25,6 +25,7 @@ namespace UnityEngine
 
 		public void Start(string url, string method, byte[] payload, Dictionary<string, string> headers, int timeoutSeconds)
 		{
+			Interlocked.Increment(ref EngineLoop.PendingWebRequests);
 			Task.Run(async () =>
 			{
 				try
@@ -38,6 +39,7 @@ namespace UnityEngine
 				finally
 				{
 					m_Done = true;
+					Interlocked.Decrement(ref EngineLoop.PendingWebRequests);
 				}
 			});
 		}
