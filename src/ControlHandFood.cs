@@ -565,34 +565,34 @@ public class ControlHandFood : MonoBehaviour
                 // IDs 2 to 8 map to LstFoodPrefab index ID - 2, so that list needs at least seven
                 // entries.
                 go = ManageSprite.LstFoodPrefab[0];
-                _scaleFoodBBQ = 1.2f;
-                posBBQ = new Vector2(0, 3);
+                _scaleFood = 1.2f;
+                pos = new Vector2(0, 3);
                 break;
             case 3:
                 go = ManageSprite.LstFoodPrefab[1];
-                _scaleFoodBBQ = 1.2f;
+                _scaleFood = 1.2f;
                 break;
             case 4:
                 go = ManageSprite.LstFoodPrefab[2];
-                _scaleFoodBBQ = 1.2f;
-                posBBQ = new Vector2(3.1f, 3.9f);
+                _scaleFood = 1.2f;
+                pos = new Vector2(3.1f, 3.9f);
                 break;
             case 5:
                 go = ManageSprite.LstFoodPrefab[3];
-                _scaleFoodBBQ = 1.2f;
-                posBBQ = new Vector2(3.9f, 2.5f);
+                _scaleFood = 1.2f;
+                pos = new Vector2(3.9f, 2.5f);
                 break;
             case 6:
                 go = ManageSprite.LstFoodPrefab[4];
-                posBBQ = new Vector2(1.1f, 2.5f);
+                pos = new Vector2(1.1f, 2.5f);
                 break;
             case 7:
                 go = ManageSprite.LstFoodPrefab[5];
-                posBBQ = new Vector2(3.6f, 3);
+                pos = new Vector2(3.6f, 3);
                 break;
             case 8:
                 go = ManageSprite.LstFoodPrefab[6];
-                posBBQ = new Vector2(3.6f, 2.4f);
+                pos = new Vector2(3.6f, 2.4f);
                 break;
 
             case 9:
@@ -650,34 +650,34 @@ public class ControlHandFood : MonoBehaviour
                 break;
             case 2:
                 go = ManageSprite.LstFoodPrefab[0];
-                _scaleFoodBBQ = 1.2f;
-                posBBQ = new Vector2(0, 3);
+                _scaleFood = 1.2f;
+                pos = new Vector2(0, 3);
                 break;
             case 3:
                 go = ManageSprite.LstFoodPrefab[1];
-                _scaleFoodBBQ = 1.2f;
+                _scaleFood = 1.2f;
                 break;
             case 4:
                 go = ManageSprite.LstFoodPrefab[2];
-                _scaleFoodBBQ = 1.2f;
-                posBBQ = new Vector2(3.1f, 3.9f);
+                _scaleFood = 1.2f;
+                pos = new Vector2(3.1f, 3.9f);
                 break;
             case 5:
                 go = ManageSprite.LstFoodPrefab[3];
-                _scaleFoodBBQ = 1.2f;
-                posBBQ = new Vector2(3.9f, 2.5f);
+                _scaleFood = 1.2f;
+                pos = new Vector2(3.9f, 2.5f);
                 break;
             case 6:
                 go = ManageSprite.LstFoodPrefab[4];
-                posBBQ = new Vector2(1.1f, 2.5f);
+                pos = new Vector2(1.1f, 2.5f);
                 break;
             case 7:
                 go = ManageSprite.LstFoodPrefab[5];
-                posBBQ = new Vector2(3.6f, 3);
+                pos = new Vector2(3.6f, 3);
                 break;
             case 8:
                 go = ManageSprite.LstFoodPrefab[6];
-                posBBQ = new Vector2(3.6f, 2.4f);
+                pos = new Vector2(3.6f, 2.4f);
                 break;
 
             case 9:
