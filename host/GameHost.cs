@@ -166,6 +166,11 @@ public class GameHost
 		object target = Target(words[0], out string name, out Type type);
 		string[] args = words.Skip(1).ToArray();
 		MethodInfo method = type.GetMethods(Members).First(m => m.Name == name && m.GetParameters().Length == args.Length);
+		if (!method.IsStatic && !(target is Component shown && shown.gameObject.activeInHierarchy))
+		{
+			Console.WriteLine(type.Name + " is not on screen");
+			return;
+		}
 		object[] values = method.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
 		object result = method.Invoke(method.IsStatic ? null : target, values);
 		if (result is IEnumerator routine)
