@@ -139,19 +139,3 @@ namespace DG.Tweening.Core
 	}
 }
 
-// The namespaces some scripts import without using anything from them.
-namespace DG.Tweening.Plugins
-{
-	public class PathPlugin { }
-}
-
-namespace DG.Tweening.Plugins.Core
-{
-	public class ABSTweenPlugin { }
-}
-
-namespace DG.Tweening.Plugins.Options
-{
-	public struct FloatOptions { }
-	public struct NoOptions { }
-}

@@ -1,7 +1,6 @@
 // Stands in for the Facebook SDK for Unity (Facebook.Unity): there is no Facebook here. Init calls
-// back at once; a login answers "cancelled" unless a test first calls FB.StandInLogIn(userId, name),
-// after which the login succeeds and the graph query "/me" answers that id and name. Other graph
-// queries answer an empty result (a blank picture); sharing answers "cancelled"; app events do nothing.
+// back at once; a login answers "cancelled", so graph queries answer "not logged in"; sharing answers
+// "cancelled"; app events do nothing.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -60,19 +59,10 @@ namespace Facebook.Unity
 
 	public sealed class FB
 	{
-		static string standInUserId;
-		static string standInUserName;
 
 		public static string AppId { get { return ""; } }
 		public static bool IsInitialized { get; private set; }
 		public static bool IsLoggedIn { get { return AccessToken.CurrentAccessToken != null; } }
-
-		// For tests: makes the next login succeed as this user.
-		public static void StandInLogIn(string userId, string userName)
-		{
-			standInUserId = userId;
-			standInUserName = userName;
-		}
 
 		public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null, string authResponse = null)
 		{
@@ -90,17 +80,7 @@ namespace Facebook.Unity
 
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null)
 		{
-			StandInResult result = new StandInResult { ResultDictionary = new Dictionary<string, object>(), RawResult = "" };
-			if (standInUserId != null)
-			{
-				AccessToken.CurrentAccessToken = new AccessToken { UserId = standInUserId, Permissions = new List<string>(permissions ?? new string[0]) };
-				result.RawResult = "{\"user_id\":\"" + standInUserId + "\"}";
-				result.ResultDictionary["user_id"] = standInUserId;
-			}
-			else
-			{
-				result.Cancelled = true;
-			}
+			StandInResult result = new StandInResult { ResultDictionary = new Dictionary<string, object>(), RawResult = "", Cancelled = true };
 			if (callback != null) callback(result);
 		}
 
@@ -110,12 +90,6 @@ namespace Facebook.Unity
 			if (!IsLoggedIn)
 			{
 				result.Error = "not logged in";
-			}
-			else if (query == "/me" || query.StartsWith("/me?"))
-			{
-				result.ResultDictionary["id"] = AccessToken.CurrentAccessToken.UserId;
-				result.ResultDictionary["name"] = standInUserName ?? "";
-				result.RawResult = Newtonsoft.Json.JsonConvert.SerializeObject(result.ResultDictionary);
 			}
 			if (callback != null) callback(result);
 		}
@@ -130,10 +104,4 @@ namespace Facebook.Unity
 			public static ShareDialogMode ShareDialogMode { get; set; }
 		}
 	}
-}
-
-// Imported by two scripts that use nothing from it.
-namespace Facebook.MiniJSON
-{
-	public static class Json { }
 }

@@ -1,6 +1,6 @@
 // Stand-in of the game's servers, all on one HttpListener at http://127.0.0.1:<port>/, routed by path:
 // /api2/... the game server's cloud save (UserDataSyncBehavior), /api/... the legacy profile api
-// (APIConfig), /bundles/<name> and /DataCSC_140.db the downloads host, any other path the sheet
+// (APIConfig), /bundles/<name> the downloads host, any other path the sheet
 // service that holds the gift codes (CloudConnectorCore). State is kept in memory and in a JSON file.
 using System;
 using System.Collections.Generic;
@@ -82,18 +82,12 @@ namespace GameServer
         static List<GiftCode> giftCodes;
         static string dataPath;
         static string passPhrase;
-        static string dbFile;
 
         public static void Start(int port, string dataFile, string giftCodesFile)
         {
             Stop();
             dataPath = Path.GetFullPath(dataFile);
             passPhrase = Environment.GetEnvironmentVariable("GAME_SERVER_PASSPHRASE") ?? "YOUR_PASS_PHRASE";
-            dbFile = Environment.GetEnvironmentVariable("GAME_SERVER_DB_FILE");
-            if (string.IsNullOrEmpty(dbFile))
-            {
-                dbFile = Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "DataCSC_140.db");
-            }
             state = File.Exists(dataPath) ? JsonConvert.DeserializeObject<ServerState>(File.ReadAllText(dataPath), rawJson) : null;
             if (state == null)
             {
@@ -211,8 +205,6 @@ namespace GameServer
                     return Json(LegacyForceSet(f));
                 case "/api/submit_key_push":
                     return Json(LegacySubmitKeyPush(f));
-                case "/DataCSC_140.db":
-                    return Download(File.Exists(dbFile) ? File.ReadAllBytes(dbFile) : null);
             }
             if (path.StartsWith("/bundles/"))
             {
@@ -491,10 +483,6 @@ namespace GameServer
 
         static Reply Download(byte[] file)
         {
-            if (file == null)
-            {
-                return new Reply { status = 404, contentType = "text/plain", body = Encoding.UTF8.GetBytes("Not found") };
-            }
             return new Reply { contentType = "application/octet-stream", body = file };
         }
     }

@@ -1,6 +1,6 @@
 // Stand-in of the game's servers: the console start of GameServerHost.
 // Settings: GAME_SERVER_PORT (5080), GAME_SERVER_DATA (server-data.json), GIFT_CODES_FILE
-// (giftcodes.json beside the program), GAME_SERVER_PASSPHRASE, GAME_SERVER_DB_FILE.
+// (giftcodes.json beside the program), GAME_SERVER_PASSPHRASE.
 using System;
 using System.IO;
 using System.Threading;

@@ -97,9 +97,3 @@ public class OneSignal : MonoBehaviour
 		if (openedHandler != null) openedHandler(new OSNotificationOpenedResult { action = new OSNotificationAction { actionID = null }, notification = notification });
 	}
 }
-
-// Imported by a script that uses nothing from it.
-namespace OneSignalPush
-{
-	public static class OneSignalPushNamespace { }
-}

@@ -1,6 +1,6 @@
 // Stands in for PaperPlaneTools' native alert dialog (PaperPlaneTools.Alert). A shown dialog is held
 // until the host presses one of its buttons: Show prints "dialog: <title> [<button>, ...]" to standard
-// output and keeps the alert in Pending; Alert.Press(label) runs that button's action and closes it.
+// output and keeps the alert until then; Alert.Press(label) runs that button's action and closes it.
 using System;
 using System.Collections.Generic;
 
@@ -20,10 +20,6 @@ namespace PaperPlaneTools
 
 		public string Title { get; private set; }
 		public string Message { get; private set; }
-		public string[] ButtonLabels { get { return labels.ToArray(); } }
-
-		// The dialogs shown and not yet answered, oldest first.
-		public static IList<Alert> Pending { get { return pending.AsReadOnly(); } }
 
 		public Alert(string title, string message)
 		{

@@ -13,8 +13,6 @@ namespace UnityEngine
 	{
 		// ---- settings the host sets ----
 		public static Action<int> SceneBuilder;
-		// Optional: what Resources.Load gives for a GameObject path (e.g. a BuildPrefab result); null means a blank prefab.
-		public static Func<string, GameObject> PrefabBuilder;
 		public static string[] SceneNames = new string[0];
 		public static bool QuitRequested;
 		public static int LoadedScene = -1;
@@ -28,7 +26,7 @@ namespace UnityEngine
 		private sealed class Messages
 		{
 			public MethodInfo Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy;
-			public MethodInfo OnApplicationPause, OnApplicationQuit, OnApplicationFocus;
+			public MethodInfo OnApplicationPause;
 		}
 
 		private sealed class InvokeEntry
@@ -82,19 +80,6 @@ namespace UnityEngine
 			object[] args = { pause };
 			foreach (Behaviour b in behaviours.ToArray())
 				if (b.m_IsLive) Send(b, Msg(b).OnApplicationPause, args);
-		}
-
-		public static void SendApplicationFocus(bool focus)
-		{
-			object[] args = { focus };
-			foreach (Behaviour b in behaviours.ToArray())
-				if (b.m_IsLive) Send(b, Msg(b).OnApplicationFocus, args);
-		}
-
-		public static void SendApplicationQuit()
-		{
-			foreach (Behaviour b in behaviours.ToArray())
-				if (!b.m_Destroyed && b.m_Awoken) Send(b, Msg(b).OnApplicationQuit);
 		}
 
 		// Destroys every object and forgets every schedule; time starts again from 0.
@@ -176,17 +161,6 @@ namespace UnityEngine
 			for (int i = 0; i < roots.Count; i++)
 				if (active == null || active[i]) roots[i].SetActive(true);
 			return roots.ToArray();
-		}
-
-		// A prefab (outside the scene until instantiated) named name, holding the given components, its empty
-		// serialized fields filled as BuildScene does.
-		public static GameObject BuildPrefab(string name, params Type[] componentTypes)
-		{
-			GameObject go = new GameObject(name, true);
-			List<Component> comps = new List<Component>();
-			foreach (Type t in componentTypes) comps.Add(go.AddComponent(t));
-			foreach (Component c in comps) FillFields(c, new List<Component>(), 1, true);
-			return go;
 		}
 
 		public static string SceneName(int buildIndex)
@@ -368,8 +342,6 @@ namespace UnityEngine
 			m.OnDisable = FindMethod(t, "OnDisable", Type.EmptyTypes);
 			m.OnDestroy = FindMethod(t, "OnDestroy", Type.EmptyTypes);
 			m.OnApplicationPause = FindMethod(t, "OnApplicationPause", new Type[] { typeof(bool) });
-			m.OnApplicationFocus = FindMethod(t, "OnApplicationFocus", new Type[] { typeof(bool) });
-			m.OnApplicationQuit = FindMethod(t, "OnApplicationQuit", Type.EmptyTypes);
 			messageCache[t] = m;
 			return m;
 		}

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.Resources: there is no art, so Load gives a blank asset of the asked type, named after
 // the last part of the path (the same asset each time for the same path and type). A GameObject so loaded is a
-// prefab: it is outside the scene until it is instantiated (the host may give its contents: EngineLoop.PrefabBuilder).
+// prefab: it is outside the scene until it is instantiated.
 using System;
 using System.Collections.Generic;
 
@@ -22,8 +22,7 @@ namespace UnityEngine
 			Object o;
 			if (cache.TryGetValue(key, out o) && o) return o;
 			int slash = path.LastIndexOf('/');
-			if (type == typeof(GameObject) && EngineLoop.PrefabBuilder != null) o = EngineLoop.PrefabBuilder(path);
-			if (!o) o = CreateBlank(type, slash < 0 ? path : path.Substring(slash + 1));
+			o = CreateBlank(type, slash < 0 ? path : path.Substring(slash + 1));
 			cache[key] = o;
 			return o;
 		}
