@@ -165,6 +165,19 @@ public class GameHost
 		string[] words = text.Split(' ');
 		object target = Target(words[0], out string name, out Type type);
 		string[] args = words.Skip(1).ToArray();
+		// A Button field: the player taps that button, if it is on screen and enabled.
+		if (type.GetField(name, Members)?.GetValue(target) is UnityEngine.UI.Button button)
+		{
+			if (button.gameObject.activeInHierarchy && button.enabled && button.interactable)
+			{
+				button.onClick.Invoke();
+			}
+			else
+			{
+				Console.WriteLine(words[0] + " cannot be tapped");
+			}
+			return;
+		}
 		MethodInfo method = type.GetMethods(Members).First(m => m.Name == name && m.GetParameters().Length == args.Length);
 		if (!method.IsStatic && !(target is Component shown && shown.gameObject.activeInHierarchy))
 		{

@@ -76,7 +76,6 @@ public class MenuController : MonoBehaviour
         if (!isReadyPlay)
             return;
         isReadyPlay = false;
-        uiLoading.OnClickPlayButton();
         loading.gameObject.SetActive(true);
         loading.StartLoading(GameConstan.id_scene_WorldMap);
     }

@@ -61,7 +61,7 @@ public class MenuJobTests
 	public void Play_leaves_the_menu_for_the_world_map()
 	{
 		Start start = new Start();
-		string output = start.Run("wait 2; press Accept; wait 1; click MenuController.OnClickPlayButton; wait 4; scene");
+		string output = start.Run("wait 2; press Accept; wait 1; click UILoadingHandle.btnPlay; wait 4; scene");
 		Assert.Contains("scene 12: ", output);
 		Assert.Contains("WorldmapControll", output);
 	}

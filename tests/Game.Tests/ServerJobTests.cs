@@ -18,7 +18,7 @@ public class ServerJobTests
 		try
 		{
 			string server = "GAME_SERVER_URL=http://127.0.0.1:" + port;
-			string redeem = "click MenuController.OnClickPlayButton; wait 4; click UnlockController.btnPlay; wait 4; click UIMapHandle.OnShowGiftCode; wait 1; "
+			string redeem = "click UILoadingHandle.btnPlay; wait 4; click UnlockController.btnPlay; wait 4; click UIMapHandle.OnShowGiftCode; wait 1; "
 				+ "type UIGiftCodeHandle.inputField WELCOME500; click UIGiftCodeHandle.OnClickClaimButton; wait 3; prefs PlayerCoins; get UIGiftCodeHandle.imgX";
 			start.FirstLaunch(server);
 			string first = start.Run("wait 2; " + redeem, server);
