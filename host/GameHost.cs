@@ -9,7 +9,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public class GameHost
+public partial class GameHost
 {
 	public const float FrameTime = 1f / 60f;
 
@@ -26,6 +26,13 @@ public class GameHost
 		/* 7-10 the iPad layouts of 3-6 */ null, null, null, null,
 		/* 11 data-sync choice */ new[] { "SceneSyncDataController", "-ProcessLoading" },
 		/* 12 world map */ new[] { "UIMapHandle", "ResoureMapHandle", "WorldmapControll", "UnlockController", "-OpenMap", "TopBarMap", "-DailyBonus", "DownloadBundleRes", "-ShopController", "-ProcessLoading" },
+	};
+
+	// Build index -> what the editor would have set in that scene and its jobs need (host/Scenes/).
+	static readonly Action<Component[]>[] SceneData =
+	{
+		/* 0 */ null, /* 1 */ null, /* 2 */ LevelMap, /* 3 */ Burger, /* 4 */ BBQ, /* 5 */ Seafood, /* 6 */ Steakhouse,
+		/* 7-10 */ Burger, BBQ, Seafood, Steakhouse, /* 11 */ SyncData, /* 12 */ WorldMap,
 	};
 
 	static Assembly game = typeof(GameConstan).Assembly;
@@ -67,7 +74,7 @@ public class GameHost
 	{
 		string[] roots = Scenes[index >= 7 && index <= 10 ? index - 4 : index];
 		Type[] types = roots.Select(name => FindType(name.TrimStart('-'))).ToArray();
-		EngineLoop.BuildScene(types, roots.Select(name => !name.StartsWith("-")).ToArray());
+		EngineLoop.BuildScene(types, roots.Select(name => !name.StartsWith("-")).ToArray(), SceneData[index]);
 	}
 
 	static Type FindType(string name)
@@ -103,7 +110,25 @@ public class GameHost
 		}
 		string[] words = line.Split(new[] { ' ' }, 2);
 		string rest = words.Length > 1 ? words[1].Trim() : "";
-		switch (words[0])
+		try
+		{
+			Command(words[0], rest, line);
+		}
+		catch (ArgumentException e)
+		{
+			Console.WriteLine(e.Message);
+		}
+		catch (TargetInvocationException e)
+		{
+			Debug.LogException(e.InnerException);
+		}
+		return !EngineLoop.QuitRequested && words[0] != "quit";
+	}
+
+	static void Command(string command, string rest, string line)
+	{
+		string[] words;
+		switch (command)
 		{
 			case "wait":
 				Wait(float.Parse(rest, CultureInfo.InvariantCulture));
@@ -136,12 +161,11 @@ public class GameHost
 				Console.WriteLine("scene " + SceneManager.GetActiveScene().buildIndex + ": " + string.Join(", ", AllObjects(typeof(MonoBehaviour)).Where(c => c.transform.parent == null).Select(c => c.GetType().Name + (c.gameObject.activeSelf ? "" : " (inactive)"))));
 				break;
 			case "quit":
-				return false;
+				break;
 			default:
 				Console.WriteLine("unknown command: " + line);
 				break;
 		}
-		return !EngineLoop.QuitRequested;
 	}
 
 	static Component[] AllObjects(Type type)
@@ -178,7 +202,7 @@ public class GameHost
 			}
 			return;
 		}
-		MethodInfo method = type.GetMethods(Members).First(m => m.Name == name && m.GetParameters().Length == args.Length);
+		MethodInfo method = type.GetMethods(Members).FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length) ?? throw new ArgumentException("no such method: " + type.Name + "." + name + " with " + args.Length + " arguments");
 		if (!method.IsStatic && !(target is Component shown && shown.gameObject.activeInHierarchy))
 		{
 			Console.WriteLine(type.Name + " is not on screen");
@@ -214,7 +238,8 @@ public class GameHost
 				type = value.GetType();
 			}
 			FieldInfo field = type.GetField(names[i], Members);
-			value = field != null ? field.GetValue(field.IsStatic ? null : value) : type.GetProperty(names[i], Members).GetValue(value);
+			PropertyInfo property = type.GetProperty(names[i], Members) ?? (field == null ? throw new ArgumentException("no such field: " + type.Name + "." + names[i]) : null);
+			value = field != null ? field.GetValue(field.IsStatic ? null : value) : property.GetValue(value);
 		}
 		return value;
 	}

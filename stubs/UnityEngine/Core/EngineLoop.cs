@@ -145,8 +145,9 @@ namespace UnityEngine
 			return BuildScene(rootComponentTypes, null);
 		}
 
-		// active[i] false: that root is loaded inactive (a popup the scene shows later).
-		public static GameObject[] BuildScene(Type[] rootComponentTypes, bool[] active)
+		// active[i] false: that root is loaded inactive (a popup the scene shows later). fill, if given, sets what the
+		// editor would have set (arrays, prefabs) before the roots wake.
+		public static GameObject[] BuildScene(Type[] rootComponentTypes, bool[] active, Action<Component[]> fill = null)
 		{
 			List<GameObject> roots = new List<GameObject>();
 			List<Component> rootComponents = new List<Component>();
@@ -157,7 +158,9 @@ namespace UnityEngine
 				rootComponents.Add(go.AddComponent(t));
 				roots.Add(go);
 			}
+			buildingRoots = rootComponents;
 			foreach (Component c in rootComponents) FillFields(c, rootComponents, 1, false);
+			if (fill != null) fill(rootComponents.ToArray());
 			for (int i = 0; i < roots.Count; i++)
 				if (active == null || active[i]) roots[i].SetActive(true);
 			return roots.ToArray();
@@ -210,6 +213,20 @@ namespace UnityEngine
 				op.Finish();
 				SceneManager.RaiseSceneLoaded();
 			}
+		}
+
+		private static List<Component> buildingRoots = new List<Component>();
+
+		// A blank object named name under parent (a prefab outside the scene when parent is null) holding a T whose
+		// empty fields are filled as a root's are: an array element or a prefab of the scene data.
+		public static T Blank<T>(string name, Component parent, bool active = true) where T : Component
+		{
+			GameObject go = new GameObject(name, parent == null);
+			go.m_ActiveSelf = active;
+			if (parent != null) go.transform.SetParent(parent.transform, false);
+			T c = go.GetComponent<T>() ?? (T)go.AddComponent(typeof(T));
+			if (!(c is Transform)) FillFields(c, buildingRoots, 2, parent == null);
+			return c;
 		}
 
 		private static void FillFields(Component target, List<Component> roots, int depth, bool asset)

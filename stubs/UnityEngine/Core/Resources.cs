@@ -9,6 +9,7 @@ namespace UnityEngine
 	public static class Resources
 	{
 		private static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
+		private static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 
 		public static Object Load(string path) { return Load(path, typeof(GameObject)); }
 
@@ -17,6 +18,9 @@ namespace UnityEngine
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			if (path == null) return null;
+			GameObject prefab;
+			if (prefabs.TryGetValue(path, out prefab) && prefab)
+				return typeof(Component).IsAssignableFrom(systemTypeInstance) ? prefab.GetComponent(systemTypeInstance) : prefab;
 			Type type = systemTypeInstance == typeof(Object) ? typeof(GameObject) : systemTypeInstance;
 			string key = type.FullName + ":" + path;
 			Object o;
@@ -26,6 +30,9 @@ namespace UnityEngine
 			cache[key] = o;
 			return o;
 		}
+
+		// A prefab of the scene data (the host's): what Load gives for that path from now on.
+		public static void Add(string path, GameObject prefab) { prefabs[path] = prefab; }
 
 		public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
 
@@ -46,6 +53,10 @@ namespace UnityEngine
 			return o;
 		}
 
-		internal static void Clear() { cache.Clear(); }
+		internal static void Clear()
+		{
+			cache.Clear();
+			prefabs.Clear();
+		}
 	}
 }
