@@ -2,6 +2,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using Newtonsoft.Json.Linq;
 
 public class Start
 {
@@ -26,6 +27,16 @@ public class Start
 			process.WaitForExit();
 			return output;
 		}
+	}
+
+	// Writes a saved key before the next run, as an earlier session of the game would have (an int, float or string).
+	public void Save(string key, object value)
+	{
+		Directory.CreateDirectory(dataDir);
+		string file = Path.Combine(dataDir, "playerprefs.json");
+		JObject save = File.Exists(file) ? JObject.Parse(File.ReadAllText(file)) : new JObject();
+		save[key] = new JObject { { "type", value is int ? "int" : value is float ? "float" : "string" }, { "value", JToken.FromObject(value) } };
+		File.WriteAllText(file, save.ToString());
 	}
 
 	// A first launch that accepts the terms of use.
