@@ -2,6 +2,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using Newtonsoft.Json.Linq;
 
 public class Start
@@ -37,6 +39,18 @@ public class Start
 		JObject save = File.Exists(file) ? JObject.Parse(File.ReadAllText(file)) : new JObject();
 		save[key] = new JObject { { "type", value is int ? "int" : value is float ? "float" : "string" }, { "value", JToken.FromObject(value) } };
 		File.WriteAllText(file, save.ToString());
+	}
+
+	// Starts the server stand-in on a free port of this machine; the setting that points the game at it.
+	// The caller stops it (GameServer.GameServerHost.Stop) when done.
+	public string Server()
+	{
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		GameServer.GameServerHost.Start(port, Path.Combine(dataDir, "server.json"), Path.Combine(AppContext.BaseDirectory, "giftcodes.json"));
+		return "GAME_SERVER_URL=http://127.0.0.1:" + port;
 	}
 
 	// A first launch that accepts the terms of use.
