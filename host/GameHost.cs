@@ -35,6 +35,9 @@ public partial class GameHost
 		/* 7-10 */ Burger, BBQ, Seafood, Steakhouse, /* 11 */ SyncData, /* 12 */ WorldMap,
 	};
 
+	// What the editor set on the popups that several scenes share, in every scene that holds them (host/Scenes/).
+	static readonly Action<Component[]> Popups = Shops + Settings + Account;
+
 	static Assembly game = typeof(GameConstan).Assembly;
 
 	// Settings from environment variables, with defaults (README lists them).
@@ -74,7 +77,7 @@ public partial class GameHost
 	{
 		string[] roots = Scenes[index >= 7 && index <= 10 ? index - 4 : index];
 		Type[] types = roots.Select(name => FindType(name.TrimStart('-'))).ToArray();
-		EngineLoop.BuildScene(types, roots.Select(name => !name.StartsWith("-")).ToArray(), SceneData[index]);
+		EngineLoop.BuildScene(types, roots.Select(name => !name.StartsWith("-")).ToArray(), SceneData[index] + Popups);
 	}
 
 	static Type FindType(string name)
