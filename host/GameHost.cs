@@ -36,7 +36,7 @@ public partial class GameHost
 	};
 
 	// What the editor set on the popups that several scenes share, in every scene that holds them (host/Scenes/).
-	static readonly Action<Component[]> Popups = Shops + Settings + Account;
+	static readonly Action<Component[]> Popups = (Action<Component[]>)Shops + Settings + Account;
 
 	static Assembly game = typeof(GameConstan).Assembly;
 
