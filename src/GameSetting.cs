@@ -842,7 +842,7 @@ public class GameSetting : UnityEngine.MonoBehaviour
 
 	public static int CountPointNull = 0;
 
-	public static System.Collections.Generic.List<int> LstStar = new System.Collections.Generic.List<int>();
+	public static System.Collections.Generic.List<int> LstStar = new System.Collections.Generic.List<int>(new int[40]);
 
 	public static int CoinsPack1;
 
