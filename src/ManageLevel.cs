@@ -176,6 +176,7 @@ public class ManageLevel : MonoBehaviour {
                             if (!PlayerPrefs.HasKey("TutorialMap"))
                             {
                                     OpenLevelScreen(newLevelUnlock);
+                                    UIMapHandle.Instance.OnShowTutorial(0);
                             }
                             else
                             {

@@ -18,6 +18,7 @@ public class UIMapHandle : MonoBehaviour
     public UIUpgradeBBQ upgradeBBQ;
     public GameObject noAds;
     public GameObject rewardFB;
+    public SpinWheel spinWheel;
 
     private void Awake()
     {
@@ -110,5 +111,10 @@ public class UIMapHandle : MonoBehaviour
     public void onShowUpgradeBBQ()
     {
         upgradeBBQ.gameObject.SetActive(true);
+    }
+
+    public void OnShowSpinWheel()
+    {
+        spinWheel.gameObject.SetActive(true);
     }
 }

@@ -2,6 +2,7 @@
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class GameHost
 {
@@ -16,17 +17,45 @@ public partial class GameHost
 			EngineLoop.Blank<UnityEngine.UI.Text>("txtLevel", node.imageButton);
 		});
 		// The gem markers of levels 10, 15, ..., 40; the code shows all but the first.
-		SetField(manage, "LstPlusGems", Elements<Transform>(manage, "PlusGems", 7, (i, mark) => mark.gameObject.SetActive(i == 0)).Select(mark => mark.gameObject).ToArray());
+		SetField(manage, "LstPlusGems", Objects(manage, "PlusGems", 7, i => i == 0));
+		// The popups' parent, which the congratulation finds by name.
+		new GameObject("Canvas");
+		Prefab<UICongratulationHandle>("Prefab/Congratulation").gameObject.SetActive(false);
 		Root<MapController>(roots).levelScreen = Root<LevelScreen>(roots).gameObject;
 		LevelScreen level = Root<LevelScreen>(roots);
-		level.LstStar = Elements<Transform>(level, "Star", 3).Select(star => star.gameObject).ToArray();
-		level.LstBoostSelect = Elements<Transform>(level, "BoostSelect", 3).Select(mark => mark.gameObject).ToArray();
-		level.txtNumBoost = Elements<UnityEngine.UI.Text>(level, "txtNumBoost", 3);
+		level.LstStar = Objects(level, "Star", 3);
+		level.LstBoostSelect = Objects(level, "BoostSelect", 3);
+		level.txtNumBoost = Elements<Text>(level, "txtNumBoost", 3);
+		// The map tutorial's 18 steps.
+		Root<TutorialMap>(roots).ObjTutorial = Elements<RectTransform>(Root<TutorialMap>(roots), "Step", 18, (i, step) => step.gameObject.SetActive(false));
+		// The spin wheel: its audio, its 8 prizes, its buttons.
+		SpinWheel spin = Root<SpinWheel>(roots);
+		spin.gameObject.AddComponent<AudioSource>();
+		SetField(spin, "LstObjReward", Objects(spin, "Reward", 8, i => false));
+		spin.lstTxtReward = Elements<Text>(spin, "txtReward", 8);
+		Field<Button>(spin, "btnSpin").onClick.AddListener(spin.DoSpin);
+		// The customer ads: the sprites of its 9 boosters (1-9) and its buttons.
+		CustomerAds ads = Root<CustomerAds>(roots);
+		SetField(ads, "img_Boost", Enumerable.Range(0, 10).Select(i => new Sprite()).ToArray());
+		Field<Button>(ads, "ButtonAds").onClick.AddListener(ads.showVideo);
+		Field<Button>(ads, "ButtonClaim").onClick.AddListener(ads.ClaimBtnClick);
+		Hearts(roots);
 	}
 
 	// An editor-set field that the code keeps private ([SerializeField]).
 	static void SetField(object owner, string name, object value)
 	{
 		owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
+	}
+
+	static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+	}
+
+	// count blank GameObjects under owner, each active where active(i) says.
+	static GameObject[] Objects(Component owner, string name, int count, System.Func<int, bool> active = null)
+	{
+		return Elements<Transform>(owner, name, count, (i, t) => t.gameObject.SetActive(active == null || active(i))).Select(t => t.gameObject).ToArray();
 	}
 }

@@ -12,5 +12,34 @@ public partial class GameHost
 		card.txtstar = Elements<Text>(card, "txtstar", 4);
 		card.txtboot = Elements<Text>(card, "txtboot", 7);
 		card.progesRadi = Elements<Image>(card, "progesRadi", 3);
+		// The buy popup: a picture per restaurant, then the locked and unlocked buy button; the buy button's handlers.
+		OpenMap buy = Root<OpenMap>(roots);
+		buy.Food_image = new Sprite[] { new Sprite(), new Sprite(), new Sprite(), new Sprite(), new Sprite(), new Sprite() };
+		buy.btnBuy.gameObject.AddComponent<UIButtonHandle>();
+		buy.btnBuy.gameObject.AddComponent<AnimationButtonScale>();
+		buy.btnBuy.onClick.AddListener(buy.BtnBuy);
+		Prefab<UINoInternetHandle>("Prefabs/UI/UINoInternetWarning").gameObject.SetActive(false);
+		Hearts(roots);
+	}
+
+	// The map scenes' shared parts: the daily bonus's 7 days, the hearts popup and its buttons.
+	static void Hearts(Component[] roots)
+	{
+		DailyBonus daily = Root<DailyBonus>(roots);
+		daily.txtCoins = Elements<Text>(daily, "txtCoins", 7);
+		daily.txtGems = Elements<Text>(daily, "txtGems", 7);
+		daily.LstDayDone = Objects(daily, "DayDone", 7, i => false);
+		daily.LstDayCurrent = Objects(daily, "DayCurrent", 7, i => false);
+		daily.btnClaim.onClick.AddListener(daily.OnClickClaim);
+		TopBarMap bar = Root<TopBarMap>(roots);
+		PopupHeart heart = Root<PopupHeart>(roots);
+		bar.PopupHeart = heart.gameObject;
+		bar.btnWatchHeart = heart.btnWatch;
+		bar.btnBuy.transform.SetParent(heart.transform, false);
+		bar.btnBuy.onClick.AddListener(bar.BuyHeartForGems);
+		heart.btnWatch.gameObject.AddComponent<Image>();
+		heart.btnWatch.onClick.AddListener(heart.WatchAdsHeart);
+		heart.txtTime.gameObject.AddComponent<Shadow>();
+		heart.txtTime.gameObject.AddComponent<Outline>();
 	}
 }
