@@ -18,8 +18,6 @@ public partial class GameHost
 		});
 		// The gem markers of levels 10, 15, ..., 40; the code shows all but the first.
 		SetField(manage, "LstPlusGems", Objects(manage, "PlusGems", 7, i => i == 0));
-		// The popups' parent, which the congratulation finds by name.
-		new GameObject("Canvas");
 		Prefab<UICongratulationHandle>("Prefab/Congratulation").gameObject.SetActive(false);
 		Root<MapController>(roots).levelScreen = Root<LevelScreen>(roots).gameObject;
 		LevelScreen level = Root<LevelScreen>(roots);

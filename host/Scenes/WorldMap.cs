@@ -22,9 +22,11 @@ public partial class GameHost
 		Hearts(roots);
 	}
 
-	// The map scenes' shared parts: the daily bonus's 7 days, the hearts popup and its buttons.
+	// The map scenes' shared parts: the popups' parent (found by name), the ad's loading overlay, the daily bonus's 7 days, the hearts popup and its buttons.
 	static void Hearts(Component[] roots)
 	{
+		new GameObject("Canvas");
+		Prefab<LoadAds>("Prefab/LoadAds");
 		DailyBonus daily = Root<DailyBonus>(roots);
 		daily.txtCoins = Elements<Text>(daily, "txtCoins", 7);
 		daily.txtGems = Elements<Text>(daily, "txtGems", 7);
