@@ -17,42 +17,44 @@ public partial class GameHost
 			EngineLoop.Blank<UnityEngine.UI.Text>("txtLevel", node.imageButton);
 		});
 		// The gem markers of levels 10, 15, ..., 40; the code shows all but the first.
-		SetField(manage, "LstPlusGems", Objects(manage, "PlusGems", 7, i => i == 0));
+		SetSerialized(manage, "LstPlusGems", MapObjects(manage, "PlusGems", 7, i => i == 0));
+		// The popup of a restaurant done, loaded inactive so that its OnEnable runs once its restaurant is set.
 		Prefab<UICongratulationHandle>("Prefab/Congratulation").gameObject.SetActive(false);
 		Root<MapController>(roots).levelScreen = Root<LevelScreen>(roots).gameObject;
 		LevelScreen level = Root<LevelScreen>(roots);
-		level.LstStar = Objects(level, "Star", 3);
-		level.LstBoostSelect = Objects(level, "BoostSelect", 3);
+		level.LstStar = MapObjects(level, "Star", 3);
+		level.LstBoostSelect = MapObjects(level, "BoostSelect", 3);
 		level.txtNumBoost = Elements<Text>(level, "txtNumBoost", 3);
 		// The map tutorial's 18 steps.
 		Root<TutorialMap>(roots).ObjTutorial = Elements<RectTransform>(Root<TutorialMap>(roots), "Step", 18, (i, step) => step.gameObject.SetActive(false));
-		// The spin wheel: its audio, its 8 prizes, its buttons.
+		// The spin wheel: its audio, its 8 prizes, its spin button.
 		SpinWheel spin = Root<SpinWheel>(roots);
 		spin.gameObject.AddComponent<AudioSource>();
-		SetField(spin, "LstObjReward", Objects(spin, "Reward", 8, i => false));
+		SetSerialized(spin, "LstObjReward", MapObjects(spin, "Reward", 8, i => false));
 		spin.lstTxtReward = Elements<Text>(spin, "txtReward", 8);
-		Field<Button>(spin, "btnSpin").onClick.AddListener(spin.DoSpin);
-		// The customer ads: the sprites of its 9 boosters (1-9) and its buttons.
+		Serialized<Button>(spin, "btnSpin").onClick.AddListener(spin.DoSpin);
+		// The customer ads: its boosters' sprites (1-9) and its two buttons.
 		CustomerAds ads = Root<CustomerAds>(roots);
-		SetField(ads, "img_Boost", Enumerable.Range(0, 10).Select(i => new Sprite()).ToArray());
-		Field<Button>(ads, "ButtonAds").onClick.AddListener(ads.showVideo);
-		Field<Button>(ads, "ButtonClaim").onClick.AddListener(ads.ClaimBtnClick);
-		Hearts(roots);
+		SetSerialized(ads, "img_Boost", Enumerable.Range(0, 10).Select(i => new Sprite()).ToArray());
+		Serialized<Button>(ads, "ButtonAds").onClick.AddListener(ads.showVideo);
+		Serialized<Button>(ads, "ButtonClaim").onClick.AddListener(ads.ClaimBtnClick);
+		MapPopups(roots);
 	}
 
 	// An editor-set field that the code keeps private ([SerializeField]).
-	static void SetField(object owner, string name, object value)
+	static void SetSerialized(object owner, string name, object value)
 	{
 		owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
 	}
 
-	static T Field<T>(object owner, string name)
+	// An editor-set field that the code keeps private.
+	static T Serialized<T>(object owner, string name)
 	{
 		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 	}
 
 	// count blank GameObjects under owner, each active where active(i) says.
-	static GameObject[] Objects(Component owner, string name, int count, System.Func<int, bool> active = null)
+	static GameObject[] MapObjects(Component owner, string name, int count, System.Func<int, bool> active = null)
 	{
 		return Elements<Transform>(owner, name, count, (i, t) => t.gameObject.SetActive(active == null || active(i))).Select(t => t.gameObject).ToArray();
 	}

@@ -8,7 +8,7 @@ public partial class GameHost
 	{
 		// The restaurant card: its served-customers icon per restaurant, total and 1-3 star counts, total and six boosters used, three rings.
 		UnlockController card = Root<UnlockController>(roots);
-		SetField(card, "sprServerd", new Sprite[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() });
+		SetSerialized(card, "sprServerd", new Sprite[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() });
 		card.txtstar = Elements<Text>(card, "txtstar", 4);
 		card.txtboot = Elements<Text>(card, "txtboot", 7);
 		card.progesRadi = Elements<Image>(card, "progesRadi", 3);
@@ -19,19 +19,19 @@ public partial class GameHost
 		buy.btnBuy.gameObject.AddComponent<AnimationButtonScale>();
 		buy.btnBuy.onClick.AddListener(buy.BtnBuy);
 		Prefab<UINoInternetHandle>("Prefabs/UI/UINoInternetWarning").gameObject.SetActive(false);
-		Hearts(roots);
+		MapPopups(roots);
 	}
 
 	// The map scenes' shared parts: the popups' parent (found by name), the ad's loading overlay, the daily bonus's 7 days, the hearts popup and its buttons.
-	static void Hearts(Component[] roots)
+	static void MapPopups(Component[] roots)
 	{
 		new GameObject("Canvas");
 		Prefab<LoadAds>("Prefab/LoadAds");
 		DailyBonus daily = Root<DailyBonus>(roots);
 		daily.txtCoins = Elements<Text>(daily, "txtCoins", 7);
 		daily.txtGems = Elements<Text>(daily, "txtGems", 7);
-		daily.LstDayDone = Objects(daily, "DayDone", 7, i => false);
-		daily.LstDayCurrent = Objects(daily, "DayCurrent", 7, i => false);
+		daily.LstDayDone = MapObjects(daily, "DayDone", 7, i => false);
+		daily.LstDayCurrent = MapObjects(daily, "DayCurrent", 7, i => false);
 		daily.btnClaim.onClick.AddListener(daily.OnClickClaim);
 		TopBarMap bar = Root<TopBarMap>(roots);
 		PopupHeart heart = Root<PopupHeart>(roots);
