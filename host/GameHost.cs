@@ -121,6 +121,10 @@ public partial class GameHost
 		{
 			Console.WriteLine(e.Message);
 		}
+		catch (TargetException)
+		{
+			Console.WriteLine("no " + rest.Split('.')[0] + " in the scene");
+		}
 		catch (TargetInvocationException e)
 		{
 			Debug.LogException(e.InnerException);
