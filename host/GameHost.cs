@@ -16,7 +16,7 @@ public partial class GameHost
 	// Build index -> the root components Unity would load for that scene ("-" before a name: the root starts inactive).
 	public static readonly string[][] Scenes =
 	{
-		/* 0 boot */ new[] { "AudioManage", "NotificationCenter", "Map", "IAPControler", "LoadingController" },
+		/* 0 boot */ new[] { "AudioManage", "NotificationCenter", "Map", "IAPControler", "LoadingController", "UserDataSyncBehavior" },
 		/* 1 menu */ new[] { "GameInitSetting", "LoadData", "MenuController", "UILoadingHandle", "SetData", "-CheckNewVersion", "-ThanksUpdate", "-ProcessLoading" },
 		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading" },
 		/* 3 burger */ new[] { "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "-ProcessLoading" },
@@ -24,7 +24,7 @@ public partial class GameHost
 		/* 5 seafood */ new[] { "UIGamePlayHandle", "GameManage", "LoadItemSeafood", "TopBar", "-ProcessLoading" },
 		/* 6 steakhouse */ new[] { "UIGamePlayHandle", "GameManage", "ManageItem", "TopBar", "-ProcessLoading" },
 		/* 7-10 the iPad layouts of 3-6 */ null, null, null, null,
-		/* 11 data-sync choice */ new[] { "SceneSyncDataController", "-ProcessLoading" },
+		/* 11 data-sync choice */ new[] { "SceneSyncDataController", "-ProcessLoading", "UserProgressInfo", "UserProgressInfo" },
 		/* 12 world map */ new[] { "UIMapHandle", "ResoureMapHandle", "WorldmapControll", "UnlockController", "-OpenMap", "TopBarMap", "-DailyBonus", "DownloadBundleRes", "-ShopController", "-ProcessLoading" },
 	};
 

@@ -18,6 +18,10 @@ public class LoadingController : MonoBehaviour
 
     void Start()
     {
+        // The cloud save lives on across scenes: log in by device id, then upload the changes every 5 seconds.
+        DontDestroyOnLoad(UserDataSyncBehavior.Instance.gameObject);
+        UserDataSyncBehavior.Instance.DoLoginByDeviceIdNoCallBack();
+        UserDataSyncBehavior.Instance.StartSync();
         SceneManager.LoadScene(GameConstan.id_scene_menu);
     }
 

@@ -22,6 +22,13 @@ public class MenuController : MonoBehaviour
 
     void Start()
     {
+        // Another device saved to the same cloud account: the player chooses which progress to keep (scene 11).
+        NotificationCenter.Instance.AddObserver(this, "HasAnotherDeviceLogined");
+        if (PlayerPrefs.GetInt("IS_NEED_CHOICE_SYNC", 0) == 1)
+        {
+            HasAnotherDeviceLogined(null);
+            return;
+        }
         if (uiLoading.btnPlay)
             uiLoading.btnPlay.onClick.AddListener(OnClickPlayButton);
 
@@ -78,6 +85,12 @@ public class MenuController : MonoBehaviour
         isReadyPlay = false;
         loading.gameObject.SetActive(true);
         loading.StartLoading(GameConstan.id_scene_WorldMap);
+    }
+
+    public void HasAnotherDeviceLogined(NotificationCenter.Notification notification)
+    {
+        loading.gameObject.SetActive(true);
+        loading.StartLoading(GameConstan.id_scene_SyncData);
     }
 
     bool IsNewerVersion(string remote, string local)

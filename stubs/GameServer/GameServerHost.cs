@@ -228,7 +228,10 @@ namespace GameServer
             {
                 return Envelope(1, new JObject { { "need_create_new_device", 0 } });
             }
-            SyncUser user = state.users.Find(u => u.login_type == loginType && u.username == username);
+            // The account: the user id the client logged in as before (its other devices too), else its name.
+            int userId;
+            int.TryParse(f["user_id"], out userId);
+            SyncUser user = state.users.Find(u => userId != 0 && u.user_id == userId) ?? state.users.Find(u => u.login_type == loginType && u.username == username);
             if (user == null)
             {
                 user = new SyncUser { user_id = state.next_user_id++, login_type = loginType, username = username, device_id = deviceId };
@@ -237,15 +240,22 @@ namespace GameServer
                 return Envelope(0, new JObject { { "user_id", user.user_id }, { "first_login", 1 }, { "need_force_sync", 1 } });
             }
             JObject data = new JObject { { "user_id", user.user_id }, { "first_login", 0 }, { "need_force_sync", 0 } };
-            // Another device saved data the client has not seen: the player chooses which to keep.
-            if (user.data.Count > 0 && user.device_id != deviceId && TimeValue(user.last_sync_time) > TimeValue(f["sync_last_time"]))
+            Choice(user, f, data);
+            return Envelope(0, data);
+        }
+
+        // Another device saved data the client has not seen: the player chooses which to keep.
+        static bool Choice(SyncUser user, NameValueCollection f, JObject data)
+        {
+            if (user.data.Count > 0 && user.device_id != f["device_id"] && TimeValue(user.last_sync_time) > TimeValue(f["sync_last_time"]))
             {
                 data["show_choice_popup"] = 1;
                 data["old_data"] = user.data.ToString(Formatting.None);
                 data["sync_last_time"] = user.last_sync_time;
                 data["is_delete_old"] = 1;
+                return true;
             }
-            return Envelope(0, data);
+            return false;
         }
 
         static JObject SyncData(NameValueCollection f, bool replace)
@@ -256,6 +266,11 @@ namespace GameServer
             if (userId == 0 || user == null)
             {
                 return Envelope(1, new JObject { { "need_relogin", 1 } });
+            }
+            JObject choice = new JObject();
+            if (!replace && Choice(user, f, choice))
+            {
+                return Envelope(1, choice);
             }
             JObject sync = string.IsNullOrEmpty(f["data_sync"]) ? new JObject() : JsonConvert.DeserializeObject<JObject>(f["data_sync"], rawJson);
             if (replace)

@@ -221,12 +221,14 @@ namespace ExternalModules.ServerAPI
             Dictionary<string, object> dicData = new Dictionary<string, object>();
             foreach (var key in KeyIgnoreSync.Keys)
             {
+                // A missing key stays missing: an empty SYNC_DEVICE_ID or SYNC_USERNAME would
+                // replace the device's identity in every later request.
+                if (!PlayerPrefs.HasKey(key))
+                    continue;
                 var type = KeyIgnoreSync[key];
                 switch (type)
                 {
                     case DATA_TYPE.INT:
-                        // A missing key reads back as 0, 0f or "" and is written back with that
-                        // default.
                         int valueInt = PlayerPrefs.GetInt(key);
                         dicData.Add(key, valueInt);
                         break;
