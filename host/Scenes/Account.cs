@@ -1,9 +1,43 @@
 // The popups of the cloud save, Facebook and the newsletter, in every scene that holds them: what the editor would have set (see SceneData.cs).
+using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class GameHost
 {
 	static void Account(Component[] roots)
 	{
+		// The settings popup: its Facebook button's two sprites (logged out, logged in) and the like button.
+		foreach (TopBarMap topBar in roots.OfType<TopBarMap>())
+		{
+			SettingControler setting = topBar._setting;
+			if (setting.fb.Length == 0)
+			{
+				setting.fb = new Sprite[] { new Sprite(), new Sprite() };
+			}
+			Add<Button>(setting.btnLike);
+			Add<Image>(setting.btnLike);
+		}
+		// The profile: its avatar is a remote sprite (UserInfoUIController) or a remote image (ShowFBAvatar).
+		foreach (UserInfoUIController profile in roots.OfType<UserInfoUIController>())
+		{
+			Add<SpriteRenderer>(profile.avatar);
+			Add<RemoteSprite>(profile.avatar);
+		}
+		foreach (ShowFBAvatar avatar in roots.OfType<ShowFBAvatar>())
+		{
+			Add<RemoteImage>(avatar.gameObject);
+		}
+		// The world map's coming-soon restaurant opens the newsletter popup.
+		foreach (WorldmapControll worldMap in roots.OfType<WorldmapControll>())
+		{
+			worldMap.comingSoon = roots.OfType<UIComingSoonHandle>().First().gameObject;
+		}
+	}
+
+	static T Add<T>(GameObject owner) where T : Component
+	{
+		T component = owner.GetComponent<T>();
+		return component ? component : owner.AddComponent<T>();
 	}
 }

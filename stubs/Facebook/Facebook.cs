@@ -1,6 +1,7 @@
 // Stands in for the Facebook SDK for Unity (Facebook.Unity): there is no Facebook here. Init calls
-// back at once; a login answers "cancelled", so graph queries answer "not logged in"; sharing answers
-// "cancelled"; app events do nothing.
+// back at once; a login answers "cancelled", so graph queries answer "not logged in", unless the
+// setting FACEBOOK_USER_ID names a user: then the login signs in as that user, "/me" answers its id and
+// name and "/me/picture" a blank texture. Sharing answers "cancelled"; app events do nothing.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -81,6 +82,13 @@ namespace Facebook.Unity
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null)
 		{
 			StandInResult result = new StandInResult { ResultDictionary = new Dictionary<string, object>(), RawResult = "", Cancelled = true };
+			string userId = Environment.GetEnvironmentVariable("FACEBOOK_USER_ID");
+			if (!string.IsNullOrEmpty(userId))
+			{
+				AccessToken.CurrentAccessToken = new AccessToken { UserId = userId, Permissions = new List<string>(permissions ?? new string[0]) };
+				result.Cancelled = false;
+				result.ResultDictionary["user_id"] = userId;
+			}
 			if (callback != null) callback(result);
 		}
 
@@ -90,6 +98,13 @@ namespace Facebook.Unity
 			if (!IsLoggedIn)
 			{
 				result.Error = "not logged in";
+			}
+			else if (query == "/me")
+			{
+				string userId = AccessToken.CurrentAccessToken.UserId;
+				result.ResultDictionary["id"] = userId;
+				result.ResultDictionary["name"] = "Facebook user " + userId;
+				result.RawResult = "{\"id\":\"" + userId + "\",\"name\":\"Facebook user " + userId + "\"}";
 			}
 			if (callback != null) callback(result);
 		}

@@ -19,7 +19,7 @@ namespace UnityEngine
 		public static string ServerUrl = "http://127.0.0.1:5080";
 		// Web requests still waiting for their answer (the host lets them finish before the next frame).
 		public static int PendingWebRequests;
-		public static string[] ServerHosts = { "game-api.example", "api.example", "downloads.example", "sheets.example" };
+		public static string[] ServerHosts = { "game-api.example", "api.example", "downloads.example", "sheets.example", "graph.facebook.com" };
 
 		private const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
