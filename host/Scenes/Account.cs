@@ -1,5 +1,6 @@
 // The popups of the cloud save, Facebook and the newsletter, in every scene that holds them: what the editor would have set (see SceneData.cs).
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -27,6 +28,15 @@ public partial class GameHost
 		foreach (ShowFBAvatar avatar in roots.OfType<ShowFBAvatar>())
 		{
 			Add<RemoteImage>(avatar.gameObject);
+		}
+		// The newsletter popup: the e-mail field shows its text in txtEmail, the accept toggle starts on (Unity's
+		// default), and the claim button sits on the OK panel that the reward shows.
+		foreach (UIComingSoonHandle newsletter in roots.OfType<UIComingSoonHandle>())
+		{
+			newsletter.inputField.textComponent = newsletter.txtEmail;
+			newsletter.toggleAccept.isOn = true;
+			GameObject ok = (GameObject)typeof(UIComingSoonHandle).GetField("btnOK", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(newsletter);
+			newsletter.btnClaim.transform.SetParent(ok.transform, false);
 		}
 		// The world map's coming-soon restaurant opens the newsletter popup.
 		foreach (WorldmapControll worldMap in roots.OfType<WorldmapControll>())

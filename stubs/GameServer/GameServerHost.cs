@@ -55,6 +55,8 @@ namespace GameServer
             public List<SyncUser> users = new List<SyncUser>();
             public List<LegacyUser> legacy_users = new List<LegacyUser>();
             public Dictionary<string, int> gift_code_states = new Dictionary<string, int>();
+            // The PlayerData sheet: one row a search value (the subscriber's e-mail), its fields.
+            public Dictionary<string, Dictionary<string, string>> player_data = new Dictionary<string, Dictionary<string, string>>();
         }
 
         class GiftCode
@@ -389,7 +391,7 @@ namespace GameServer
         }
 
         // Sheet service: getObjects answers "OBJ_DATA\n<type>_ENDTYPE\n<JSON array of rows>",
-        // updateObjects answers "OBJ_UPT_OK". Only the GiftCode sheet holds rows; a code's state lives in the state file.
+        // updateObjects answers "OBJ_UPT_OK". Only the GiftCode sheet holds rows; a code's state and the PlayerData rows live in the state file.
         static Reply Sheet(NameValueCollection f)
         {
             string action = f["action"] ?? "";
@@ -431,6 +433,16 @@ namespace GameServer
                             state.gift_code_states[row.code] = value;
                         }
                     }
+                    Save();
+                }
+                if (type == "PlayerData")
+                {
+                    string row = f["searchValue"] ?? "";
+                    if (!state.player_data.ContainsKey(row))
+                    {
+                        state.player_data[row] = new Dictionary<string, string>();
+                    }
+                    state.player_data[row][f["updtField"] ?? ""] = f["updtValue"] ?? "";
                     Save();
                 }
                 return Text("OBJ_UPT_OK");
