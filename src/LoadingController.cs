@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Scene 0: chooses the iPad layouts from the screen's shape, puts the database beside the saves
-/// (copied from StreamingAssets when missing or when the game ships a new one), then opens the menu.
+/// (copied from StreamingAssets when missing or when the game ships a new one), starts the cloud save, then opens the menu.
 /// </summary>
 public class LoadingController : MonoBehaviour
 {

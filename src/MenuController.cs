@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Menu scene: terms of use (first launch), then the version check, then the thanks-for-updating
-/// reward; after that Play opens the world map.
+/// reward; after that Play opens the world map. A cloud-save conflict opens the data choice (scene 11) instead.
 /// </summary>
 public class MenuController : MonoBehaviour
 {

@@ -19,9 +19,12 @@ public partial class GameHost
 			Add<Button>(setting.btnLike);
 			Add<Image>(setting.btnLike);
 		}
-		// The profile: its avatar is a remote sprite (UserInfoUIController) or a remote image (ShowFBAvatar).
+		// The profile: its avatar is a remote sprite inside the avatar image that login shows (UserInfoUIController),
+		// or a remote image (ShowFBAvatar).
 		foreach (UserInfoUIController profile in roots.OfType<UserInfoUIController>())
 		{
+			profile.avatar.transform.SetParent(profile.imageAvatar.transform, false);
+			profile.avatar.SetActive(true);
 			Add<SpriteRenderer>(profile.avatar);
 			Add<RemoteSprite>(profile.avatar);
 		}

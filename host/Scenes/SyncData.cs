@@ -4,14 +4,14 @@ using UnityEngine;
 
 public partial class GameHost
 {
-	// The two progress cards, local then cloud, each with its avatar's remote image.
+	// The two progress cards, cloud then local, each with its avatar's remote image.
 	static void SyncData(Component[] roots)
 	{
 		SceneSyncDataController controller = Root<SceneSyncDataController>(roots);
 		UserProgressInfo[] cards = roots.OfType<UserProgressInfo>().ToArray();
-		controller.local = cards[0].gameObject;
-		controller.cloud = cards[1].gameObject;
-		cards[1].type = UserProgressInfo.ProgressType.CLOUD;
+		controller.cloud = cards[0].gameObject;
+		controller.local = cards[1].gameObject;
+		cards[0].type = UserProgressInfo.ProgressType.CLOUD;
 		foreach (UserProgressInfo card in cards)
 		{
 			card.avatar.gameObject.AddComponent<RemoteImage>();
