@@ -391,7 +391,7 @@ namespace GameServer
         }
 
         // Sheet service: getObjects answers "OBJ_DATA\n<type>_ENDTYPE\n<JSON array of rows>",
-        // updateObjects answers "OBJ_UPT_OK". Only the GiftCode sheet holds rows; a code's state and the PlayerData rows live in the state file.
+        // updateObjects answers "OBJ_UPT_OK". Lookups answer from the GiftCode sheet; a code's state and the PlayerData rows live in the state file.
         static Reply Sheet(NameValueCollection f)
         {
             string action = f["action"] ?? "";

@@ -103,7 +103,7 @@ namespace UnityEngine
 			PlayerPrefs.Forget();
 		}
 
-		// Rewrites a URL whose host is one of the game's servers (ServerHosts) to ServerUrl; others are unchanged.
+		// Rewrites a URL whose host is one of the game's servers (ServerHosts, with Facebook's graph host so that no avatar download leaves the machine) to ServerUrl; others are unchanged.
 		public static string MapUrl(string url)
 		{
 			int start, end;
