@@ -41,10 +41,11 @@ public partial class GameHost
 			GameObject ok = (GameObject)typeof(UIComingSoonHandle).GetField("btnOK", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(newsletter);
 			newsletter.btnClaim.transform.SetParent(ok.transform, false);
 		}
-		// The world map's coming-soon restaurant opens the newsletter popup.
+		// The world map's coming-soon restaurant opens the newsletter popup (named after that field).
 		foreach (WorldmapControll worldMap in roots.OfType<WorldmapControll>())
 		{
 			worldMap.comingSoon = roots.OfType<UIComingSoonHandle>().First().gameObject;
+			worldMap.comingSoon.name = "comingSoon";
 		}
 	}
 
