@@ -16,8 +16,8 @@ public partial class GameHost
 			{
 				setting.fb = new Sprite[] { new Sprite(), new Sprite() };
 			}
-			Add<Button>(setting.btnLike);
-			Add<Image>(setting.btnLike);
+			AddMissing<Button>(setting.btnLike);
+			AddMissing<Image>(setting.btnLike);
 		}
 		// The profile: its avatar is a remote sprite inside the avatar image that login shows (UserInfoUIController),
 		// or a remote image (ShowFBAvatar).
@@ -25,12 +25,12 @@ public partial class GameHost
 		{
 			profile.avatar.transform.SetParent(profile.imageAvatar.transform, false);
 			profile.avatar.SetActive(true);
-			Add<SpriteRenderer>(profile.avatar);
-			Add<RemoteSprite>(profile.avatar);
+			AddMissing<SpriteRenderer>(profile.avatar);
+			AddMissing<RemoteSprite>(profile.avatar);
 		}
 		foreach (ShowFBAvatar avatar in roots.OfType<ShowFBAvatar>())
 		{
-			Add<RemoteImage>(avatar.gameObject);
+			AddMissing<RemoteImage>(avatar.gameObject);
 		}
 		// The newsletter popup: the e-mail field shows its text in txtEmail, the accept toggle starts on (Unity's
 		// default), and the claim button sits on the OK panel that the reward shows.
@@ -49,7 +49,7 @@ public partial class GameHost
 		}
 	}
 
-	static T Add<T>(GameObject owner) where T : Component
+	static T AddMissing<T>(GameObject owner) where T : Component
 	{
 		T component = owner.GetComponent<T>();
 		return component ? component : owner.AddComponent<T>();
