@@ -55,6 +55,8 @@ namespace GameServer
             public List<SyncUser> users = new List<SyncUser>();
             public List<LegacyUser> legacy_users = new List<LegacyUser>();
             public Dictionary<string, int> gift_code_states = new Dictionary<string, int>();
+            // The PlayerData sheet: one row a search value (the subscriber's e-mail), its fields.
+            public Dictionary<string, Dictionary<string, string>> player_data = new Dictionary<string, Dictionary<string, string>>();
         }
 
         class GiftCode
@@ -228,7 +230,10 @@ namespace GameServer
             {
                 return Envelope(1, new JObject { { "need_create_new_device", 0 } });
             }
-            SyncUser user = state.users.Find(u => u.login_type == loginType && u.username == username);
+            // The account: the user id the client logged in as before (its other devices too), else its name.
+            int userId;
+            int.TryParse(f["user_id"], out userId);
+            SyncUser user = state.users.Find(u => userId != 0 && u.user_id == userId) ?? state.users.Find(u => u.login_type == loginType && u.username == username);
             if (user == null)
             {
                 user = new SyncUser { user_id = state.next_user_id++, login_type = loginType, username = username, device_id = deviceId };
@@ -237,15 +242,22 @@ namespace GameServer
                 return Envelope(0, new JObject { { "user_id", user.user_id }, { "first_login", 1 }, { "need_force_sync", 1 } });
             }
             JObject data = new JObject { { "user_id", user.user_id }, { "first_login", 0 }, { "need_force_sync", 0 } };
-            // Another device saved data the client has not seen: the player chooses which to keep.
-            if (user.data.Count > 0 && user.device_id != deviceId && TimeValue(user.last_sync_time) > TimeValue(f["sync_last_time"]))
+            Choice(user, f, data);
+            return Envelope(0, data);
+        }
+
+        // Another device saved data the client has not seen: the player chooses which to keep.
+        static bool Choice(SyncUser user, NameValueCollection f, JObject data)
+        {
+            if (user.data.Count > 0 && user.device_id != f["device_id"] && TimeValue(user.last_sync_time) > TimeValue(f["sync_last_time"]))
             {
                 data["show_choice_popup"] = 1;
                 data["old_data"] = user.data.ToString(Formatting.None);
                 data["sync_last_time"] = user.last_sync_time;
                 data["is_delete_old"] = 1;
+                return true;
             }
-            return Envelope(0, data);
+            return false;
         }
 
         static JObject SyncData(NameValueCollection f, bool replace)
@@ -256,6 +268,11 @@ namespace GameServer
             if (userId == 0 || user == null)
             {
                 return Envelope(1, new JObject { { "need_relogin", 1 } });
+            }
+            JObject choice = new JObject();
+            if (!replace && Choice(user, f, choice))
+            {
+                return Envelope(1, choice);
             }
             JObject sync = string.IsNullOrEmpty(f["data_sync"]) ? new JObject() : JsonConvert.DeserializeObject<JObject>(f["data_sync"], rawJson);
             if (replace)
@@ -374,7 +391,7 @@ namespace GameServer
         }
 
         // Sheet service: getObjects answers "OBJ_DATA\n<type>_ENDTYPE\n<JSON array of rows>",
-        // updateObjects answers "OBJ_UPT_OK". Only the GiftCode sheet holds rows; a code's state lives in the state file.
+        // updateObjects answers "OBJ_UPT_OK". Lookups answer from the GiftCode sheet; a code's state and the PlayerData rows live in the state file.
         static Reply Sheet(NameValueCollection f)
         {
             string action = f["action"] ?? "";
@@ -416,6 +433,16 @@ namespace GameServer
                             state.gift_code_states[row.code] = value;
                         }
                     }
+                    Save();
+                }
+                if (type == "PlayerData")
+                {
+                    string row = f["searchValue"] ?? "";
+                    if (!state.player_data.ContainsKey(row))
+                    {
+                        state.player_data[row] = new Dictionary<string, string>();
+                    }
+                    state.player_data[row][f["updtField"] ?? ""] = f["updtValue"] ?? "";
                     Save();
                 }
                 return Text("OBJ_UPT_OK");
