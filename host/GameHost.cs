@@ -21,8 +21,8 @@ public partial class GameHost
 		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading" },
 		/* 3 burger */ new[] { "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "-ProcessLoading" },
 		/* 4 BBQ */ new[] { "UIGamePlayHandle", "GameManage", "BBQResources", "TopBar", "-ProcessLoading" },
-		/* 5 seafood */ new[] { "UIGamePlayHandle", "GameManage", "LoadItemSeafood", "TopBar", "-ProcessLoading" },
-		/* 6 steakhouse */ new[] { "UIGamePlayHandle", "GameManage", "ManageItem", "TopBar", "-ProcessLoading" },
+		/* 5 seafood */ new[] { "UIGamePlayHandle", "GameManage", "LoadItemSeafood", "TopBar", "CharacterObject", "-ProcessLoading" },
+		/* 6 steakhouse */ new[] { "UIGamePlayHandle", "GameManage", "ManageItem", "TopBar", "CharacterObject", "-ProcessLoading" },
 		/* 7-10 the iPad layouts of 3-6 */ null, null, null, null,
 		/* 11 data-sync choice */ new[] { "SceneSyncDataController", "-ProcessLoading" },
 		/* 12 world map */ new[] { "UIMapHandle", "ResoureMapHandle", "WorldmapControll", "UnlockController", "-OpenMap", "TopBarMap", "-DailyBonus", "DownloadBundleRes", "-ShopController", "-ProcessLoading" },
@@ -180,8 +180,15 @@ public partial class GameHost
 	static object Target(string name, out string member, out Type type)
 	{
 		int dot = name.LastIndexOf('.');
-		type = FindType(name.Substring(0, dot));
 		member = name.Substring(dot + 1);
+		// "Class.list.N.member": that element of a list the scene holds (one station of many).
+		if (name.IndexOf('.') < dot && game.GetType(name.Substring(0, dot)) == null)
+		{
+			object element = Get(name.Substring(0, dot));
+			type = element.GetType();
+			return element;
+		}
+		type = FindType(name.Substring(0, dot));
 		return typeof(Component).IsAssignableFrom(type) ? AllObjects(type).FirstOrDefault() : null;
 	}
 
@@ -228,7 +235,8 @@ public partial class GameHost
 		return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
 	}
 
-	// "Class.member.member...": the class name may carry its namespace (GameSupport.GameData.boostTimer).
+	// "Class.member.member...": the class name may carry its namespace (GameSupport.GameData.boostTimer); a number picks
+	// an element of a list (GameManage.LstItemClick.16).
 	public static object Get(string path)
 	{
 		string[] names = path.Split('.');
@@ -236,6 +244,11 @@ public partial class GameHost
 		object value = Target(string.Join(".", names.Take(first + 1)), out string name, out Type type);
 		for (int i = first; i < names.Length; i++)
 		{
+			if (i > first && value is IList items && int.TryParse(names[i], out int n))
+			{
+				value = items[n];
+				continue;
+			}
 			if (i > first)
 			{
 				type = value.GetType();
