@@ -112,7 +112,7 @@ public static class Common
 
 	// Map lays out sizeMapX * sizeMapY walk nodes, row by row, from (posX, posY) in steps of
 	// sizeWidth and sizeHeight canvas units.
-	public static int sizeMapX = 32;
+	public static int sizeMapX = 28;
 	public static int sizeMapY = 18;
 	public static float sizeWidth = 40f;
 	public static float sizeHeight = 40f;
@@ -124,27 +124,44 @@ public static class Common
 	#region Walking routes
 
 	// Per restaurant and layout (IPAD_/plain: burger, BBQIPAD_/BBQ_: BBQ, IPADS/S: seafood,
-	// IPAD_SH/SH: steakhouse): [route][step] = index of a node of Map.LstNodePostion. Empty here;
-	// the routes are level design data.
-	public static int[][] BBQIPAD_LstCharWaitToPoint = new int[0][];
-	public static int[][] BBQIPAD_LstFood1ToPoint = new int[0][];
-	public static int[][] BBQIPAD_LstPaymentToPoint = new int[0][];
-	public static int[][] BBQIPAD_LstPositionStart = new int[0][];
-	public static int[][] BBQIPAD_LstTable1ToPoint = new int[0][];
-	public static int[][] BBQIPAD_LstTable2ToPoint = new int[0][];
-	public static int[][] BBQIPAD_LstTypeCus0TakeABar = new int[0][];
-	public static int[][] BBQIPAD_LstTypeCus0TakeAChair = new int[0][];
-	public static int[][] BBQIPAD_LstTypeCusTakeExit = new int[0][];
-	public static int[][] BBQ_LstCharWaitToPoint = new int[0][];
-	public static int[][] BBQ_LstFood1ToPoint = new int[0][];
-	public static int[][] BBQ_LstFood2ToPoint = new int[0][];
-	public static int[][] BBQ_LstPaymentToPoint = new int[0][];
-	public static int[][] BBQ_LstPositionStart = new int[0][];
-	public static int[][] BBQ_LstTable1ToPoint = new int[0][];
-	public static int[][] BBQ_LstTable2ToPoint = new int[0][];
-	public static int[][] BBQ_LstTypeCus0TakeABar = new int[0][];
-	public static int[][] BBQ_LstTypeCus0TakeAChair = new int[0][];
-	public static int[][] BBQ_LstTypeCusTakeExit = new int[0][];
+	// IPAD_SH/SH: steakhouse): [route][step] = index of a node of Map.LstNodePostion. A waiter's
+	// route is picked by the index his station's button passes, and ends on the node where the
+	// code looks for that station; a customer's ends on the node of the seat, bar or exit.
+
+	// BBQ stations by button index (the index in GameManage.LstItemClick; 22, 23 the two tables).
+	static readonly int[] BBQStations = { 37, 37, 153, 153, 159, 159, 37, 37, 37, 37, 37, 45, 45, 45, 45, 45, 45, 40, 40, 40, 37, 37, 153, 159 };
+	static readonly int[] BBQIPADStations = { 39, 39, 153, 153, 158, 158, 39, 39, 39, 39, 39, 45, 45, 45, 45, 45, 45, 39, 39, 39, 39, 39, 153, 158 };
+
+	// One route a station: a walk straight to its node.
+	static int[][] Stations(params int[] ends)
+	{
+		int[][] routes = new int[ends.Length][];
+		for (int i = 0; i < ends.Length; i++)
+		{
+			routes[i] = new[] { ends[i] };
+		}
+		return routes;
+	}
+
+	public static int[][] BBQIPAD_LstCharWaitToPoint = Stations(BBQIPADStations);
+	public static int[][] BBQIPAD_LstFood1ToPoint = Stations(BBQIPADStations);
+	public static int[][] BBQIPAD_LstPaymentToPoint = Stations(BBQIPADStations);
+	public static int[][] BBQIPAD_LstPositionStart = { new[] { 206, 149 }, new[] { 206, 149 } };
+	public static int[][] BBQIPAD_LstTable1ToPoint = Stations(BBQIPADStations);
+	public static int[][] BBQIPAD_LstTable2ToPoint = Stations(BBQIPADStations);
+	public static int[][] BBQIPAD_LstTypeCus0TakeABar = { new[] { 64 }, new[] { 66 } };
+	public static int[][] BBQIPAD_LstTypeCus0TakeAChair = { new[] { 151 }, new[] { 155 }, new[] { 157 }, new[] { 161 } };
+	public static int[][] BBQIPAD_LstTypeCusTakeExit = Stations(111, 111, 111, 111, 111, 111, 111);
+	public static int[][] BBQ_LstCharWaitToPoint = Stations(BBQStations);
+	public static int[][] BBQ_LstFood1ToPoint = Stations(BBQStations);
+	public static int[][] BBQ_LstFood2ToPoint = Stations(BBQStations);
+	public static int[][] BBQ_LstPaymentToPoint = Stations(BBQStations);
+	public static int[][] BBQ_LstPositionStart = { new[] { 206, 149 }, new[] { 206, 149 } };
+	public static int[][] BBQ_LstTable1ToPoint = Stations(BBQStations);
+	public static int[][] BBQ_LstTable2ToPoint = Stations(BBQStations);
+	public static int[][] BBQ_LstTypeCus0TakeABar = { new[] { 91 }, new[] { 93 } };
+	public static int[][] BBQ_LstTypeCus0TakeAChair = { new[] { 151 }, new[] { 155 }, new[] { 157 }, new[] { 161 } };
+	public static int[][] BBQ_LstTypeCusTakeExit = Stations(111, 111, 111, 111, 111, 111, 111);
 	public static int[][] IPADSLstCharWaitToPoint = new int[0][];
 	public static int[][] IPADSLstFood1ToPoint = new int[0][];
 	public static int[][] IPADSLstFood2ToPoint = new int[0][];

@@ -1,9 +1,74 @@
 // Scene 4 BBQ (8 its iPad layout): what the editor would have set (see SceneData.cs).
+using System.Linq;
 using UnityEngine;
 
 public partial class GameHost
 {
+	// The stations of GameManage.LstItemClick, in the order CharacterObject.CheckTargetActionBBQ indexes them.
+	static readonly TypeMovePos[] BBQStations =
+	{
+		TypeMovePos.BAR1, TypeMovePos.BAR2, TypeMovePos.CHAIR1, TypeMovePos.CHAIR2, TypeMovePos.CHAIR3, TypeMovePos.CHAIR4,
+		TypeMovePos.POINT1, TypeMovePos.POINT2, TypeMovePos.POINT3, TypeMovePos.POINT4, TypeMovePos.POINT5,
+		TypeMovePos.POINT6, TypeMovePos.POINT7, TypeMovePos.POINT8, TypeMovePos.POINT9, TypeMovePos.COFFEE, TypeMovePos.TRAYCOFFEE,
+		TypeMovePos.SOUP, TypeMovePos.TRAYSOUP, TypeMovePos.BANHKEM1, TypeMovePos.BARWAIT1, TypeMovePos.RECYCLE,
+	};
+
 	static void BBQ(Component[] roots)
 	{
+		GameManage manage = Root<GameManage>(roots);
+		manage.LstItemClick = Elements<ItemClick>(manage, "Item", BBQStations.Length, (i, item) => item.TypePos = BBQStations[i]).ToList();
+		// The meat pan (7) and the shrimp pan (12): two clocks each.
+		Pan(manage.LstItemClick[7], ClockType.BBQMEAT);
+		Pan(manage.LstItemClick[12], ClockType.BBQSHIRMP);
+		Gameplay(manage, roots);
+		BBQResources resources = Root<BBQResources>(roots);
+		SetField(resources, "objClockBeer", Clock(resources, ClockType.BBQBEER));
+		// The stations and their dishes start hidden until their level opens them; then their effects and locks.
+		SetField(resources, "LstItem", Hidden(resources, "Station", 11));
+		resources.LstFood = Elements<UIEffectItem>(resources, "Food", 9, (i, food) => food.gameObject.SetActive(false)).Select(food => food.gameObject).ToArray();
+		resources.LstEffect1 = Hidden(resources, "Effect1", 9);
+		resources.LstEffect2 = Hidden(resources, "Effect2", 9);
+		resources.LstLock = Elements<Transform>(resources, "Lock", 8).Select(item => item.gameObject).ToArray();
+		SetField(resources, "LstItemIcon", Elements<UnityEngine.UI.Image>(resources, "Icon", 11));
+		SetField(resources, "LstUpgradeEffect", Elements<SelfDestroy>(resources, "UpgradeEffect", 12, (i, effect) => effect.gameObject.SetActive(false)));
+	}
+
+	static GameObject[] Hidden(Component owner, string name, int count)
+	{
+		return Elements<Transform>(owner, name, count, (i, item) => item.gameObject.SetActive(false)).Select(item => item.gameObject).ToArray();
+	}
+
+	static void Pan(ItemClick item, ClockType type)
+	{
+		item._controPan.LstClock = Elements<ClockManage>(item._controPan, "Clock", 2, (i, clock) => clock.TypeFoodClock = type).ToList();
+	}
+
+	// A drink machine or soup pot: three slots (the most its upgrades give), each a spine with its full cup as first child.
+	static ClockManage Clock(Component owner, ClockType type)
+	{
+		ClockManage clock = EngineLoop.Blank<ClockManage>("Clock", owner, false);
+		clock.TypeFoodClock = type;
+		clock.LstCoffee = new System.Collections.Generic.List<int> { 0, 0, 0 };
+		clock.FriedFood = Elements<ItemSpine>(clock, "Slot", 3, (i, slot) =>
+		{
+			slot.gameObject.AddComponent<Spine.Unity.SkeletonGraphic>();
+			EngineLoop.Blank<UnityEngine.UI.Image>("Cup", slot);
+		}).Select(slot => slot.gameObject).ToArray();
+		ItemSpine machine = EngineLoop.Blank<ItemSpine>("Machine", clock);
+		machine.gameObject.AddComponent<Spine.Unity.SkeletonGraphic>();
+		SetField(clock, "_itemBeer", machine);
+		return clock;
+	}
+
+	// What the burger and BBQ directors share: the waiter, the customer prefab, the six yummy effects.
+	static void Gameplay<T>(GameDirector<T> director, Component[] roots) where T : MonoBehaviour
+	{
+		CharacterObject waiter = EngineLoop.Blank<CharacterObject>("Character", director);
+		waiter.LstSkeletonAsset = new[] { ScriptableObject.CreateInstance<Spine.Unity.SkeletonDataAsset>() };
+		waiter._handFood.HandLeft.AddComponent<Canvas>();
+		waiter._handFood.HandRight.AddComponent<Canvas>();
+		waiter.SpeedEffect.AddComponent<ParticleSystemRenderer>();
+		director.CustomerPrefab = EngineLoop.Blank<CustomerObject>("Customer", null);
+		director.LstYummy = Elements<PlayYummy>(director, "Yummy", 6);
 	}
 }
