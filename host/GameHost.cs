@@ -19,8 +19,8 @@ public partial class GameHost
 		/* 0 boot */ new[] { "AudioManage", "NotificationCenter", "Map", "IAPControler", "LoadingController" },
 		/* 1 menu */ new[] { "GameInitSetting", "LoadData", "MenuController", "UILoadingHandle", "SetData", "-CheckNewVersion", "-ThanksUpdate", "-ProcessLoading" },
 		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading" },
-		/* 3 burger */ new[] { "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "-ProcessLoading" },
-		/* 4 BBQ */ new[] { "UIGamePlayHandle", "GameManage", "BBQResources", "TopBar", "-ProcessLoading" },
+		/* 3 burger */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "ManageLike", "-ProcessLoading" },
+		/* 4 BBQ */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "BBQResources", "TopBar", "ManageLike", "-ProcessLoading" },
 		/* 5 seafood */ new[] { "UIGamePlayHandle", "GameManage", "LoadItemSeafood", "TopBar", "-ProcessLoading" },
 		/* 6 steakhouse */ new[] { "UIGamePlayHandle", "GameManage", "ManageItem", "TopBar", "-ProcessLoading" },
 		/* 7-10 the iPad layouts of 3-6 */ null, null, null, null,
@@ -180,8 +180,15 @@ public partial class GameHost
 	static object Target(string name, out string member, out Type type)
 	{
 		int dot = name.LastIndexOf('.');
-		type = FindType(name.Substring(0, dot));
 		member = name.Substring(dot + 1);
+		// "Class.field.3.member": one element of a scene's array or list (one station of several).
+		if (name.IndexOf('.') < dot && int.TryParse(name.Substring(name.LastIndexOf('.', dot - 1) + 1, dot - name.LastIndexOf('.', dot - 1) - 1), out _))
+		{
+			object element = Get(name.Substring(0, dot));
+			type = element.GetType();
+			return element;
+		}
+		type = FindType(name.Substring(0, dot));
 		return typeof(Component).IsAssignableFrom(type) ? AllObjects(type).FirstOrDefault() : null;
 	}
 
@@ -239,6 +246,11 @@ public partial class GameHost
 			if (i > first)
 			{
 				type = value.GetType();
+			}
+			if (value is IList list && int.TryParse(names[i], out int index))
+			{
+				value = list[index];
+				continue;
 			}
 			FieldInfo field = type.GetField(names[i], Members);
 			PropertyInfo property = type.GetProperty(names[i], Members) ?? (field == null ? throw new ArgumentException("no such field: " + type.Name + "." + names[i]) : null);

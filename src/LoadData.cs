@@ -50,6 +50,13 @@ public class LoadData : MonoBehaviour
         LoadPack5();
         LoadPack4();
         ConnectDB.LoadInfoCombo();
+        // The saved upgrade levels (InfoUpgrade saves them; a fresh player has level 1 of each).
+        System.Collections.Generic.Dictionary<string, int> upgrades = GameSetting.GetUpgradeState();
+        foreach (string key in new System.Collections.Generic.List<string>(upgrades.Keys))
+        {
+            upgrades[key] = PlayerPrefs.GetInt(key, key.ToLower().EndsWith("_up") ? 1 : upgrades[key]);
+        }
+        GameSetting.resetUpdgradeConfig(upgrades);
     }
     /// <summary>
     /// Repeats the OnEnable and Start sequence so the settings can be reloaded on demand.

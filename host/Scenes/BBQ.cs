@@ -40,6 +40,7 @@ public partial class GameHost
 
 	static void Pan(ItemClick item, ClockType type)
 	{
+		item._controPan.gameObject.SetActive(true);
 		item._controPan.LstClock = Elements<ClockManage>(item._controPan, "Clock", 2, (i, clock) => clock.TypeFoodClock = type).ToList();
 	}
 
@@ -52,7 +53,7 @@ public partial class GameHost
 		clock.FriedFood = Elements<ItemSpine>(clock, "Slot", 3, (i, slot) =>
 		{
 			slot.gameObject.AddComponent<Spine.Unity.SkeletonGraphic>();
-			EngineLoop.Blank<UnityEngine.UI.Image>("Cup", slot);
+			EngineLoop.Blank<UnityEngine.UI.Image>("Cup", slot).transform.SetAsFirstSibling();
 		}).Select(slot => slot.gameObject).ToArray();
 		ItemSpine machine = EngineLoop.Blank<ItemSpine>("Machine", clock);
 		machine.gameObject.AddComponent<Spine.Unity.SkeletonGraphic>();
@@ -68,7 +69,35 @@ public partial class GameHost
 		waiter._handFood.HandLeft.AddComponent<Canvas>();
 		waiter._handFood.HandRight.AddComponent<Canvas>();
 		waiter.SpeedEffect.AddComponent<ParticleSystemRenderer>();
-		director.CustomerPrefab = EngineLoop.Blank<CustomerObject>("Customer", null);
+		director.CustomerPrefab = Customer();
+		director.LstCustomer.SetActive(true);
 		director.LstYummy = Elements<PlayYummy>(director, "Yummy", 6);
+		Root<ManageLike>(roots).LstLike = Hidden(director, "Like", 6);
+		Prefab<Transform>("Prefab/Dishes");
+		// The five lights of the combo bar.
+		TopBar topBar = Root<TopBar>(roots);
+		SetField(topBar, "LstItemCombo", Hidden(topBar, "Combo", 5).ToList());
+	}
+
+	// The customer prefab: its order bubble with the patience bar, two dish slots, the tip and payment coins.
+	static CustomerObject Customer()
+	{
+		CustomerObject customer = EngineLoop.Blank<CustomerObject>("Customer", null);
+		StatusObject status = EngineLoop.Blank<StatusObject>("Status", customer.StatusPopup.transform);
+		customer.StatusObj = status;
+		status.ObjCustomer = customer;
+		status.TimeLest = EngineLoop.Blank<HeartTimeLest>("TimeLest", status);
+		status.TimeLest._CusScript = customer;
+		status.LstImgProduct2 = Elements<UnityEngine.UI.Image>(status, "Product", 2);
+		status.anim = Elements<Animator>(status, "Anim", 2);
+		SetField(status, "lstAnim", Elements<Spine.Unity.SkeletonGraphic>(status, "Done", 2));
+		status._disk1 = EngineLoop.Blank<HandEffect>("Disk1", status).transform;
+		status._disk2 = EngineLoop.Blank<HandEffect>("Disk2", status).transform;
+		status._disk1.gameObject.AddComponent<UnityEngine.UI.Image>();
+		status._disk2.gameObject.AddComponent<UnityEngine.UI.Image>();
+		customer._audioClip = new AudioClip[7];
+		customer.ObjCoinsTIP = (RectTransform)EngineLoop.Blank<ClickCoin>("CoinsTIP", customer, false).transform;
+		customer.BubblePayment = EngineLoop.Blank<ClickCoin>("BubblePayment", customer, false).gameObject;
+		return customer;
 	}
 }
