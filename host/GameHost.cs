@@ -19,10 +19,10 @@ public partial class GameHost
 		/* 0 boot */ new[] { "AudioManage", "NotificationCenter", "Map", "IAPControler", "LoadingController" },
 		/* 1 menu */ new[] { "GameInitSetting", "LoadData", "MenuController", "UILoadingHandle", "SetData", "-CheckNewVersion", "-ThanksUpdate", "-ProcessLoading" },
 		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading" },
-		/* 3 burger */ new[] { "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "-ProcessLoading" },
-		/* 4 BBQ */ new[] { "UIGamePlayHandle", "GameManage", "BBQResources", "TopBar", "-ProcessLoading" },
-		/* 5 seafood */ new[] { "UIGamePlayHandle", "GameManage", "LoadItemSeafood", "TopBar", "CharacterObject", "-ProcessLoading" },
-		/* 6 steakhouse */ new[] { "UIGamePlayHandle", "GameManage", "ManageItem", "TopBar", "CharacterObject", "-ProcessLoading" },
+		/* 3 burger */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "ManageLike", "-ProcessLoading" },
+		/* 4 BBQ */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "BBQResources", "TopBar", "ManageLike", "-ProcessLoading" },
+		/* 5 seafood */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "LoadItemSeafood", "TopBar", "ManageLike", "-ProcessLoading" },
+		/* 6 steakhouse */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "ManageItem", "TopBar", "ManageLike", "-ProcessLoading" },
 		/* 7-10 the iPad layouts of 3-6 */ null, null, null, null,
 		/* 11 data-sync choice */ new[] { "SceneSyncDataController", "-ProcessLoading" },
 		/* 12 world map */ new[] { "UIMapHandle", "ResoureMapHandle", "WorldmapControll", "UnlockController", "-OpenMap", "TopBarMap", "-DailyBonus", "DownloadBundleRes", "-ShopController", "-ProcessLoading" },
@@ -181,8 +181,8 @@ public partial class GameHost
 	{
 		int dot = name.LastIndexOf('.');
 		member = name.Substring(dot + 1);
-		// "Class.list.N.member": that element of a list the scene holds (one station of many).
-		if (name.IndexOf('.') < dot && game.GetType(name.Substring(0, dot)) == null)
+		// "Class.field.3.member": one element of a scene's array or list (one station of several).
+		if (name.IndexOf('.') < dot && int.TryParse(name.Substring(name.LastIndexOf('.', dot - 1) + 1, dot - name.LastIndexOf('.', dot - 1) - 1), out _))
 		{
 			object element = Get(name.Substring(0, dot));
 			type = element.GetType();
@@ -235,8 +235,7 @@ public partial class GameHost
 		return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
 	}
 
-	// "Class.member.member...": the class name may carry its namespace (GameSupport.GameData.boostTimer); a number picks
-	// an element of a list (GameManage.LstItemClick.16).
+	// "Class.member.member...": the class name may carry its namespace (GameSupport.GameData.boostTimer).
 	public static object Get(string path)
 	{
 		string[] names = path.Split('.');
@@ -244,14 +243,14 @@ public partial class GameHost
 		object value = Target(string.Join(".", names.Take(first + 1)), out string name, out Type type);
 		for (int i = first; i < names.Length; i++)
 		{
-			if (i > first && value is IList items && int.TryParse(names[i], out int n))
-			{
-				value = items[n];
-				continue;
-			}
 			if (i > first)
 			{
 				type = value.GetType();
+			}
+			if (value is IList list && int.TryParse(names[i], out int index))
+			{
+				value = list[index];
+				continue;
 			}
 			FieldInfo field = type.GetField(names[i], Members);
 			PropertyInfo property = type.GetProperty(names[i], Members) ?? (field == null ? throw new ArgumentException("no such field: " + type.Name + "." + names[i]) : null);

@@ -111,8 +111,7 @@ public static class Common
 	#region Map grid
 
 	// Map lays out sizeMapX * sizeMapY walk nodes, row by row, from (posX, posY) in steps of
-	// sizeWidth and sizeHeight canvas units. Rows are 28 nodes wide: the walkers take a rise of 28
-	// in the node number for a step up.
+	// sizeWidth and sizeHeight canvas units.
 	public static int sizeMapX = 28;
 	public static int sizeMapY = 18;
 	public static float sizeWidth = 40f;
@@ -125,270 +124,69 @@ public static class Common
 	#region Walking routes
 
 	// Per restaurant and layout (IPAD_/plain: burger, BBQIPAD_/BBQ_: BBQ, IPADS/S: seafood,
-	// IPAD_SH/SH: steakhouse, whose customers walk IPAD_/plain LstCusToStart, LstCus0ToBar and
-	// LstCus0ToChair): [route][step] = index of a node of Map.LstNodePostion. A waiter's table is
-	// the area he stands in (IndexPos) and its route the station tapped (CurrentIndexTouch); a
-	// customer's route ends on the node its CheckTargetAction reads.
-	public static int[][] BBQIPAD_LstCharWaitToPoint = new int[0][];
-	public static int[][] BBQIPAD_LstFood1ToPoint = new int[0][];
-	public static int[][] BBQIPAD_LstPaymentToPoint = new int[0][];
-	public static int[][] BBQIPAD_LstPositionStart = new int[0][];
-	public static int[][] BBQIPAD_LstTable1ToPoint = new int[0][];
-	public static int[][] BBQIPAD_LstTable2ToPoint = new int[0][];
-	public static int[][] BBQIPAD_LstTypeCus0TakeABar = new int[0][];
-	public static int[][] BBQIPAD_LstTypeCus0TakeAChair = new int[0][];
-	public static int[][] BBQIPAD_LstTypeCusTakeExit = new int[0][];
-	public static int[][] BBQ_LstCharWaitToPoint = new int[0][];
-	public static int[][] BBQ_LstFood1ToPoint = new int[0][];
-	public static int[][] BBQ_LstFood2ToPoint = new int[0][];
-	public static int[][] BBQ_LstPaymentToPoint = new int[0][];
-	public static int[][] BBQ_LstPositionStart = new int[0][];
-	public static int[][] BBQ_LstTable1ToPoint = new int[0][];
-	public static int[][] BBQ_LstTable2ToPoint = new int[0][];
-	public static int[][] BBQ_LstTypeCus0TakeABar = new int[0][];
-	public static int[][] BBQ_LstTypeCus0TakeAChair = new int[0][];
-	public static int[][] BBQ_LstTypeCusTakeExit = new int[0][];
-	public static int[][] IPADSLstCharWaitToPoint =
+	// IPAD_SH/SH: steakhouse): [route][step] = index of a node of Map.LstNodePostion. A waiter's
+	// route is picked by the index his station's button passes, and ends on the node where the
+	// code looks for that station; a customer's ends on the node of the seat, bar or exit. The
+	// steakhouse customers walk IPAD_/plain LstCusToStart, LstCus0ToBar and LstCus0ToChair.
+
+	// BBQ stations by button index (the index in GameManage.LstItemClick; 22, 23 the two tables).
+	static readonly int[] BBQStations = { 37, 37, 153, 153, 159, 159, 37, 37, 37, 37, 37, 45, 45, 45, 45, 45, 45, 40, 40, 40, 37, 37, 153, 159 };
+	static readonly int[] BBQIPADStations = { 39, 39, 153, 153, 158, 158, 39, 39, 39, 39, 39, 45, 45, 45, 45, 45, 45, 39, 39, 39, 39, 39, 153, 158 };
+
+	// One route a station: a walk straight to its node.
+	static int[][] Stations(params int[] ends)
 	{
-		new[] { 40, 124 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 41 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 41, 13 },
-		new[] { 41, 13 },
-		new[] { 40, 124 },
-		new[] { 40, 124 },
-		new[] { 46, 130 },
-		new[] { 46, 130 },
-		new[] { 44 },
-	};
-	public static int[][] IPADSLstFood1ToPoint =
-	{
-		new[] { 40, 124 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 41 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 13 },
-		new[] { 13 },
-		new[] { 40, 124 },
-		new[] { 40, 124 },
-		new[] { 46, 130 },
-		new[] { 46, 130 },
-		new[] { 44 },
-	};
-	public static int[][] IPADSLstFood2ToPoint =
-	{
-		new[] { 12, 124 },
-		new[] { 11, 39 },
-		new[] { 11, 39 },
-		new[] { 11, 39 },
-		new[] { 11, 39 },
-		new[] { 16, 44 },
-		new[] { 16, 44 },
-		new[] { 16, 44 },
-		new[] { 16, 44 },
-		new[] { 11, 39 },
-		new[] { 11, 39 },
-		new[] { 16, 44 },
-		new[] { 16, 44 },
-		new[] { 16, 44 },
-		new[] { 41 },
-		new[] { 11, 39 },
-		new[] { 11, 39 },
-		new[] { 11, 39 },
-		new[] { 13 },
-		new[] { 13 },
-		new[] { 12, 124 },
-		new[] { 12, 124 },
-		new[] { 18, 130 },
-		new[] { 18, 130 },
-		new[] { 16, 44 },
-	};
-	public static int[][] IPADSLstFood3ToPoint =
-	{
-		new[] { 40, 124 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 41 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 41, 13 },
-		new[] { 41, 13 },
-		new[] { 40, 124 },
-		new[] { 40, 124 },
-		new[] { 46, 130 },
-		new[] { 46, 130 },
-		new[] { 44 },
-	};
-	public static int[][] IPADSLstFood4ToPoint =
-	{
-		new[] { 124 },
-		new[] { 123, 39 },
-		new[] { 123, 39 },
-		new[] { 123, 39 },
-		new[] { 123, 39 },
-		new[] { 128, 44 },
-		new[] { 128, 44 },
-		new[] { 128, 44 },
-		new[] { 128, 44 },
-		new[] { 123, 39 },
-		new[] { 123, 39 },
-		new[] { 128, 44 },
-		new[] { 128, 44 },
-		new[] { 128, 44 },
-		new[] { 125, 41 },
-		new[] { 123, 39 },
-		new[] { 123, 39 },
-		new[] { 123, 39 },
-		new[] { 125, 13 },
-		new[] { 125, 13 },
-		new[] { 124 },
-		new[] { 124 },
-		new[] { 130 },
-		new[] { 130 },
-		new[] { 128, 44 },
-	};
-	public static int[][] IPADSLstFood5ToPoint =
-	{
-		new[] { 124 },
-		new[] { 123, 39 },
-		new[] { 123, 39 },
-		new[] { 123, 39 },
-		new[] { 123, 39 },
-		new[] { 128, 44 },
-		new[] { 128, 44 },
-		new[] { 128, 44 },
-		new[] { 128, 44 },
-		new[] { 123, 39 },
-		new[] { 123, 39 },
-		new[] { 128, 44 },
-		new[] { 128, 44 },
-		new[] { 128, 44 },
-		new[] { 125, 41 },
-		new[] { 123, 39 },
-		new[] { 123, 39 },
-		new[] { 123, 39 },
-		new[] { 125, 13 },
-		new[] { 125, 13 },
-		new[] { 124 },
-		new[] { 124 },
-		new[] { 130 },
-		new[] { 130 },
-		new[] { 128, 44 },
-	};
-	public static int[][] IPADSLstPaymentToPoint =
-	{
-		new[] { 40, 124 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 44 },
-		new[] { 41 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 41, 13 },
-		new[] { 41, 13 },
-		new[] { 40, 124 },
-		new[] { 40, 124 },
-		new[] { 46, 130 },
-		new[] { 46, 130 },
-		new[] { 44 },
-	};
-	public static int[][] IPADSLstTypeCus0TakeABar =
-	{
-		new[] { 92 },
-		new[] { 150, 94 },
-	};
-	public static int[][] IPADSLstTypeCusTakeExit =
-	{
-		new[] { 86, 198 },
-		new[] { 86, 198 },
-		new[] { 142, 198 },
-		new[] { 142, 198 },
-		new[] { 142, 198 },
-		new[] { 142, 198 },
-		new[] { 142, 198 },
-	};
-	public static int[][] IPADS_LstPositionStart =
-	{
-		new[] { 206, 204, 148 },
-		new[] { 206, 204, 148 },
-	};
-	public static int[][] IPADS_LstTypeCus0TakeAChair =
-	{
-		new[] { 151 },
-		new[] { 155 },
-		new[] { 156 },
-		new[] { 159 },
-	};
+		int[][] routes = new int[ends.Length][];
+		for (int i = 0; i < ends.Length; i++)
+		{
+			routes[i] = new[] { ends[i] };
+		}
+		return routes;
+	}
+
+	// Seafood stations by button index, in the areas where CharacterObject.CheckTargetActionSeafood looks for them (0 and 20,
+	// 21 table 1, 22, 23 table 2; the snack, 14, on node 41 of the iPad).
+	static readonly int[] SeafoodStations = { 125, 38, 38, 38, 38, 45, 45, 45, 45, 38, 38, 45, 45, 45, 45, 38, 38, 38, 13, 13, 125, 125, 131, 131, 45 };
+	static readonly int[] SeafoodIPADStations = { 124, 39, 39, 39, 39, 44, 44, 44, 44, 39, 39, 44, 44, 44, 41, 39, 39, 39, 13, 13, 124, 124, 130, 130, 44 };
+	// Steakhouse stations by button index (9, 10 the bar, 11 the meat pan, 12 the chicken pan, 13 drinks, 14 soup, 15-18 the
+	// chairs, the rest the preparation points and the bin).
+	static readonly int[] SteakhouseStations = { 40, 40, 40, 40, 40, 40, 40, 40, 40, 63, 63, 46, 49, 52, 43, 123, 123, 129, 129, 40 };
+	static readonly int[] SteakhouseIPADStations = { 39, 39, 39, 39, 39, 39, 39, 39, 39, 62, 62, 45, 48, 51, 42, 122, 122, 128, 128, 39 };
+
+	public static int[][] BBQIPAD_LstCharWaitToPoint = Stations(BBQIPADStations);
+	public static int[][] BBQIPAD_LstFood1ToPoint = Stations(BBQIPADStations);
+	public static int[][] BBQIPAD_LstPaymentToPoint = Stations(BBQIPADStations);
+	public static int[][] BBQIPAD_LstPositionStart = { new[] { 206, 149 }, new[] { 206, 149 } };
+	public static int[][] BBQIPAD_LstTable1ToPoint = Stations(BBQIPADStations);
+	public static int[][] BBQIPAD_LstTable2ToPoint = Stations(BBQIPADStations);
+	public static int[][] BBQIPAD_LstTypeCus0TakeABar = { new[] { 64 }, new[] { 66 } };
+	public static int[][] BBQIPAD_LstTypeCus0TakeAChair = { new[] { 151 }, new[] { 155 }, new[] { 157 }, new[] { 161 } };
+	public static int[][] BBQIPAD_LstTypeCusTakeExit = Stations(111, 111, 111, 111, 111, 111, 111);
+	public static int[][] BBQ_LstCharWaitToPoint = Stations(BBQStations);
+	public static int[][] BBQ_LstFood1ToPoint = Stations(BBQStations);
+	public static int[][] BBQ_LstFood2ToPoint = Stations(BBQStations);
+	public static int[][] BBQ_LstPaymentToPoint = Stations(BBQStations);
+	public static int[][] BBQ_LstPositionStart = { new[] { 206, 149 }, new[] { 206, 149 } };
+	public static int[][] BBQ_LstTable1ToPoint = Stations(BBQStations);
+	public static int[][] BBQ_LstTable2ToPoint = Stations(BBQStations);
+	public static int[][] BBQ_LstTypeCus0TakeABar = { new[] { 91 }, new[] { 93 } };
+	public static int[][] BBQ_LstTypeCus0TakeAChair = { new[] { 151 }, new[] { 155 }, new[] { 157 }, new[] { 161 } };
+	public static int[][] BBQ_LstTypeCusTakeExit = Stations(111, 111, 111, 111, 111, 111, 111);
+	public static int[][] IPADSLstCharWaitToPoint = Stations(SeafoodIPADStations);
+	public static int[][] IPADSLstFood1ToPoint = Stations(SeafoodIPADStations);
+	public static int[][] IPADSLstFood2ToPoint = Stations(SeafoodIPADStations);
+	public static int[][] IPADSLstFood3ToPoint = Stations(SeafoodIPADStations);
+	public static int[][] IPADSLstFood4ToPoint = Stations(SeafoodIPADStations);
+	public static int[][] IPADSLstFood5ToPoint = Stations(SeafoodIPADStations);
+	public static int[][] IPADSLstPaymentToPoint = Stations(SeafoodIPADStations);
+	public static int[][] IPADSLstTypeCus0TakeABar = { new[] { 92 }, new[] { 94 } };
+	public static int[][] IPADSLstTypeCusTakeExit = Stations(198, 198, 198, 198, 198, 198, 198);
+	public static int[][] IPADS_LstPositionStart = { new[] { 206, 148 }, new[] { 206, 148 } };
+	public static int[][] IPADS_LstTypeCus0TakeAChair = { new[] { 151 }, new[] { 155 }, new[] { 156 }, new[] { 159 } };
 	public static int[][] IPAD_LstCharWaitToPoint = new int[0][];
-	public static int[][] IPAD_LstCus0ToBar =
-	{
-		new[] { 148, 64 },
-		new[] { 150, 66 },
-	};
-	public static int[][] IPAD_LstCus0ToChair =
-	{
-		new[] { 151 },
-		new[] { 154 },
-		new[] { 156 },
-		new[] { 159 },
-	};
-	public static int[][] IPAD_LstCusToStart =
-	{
-		new[] { 204, 205, 149 },
-		new[] { 204, 205, 149 },
-	};
+	public static int[][] IPAD_LstCus0ToBar = { new[] { 64 }, new[] { 66 } };
+	public static int[][] IPAD_LstCus0ToChair = { new[] { 151 }, new[] { 154 }, new[] { 156 }, new[] { 159 } };
+	public static int[][] IPAD_LstCusToStart = { new[] { 204, 149 }, new[] { 204, 149 } };
 	public static int[][] IPAD_LstFood1ToPoint = new int[0][];
 	public static int[][] IPAD_LstFood2ToPoint = new int[0][];
 	public static int[][] IPAD_LstFood3ToPoint = new int[0][];
@@ -400,197 +198,20 @@ public static class Common
 	public static int[][] IPAD_LstTypeCus0TakeABar = new int[0][];
 	public static int[][] IPAD_LstTypeCus0TakeAChair = new int[0][];
 	public static int[][] IPAD_LstTypeCusTakeExit = new int[0][];
-	public static int[][] IPAD_SHLstCharWaitToPoint =
-	{
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 62 },
-		new[] { 62 },
-		new[] { 45 },
-		new[] { 76, 48 },
-		new[] { 79, 51 },
-		new[] { 70, 42 },
-		new[] { 66, 122 },
-		new[] { 66, 122 },
-		new[] { 72, 128 },
-		new[] { 72, 128 },
-		new[] { 67, 39 },
-	};
-	public static int[][] IPAD_SHLstFood1ToPoint =
-	{
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 34, 62 },
-		new[] { 34, 62 },
-		new[] { 45 },
-		new[] { 48 },
-		new[] { 51 },
-		new[] { 42 },
-		new[] { 38, 122 },
-		new[] { 38, 122 },
-		new[] { 44, 128 },
-		new[] { 44, 128 },
-		new[] { 39 },
-	};
-	public static int[][] IPAD_SHLstFood2ToPoint =
-	{
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 34, 62 },
-		new[] { 34, 62 },
-		new[] { 45 },
-		new[] { 48 },
-		new[] { 51 },
-		new[] { 42 },
-		new[] { 38, 122 },
-		new[] { 38, 122 },
-		new[] { 44, 128 },
-		new[] { 44, 128 },
-		new[] { 39 },
-	};
-	public static int[][] IPAD_SHLstFood3ToPoint =
-	{
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 34, 62 },
-		new[] { 34, 62 },
-		new[] { 45 },
-		new[] { 48 },
-		new[] { 51 },
-		new[] { 42 },
-		new[] { 38, 122 },
-		new[] { 38, 122 },
-		new[] { 44, 128 },
-		new[] { 44, 128 },
-		new[] { 39 },
-	};
-	public static int[][] IPAD_SHLstFood4ToPoint =
-	{
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 34, 62 },
-		new[] { 34, 62 },
-		new[] { 45 },
-		new[] { 48 },
-		new[] { 51 },
-		new[] { 42 },
-		new[] { 38, 122 },
-		new[] { 38, 122 },
-		new[] { 44, 128 },
-		new[] { 44, 128 },
-		new[] { 39 },
-	};
-	public static int[][] IPAD_SHLstFood5ToPoint =
-	{
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 39 },
-		new[] { 34, 62 },
-		new[] { 34, 62 },
-		new[] { 45 },
-		new[] { 48 },
-		new[] { 51 },
-		new[] { 42 },
-		new[] { 38, 122 },
-		new[] { 38, 122 },
-		new[] { 44, 128 },
-		new[] { 44, 128 },
-		new[] { 39 },
-	};
-	public static int[][] IPAD_SHLstPaymentToPoint =
-	{
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 67, 39 },
-		new[] { 62 },
-		new[] { 62 },
-		new[] { 73, 45 },
-		new[] { 76, 48 },
-		new[] { 79, 51 },
-		new[] { 70, 42 },
-		new[] { 66, 122 },
-		new[] { 66, 122 },
-		new[] { 72, 128 },
-		new[] { 72, 128 },
-		new[] { 67, 39 },
-	};
-	public static int[][] IPAD_SHLstTable1ToPoint = new int[0][];
-	public static int[][] IPAD_SHLstTable2ToPoint = new int[0][];
-	public static int[][] IPAD_SHLstTypeCusTakeExit =
-	{
-		new[] { 81, 193 },
-		new[] { 81, 193 },
-		new[] { 165, 193 },
-		new[] { 165, 193 },
-		new[] { 165, 193 },
-		new[] { 165, 193 },
-		new[] { 165, 193 },
-	};
+	public static int[][] IPAD_SHLstCharWaitToPoint = Stations(SteakhouseIPADStations);
+	public static int[][] IPAD_SHLstFood1ToPoint = Stations(SteakhouseIPADStations);
+	public static int[][] IPAD_SHLstFood2ToPoint = Stations(SteakhouseIPADStations);
+	public static int[][] IPAD_SHLstFood3ToPoint = Stations(SteakhouseIPADStations);
+	public static int[][] IPAD_SHLstFood4ToPoint = Stations(SteakhouseIPADStations);
+	public static int[][] IPAD_SHLstFood5ToPoint = Stations(SteakhouseIPADStations);
+	public static int[][] IPAD_SHLstPaymentToPoint = Stations(SteakhouseIPADStations);
+	public static int[][] IPAD_SHLstTable1ToPoint = Stations(SteakhouseIPADStations);
+	public static int[][] IPAD_SHLstTable2ToPoint = Stations(SteakhouseIPADStations);
+	public static int[][] IPAD_SHLstTypeCusTakeExit = Stations(193, 193, 193, 193, 193, 193, 193);
 	public static int[][] LstCharWaitToPoint = new int[0][];
-	public static int[][] LstCus0ToBar =
-	{
-		new[] { 147, 91 },
-		new[] { 93 },
-	};
-	public static int[][] LstCus0ToChair =
-	{
-		new[] { 151 },
-		new[] { 155 },
-		new[] { 158 },
-		new[] { 161 },
-	};
-	public static int[][] LstCusToStart =
-	{
-		new[] { 204, 205, 149 },
-		new[] { 204, 205, 149 },
-	};
+	public static int[][] LstCus0ToBar = { new[] { 91 }, new[] { 93 } };
+	public static int[][] LstCus0ToChair = { new[] { 151 }, new[] { 155 }, new[] { 158 }, new[] { 161 } };
+	public static int[][] LstCusToStart = { new[] { 204, 149 }, new[] { 204, 149 } };
 	public static int[][] LstFood1ToPoint = new int[0][];
 	public static int[][] LstFood2ToPoint = new int[0][];
 	public static int[][] LstFood3ToPoint = new int[0][];
@@ -599,402 +220,27 @@ public static class Common
 	public static int[][] LstTypeCus0TakeABar = new int[0][];
 	public static int[][] LstTypeCus0TakeAChair = new int[0][];
 	public static int[][] LstTypeCusTakeExit = new int[0][];
-	public static int[][] SHLstCharWaitToPoint =
-	{
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 63 },
-		new[] { 63 },
-		new[] { 46 },
-		new[] { 77, 49 },
-		new[] { 80, 52 },
-		new[] { 71, 43 },
-		new[] { 67, 123 },
-		new[] { 67, 123 },
-		new[] { 73, 129 },
-		new[] { 73, 129 },
-		new[] { 68, 40 },
-	};
-	public static int[][] SHLstFood1ToPoint =
-	{
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 35, 63 },
-		new[] { 35, 63 },
-		new[] { 46 },
-		new[] { 49 },
-		new[] { 52 },
-		new[] { 43 },
-		new[] { 39, 123 },
-		new[] { 39, 123 },
-		new[] { 45, 129 },
-		new[] { 45, 129 },
-		new[] { 40 },
-	};
-	public static int[][] SHLstFood2ToPoint =
-	{
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 35, 63 },
-		new[] { 35, 63 },
-		new[] { 46 },
-		new[] { 49 },
-		new[] { 52 },
-		new[] { 43 },
-		new[] { 39, 123 },
-		new[] { 39, 123 },
-		new[] { 45, 129 },
-		new[] { 45, 129 },
-		new[] { 40 },
-	};
-	public static int[][] SHLstFood3ToPoint =
-	{
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 35, 63 },
-		new[] { 35, 63 },
-		new[] { 46 },
-		new[] { 49 },
-		new[] { 52 },
-		new[] { 43 },
-		new[] { 39, 123 },
-		new[] { 39, 123 },
-		new[] { 45, 129 },
-		new[] { 45, 129 },
-		new[] { 40 },
-	};
-	public static int[][] SHLstFood4ToPoint =
-	{
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 35, 63 },
-		new[] { 35, 63 },
-		new[] { 46 },
-		new[] { 49 },
-		new[] { 52 },
-		new[] { 43 },
-		new[] { 39, 123 },
-		new[] { 39, 123 },
-		new[] { 45, 129 },
-		new[] { 45, 129 },
-		new[] { 40 },
-	};
-	public static int[][] SHLstFood5ToPoint =
-	{
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 40 },
-		new[] { 35, 63 },
-		new[] { 35, 63 },
-		new[] { 46 },
-		new[] { 49 },
-		new[] { 52 },
-		new[] { 43 },
-		new[] { 39, 123 },
-		new[] { 39, 123 },
-		new[] { 45, 129 },
-		new[] { 45, 129 },
-		new[] { 40 },
-	};
-	public static int[][] SHLstPaymentToPoint =
-	{
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 68, 40 },
-		new[] { 63 },
-		new[] { 63 },
-		new[] { 74, 46 },
-		new[] { 77, 49 },
-		new[] { 80, 52 },
-		new[] { 71, 43 },
-		new[] { 67, 123 },
-		new[] { 67, 123 },
-		new[] { 73, 129 },
-		new[] { 73, 129 },
-		new[] { 68, 40 },
-	};
-	public static int[][] SHLstTable1ToPoint = new int[0][];
-	public static int[][] SHLstTable2ToPoint = new int[0][];
-	public static int[][] SHLstTypeCusTakeExit =
-	{
-		new[] { 109, 193 },
-		new[] { 109, 193 },
-		new[] { 165, 193 },
-		new[] { 165, 193 },
-		new[] { 165, 193 },
-		new[] { 165, 193 },
-		new[] { 165, 193 },
-	};
-	public static int[][] SLstCharWaitToPoint =
-	{
-		new[] { 69, 125 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 73, 45 },
-		new[] { 73, 45 },
-		new[] { 73, 45 },
-		new[] { 73, 45 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 73, 45 },
-		new[] { 73, 45 },
-		new[] { 73, 45 },
-		new[] { 73, 45 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 69, 13 },
-		new[] { 69, 13 },
-		new[] { 69, 125 },
-		new[] { 69, 125 },
-		new[] { 75, 131 },
-		new[] { 75, 131 },
-		new[] { 73, 45 },
-	};
-	public static int[][] SLstFood1ToPoint =
-	{
-		new[] { 125 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 13 },
-		new[] { 13 },
-		new[] { 125 },
-		new[] { 125 },
-		new[] { 47, 131 },
-		new[] { 47, 131 },
-		new[] { 45 },
-	};
-	public static int[][] SLstFood2ToPoint =
-	{
-		new[] { 125 },
-		new[] { 10, 38 },
-		new[] { 10, 38 },
-		new[] { 10, 38 },
-		new[] { 10, 38 },
-		new[] { 17, 45 },
-		new[] { 17, 45 },
-		new[] { 17, 45 },
-		new[] { 17, 45 },
-		new[] { 10, 38 },
-		new[] { 10, 38 },
-		new[] { 17, 45 },
-		new[] { 17, 45 },
-		new[] { 17, 45 },
-		new[] { 17, 45 },
-		new[] { 10, 38 },
-		new[] { 10, 38 },
-		new[] { 10, 38 },
-		new[] { 13 },
-		new[] { 13 },
-		new[] { 125 },
-		new[] { 125 },
-		new[] { 19, 131 },
-		new[] { 19, 131 },
-		new[] { 17, 45 },
-	};
-	public static int[][] SLstFood3ToPoint =
-	{
-		new[] { 41, 125 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 41, 13 },
-		new[] { 41, 13 },
-		new[] { 41, 125 },
-		new[] { 41, 125 },
-		new[] { 47, 131 },
-		new[] { 47, 131 },
-		new[] { 45 },
-	};
-	public static int[][] SLstFood4ToPoint =
-	{
-		new[] { 125 },
-		new[] { 122, 38 },
-		new[] { 122, 38 },
-		new[] { 122, 38 },
-		new[] { 122, 38 },
-		new[] { 129, 45 },
-		new[] { 129, 45 },
-		new[] { 129, 45 },
-		new[] { 129, 45 },
-		new[] { 122, 38 },
-		new[] { 122, 38 },
-		new[] { 129, 45 },
-		new[] { 129, 45 },
-		new[] { 129, 45 },
-		new[] { 129, 45 },
-		new[] { 122, 38 },
-		new[] { 122, 38 },
-		new[] { 122, 38 },
-		new[] { 13 },
-		new[] { 13 },
-		new[] { 125 },
-		new[] { 125 },
-		new[] { 131 },
-		new[] { 131 },
-		new[] { 129, 45 },
-	};
-	public static int[][] SLstFood5ToPoint =
-	{
-		new[] { 125 },
-		new[] { 122, 38 },
-		new[] { 122, 38 },
-		new[] { 122, 38 },
-		new[] { 122, 38 },
-		new[] { 129, 45 },
-		new[] { 129, 45 },
-		new[] { 129, 45 },
-		new[] { 129, 45 },
-		new[] { 122, 38 },
-		new[] { 122, 38 },
-		new[] { 129, 45 },
-		new[] { 129, 45 },
-		new[] { 129, 45 },
-		new[] { 129, 45 },
-		new[] { 122, 38 },
-		new[] { 122, 38 },
-		new[] { 122, 38 },
-		new[] { 125, 13 },
-		new[] { 125, 13 },
-		new[] { 125 },
-		new[] { 125 },
-		new[] { 131 },
-		new[] { 131 },
-		new[] { 129, 45 },
-	};
-	public static int[][] SLstPaymentToPoint =
-	{
-		new[] { 41, 125 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 45 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 38 },
-		new[] { 41, 13 },
-		new[] { 41, 13 },
-		new[] { 41, 125 },
-		new[] { 41, 125 },
-		new[] { 47, 131 },
-		new[] { 47, 131 },
-		new[] { 45 },
-	};
-	public static int[][] SLstTypeCus0TakeABar =
-	{
-		new[] { 147, 91 },
-		new[] { 149, 93 },
-	};
-	public static int[][] SLstTypeCusTakeExit =
-	{
-		new[] { 86, 198 },
-		new[] { 86, 198 },
-		new[] { 142, 198 },
-		new[] { 142, 198 },
-		new[] { 142, 198 },
-		new[] { 142, 198 },
-		new[] { 142, 198 },
-	};
-	public static int[][] S_LstPositionStart =
-	{
-		new[] { 206, 204, 148 },
-		new[] { 206, 204, 148 },
-	};
-	public static int[][] S_LstTypeCus0TakeAChair =
-	{
-		new[] { 151 },
-		new[] { 155 },
-		new[] { 157 },
-		new[] { 161 },
-	};
+	public static int[][] SHLstCharWaitToPoint = Stations(SteakhouseStations);
+	public static int[][] SHLstFood1ToPoint = Stations(SteakhouseStations);
+	public static int[][] SHLstFood2ToPoint = Stations(SteakhouseStations);
+	public static int[][] SHLstFood3ToPoint = Stations(SteakhouseStations);
+	public static int[][] SHLstFood4ToPoint = Stations(SteakhouseStations);
+	public static int[][] SHLstFood5ToPoint = Stations(SteakhouseStations);
+	public static int[][] SHLstPaymentToPoint = Stations(SteakhouseStations);
+	public static int[][] SHLstTable1ToPoint = Stations(SteakhouseStations);
+	public static int[][] SHLstTable2ToPoint = Stations(SteakhouseStations);
+	public static int[][] SHLstTypeCusTakeExit = Stations(193, 193, 193, 193, 193, 193, 193);
+	public static int[][] SLstCharWaitToPoint = Stations(SeafoodStations);
+	public static int[][] SLstFood1ToPoint = Stations(SeafoodStations);
+	public static int[][] SLstFood2ToPoint = Stations(SeafoodStations);
+	public static int[][] SLstFood3ToPoint = Stations(SeafoodStations);
+	public static int[][] SLstFood4ToPoint = Stations(SeafoodStations);
+	public static int[][] SLstFood5ToPoint = Stations(SeafoodStations);
+	public static int[][] SLstPaymentToPoint = Stations(SeafoodStations);
+	public static int[][] SLstTypeCus0TakeABar = { new[] { 91 }, new[] { 93 } };
+	public static int[][] SLstTypeCusTakeExit = Stations(198, 198, 198, 198, 198, 198, 198);
+	public static int[][] S_LstPositionStart = { new[] { 206, 148 }, new[] { 206, 148 } };
+	public static int[][] S_LstTypeCus0TakeAChair = { new[] { 151 }, new[] { 155 }, new[] { 157 }, new[] { 161 } };
 
 	#endregion
 
