@@ -22,6 +22,7 @@ public partial class GameHost
 		ClosedPan(manage.LstItemClick[2], ClockType.PAN_FISH);
 		ClosedPan(manage.LstItemClick[6], ClockType.PAN_LOBSTER);
 		Gameplay(manage, roots);
+		CoinsOfCustomer(manage.CustomerPrefab);
 		LoadItemSeafood items = Root<LoadItemSeafood>(roots);
 		// The dishes and their effects start hidden until their level opens them; then the locks, soup pots, soda cups and backgrounds.
 		items.LstFood = Hidden(items, "Food", 12);
@@ -32,6 +33,13 @@ public partial class GameHost
 		items.LstCoca = Elements<RectTransform>(items, "Soda", 3, (i, soda) => soda.gameObject.SetActive(false));
 		SetField(items, "LstBg", Elements<UnityEngine.UI.Image>(items, "Bg", 2));
 		SetField(items, "LstObjItem", Elements<UIEffectItem>(items, "Item", 12, (i, item) => item.gameObject.SetActive(false)).Select(item => item.gameObject).ToList());
+	}
+
+	// The tip and payment coins belong to the customer that holds them (ClickCoin finds it only when unset).
+	static void CoinsOfCustomer(CustomerObject customer)
+	{
+		customer.ObjCoinsTIP.GetComponent<ClickCoin>().ObjCustomer = customer;
+		customer.BubblePayment.GetComponent<ClickCoin>().ObjCustomer = customer;
 	}
 
 	static void ClosedPan(ItemClick item, ClockType type)
