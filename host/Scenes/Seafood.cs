@@ -17,7 +17,7 @@ public partial class GameHost
 	static void Seafood(Component[] roots)
 	{
 		GameManage manage = Root<GameManage>(roots);
-		manage.LstItemClick = Elements<ItemClick>(manage, "Item", SeafoodStations.Length, (i, item) => item.TypePos = SeafoodStations[i]).ToList();
+		manage.LstItemClick = Elements<ItemClick>(manage, "Item", SeafoodStations.Length, (i, item) => Station(item, SeafoodStations[i])).ToList();
 		// The fish pan (2) and the lobster pan (6): two slots each, opened when something is put on them.
 		ClosedPan(manage.LstItemClick[2], ClockType.PAN_FISH);
 		ClosedPan(manage.LstItemClick[6], ClockType.PAN_LOBSTER);
@@ -33,6 +33,13 @@ public partial class GameHost
 		items.LstCoca = Elements<RectTransform>(items, "Soda", 3, (i, soda) => soda.gameObject.SetActive(false));
 		SetField(items, "LstBg", Elements<UnityEngine.UI.Image>(items, "Bg", 2));
 		SetField(items, "LstObjItem", Elements<UIEffectItem>(items, "Item", 12, (i, item) => item.gameObject.SetActive(false)).Select(item => item.gameObject).ToList());
+	}
+
+	// A station or seat: its place, and no customer on it yet.
+	static void Station(ItemClick item, TypeMovePos place)
+	{
+		item.TypePos = place;
+		item.ObjCustomerCurrent = null;
 	}
 
 	// The tip and payment coins belong to the customer that holds them (ClickCoin finds it only when unset).
