@@ -1,0 +1,44 @@
+using System.Linq;
+using Xunit;
+
+// J44, J45: a seafood and a steakhouse level, each from the start through the world map, the level map and the level's Play.
+public class SeafoodSteakhouseJobTests
+{
+	// An earlier session unlocked the restaurant, holds its bundle and finished its first level's tutorial.
+	static Start Player(int restaurant, string bundle)
+	{
+		Start start = new Start();
+		start.FirstLaunch();
+		start.Save("UNLOCK_Restaurant_" + restaurant, 1);
+		start.Save(bundle, "1");
+		start.Save("Tutorial_" + restaurant + "_1", "Ok");
+		return start;
+	}
+
+	// To level 1 of that restaurant and its Play; then the taps, "N" a tap on station N (its button passes N).
+	static string Level(int restaurant, params string[] play)
+	{
+		return "wait 2; click UILoadingHandle.btnPlay; wait 4; click WorldmapControll.PlayButton " + restaurant + "; wait 1; click UnlockController.btnPlay; wait 4; "
+			+ "click DragSelectLevel.ClickButton; wait 1; click LevelScreen.ClickButton; wait 5; "
+			+ string.Join("; ", play.Select(step => char.IsDigit(step[0]) ? "click GameManage.LstItemClick." + step + ".StartMoveCharacter " + step : step));
+	}
+
+	[Fact]
+	public void A_seafood_level_is_won_by_serving_its_fish_and_lost_by_serving_none()
+	{
+		// Four customers want fish: the raw fish (1) goes on the pan, the cooked one (2) is taken to the bar (16, 17) or a chair (20).
+		Start start = Player(3, "BundleSeafood");
+		string won = start.Run(Level(3, "1", "wait 7", "2", "1", "16", "wait 7", "2", "1", "17", "wait 7", "2", "1", "16", "wait 7", "2", "20", "wait 15",
+			"get GameSetting.Current_Dishes", "get GameManage.gameWin", "prefs numberStar_3_1", "prefs Levels_3", "prefs PlayerCoins"));
+		Assert.Contains("GameSetting.Current_Dishes = 4", won);
+		Assert.Contains("GameManage.gameWin = gameWin (active)", won);
+		Assert.Contains("numberStar_3_1 = 1", won);
+		Assert.Contains("Levels_3 = 2", won);
+		Assert.Contains("PlayerCoins = 36", won);
+		// Unserved, the customers leave; the second chance is declined and the level is lost, for a heart.
+		string lost = start.Run(Level(3, "wait 60", "click UINeedBuyHandle.OnClickClose", "wait 2", "get UIGamePlayHandle.gameLost", "prefs PlayerHeart", "prefs Levels_3"));
+		Assert.Contains("UIGamePlayHandle.gameLost = gameLost (active)", lost);
+		Assert.Contains("PlayerHeart = 4", lost);
+		Assert.Contains("Levels_3 = 2", lost);
+	}
+}
