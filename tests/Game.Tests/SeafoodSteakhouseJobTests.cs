@@ -41,4 +41,22 @@ public class SeafoodSteakhouseJobTests
 		Assert.Contains("PlayerHeart = 4", lost);
 		Assert.Contains("Levels_3 = 2", lost);
 	}
+
+	[Fact]
+	public void A_steakhouse_level_is_won_by_serving_its_steaks_and_lost_by_serving_none()
+	{
+		// Four customers want a plain steak: a tap on the meat pan (11) puts one on, the next takes it off when done.
+		Start start = Player(4, "BundleSteakhouse");
+		string won = start.Run(Level(4, "11", "wait 7", "11", "11", "9", "wait 7", "11", "11", "10", "wait 7", "11", "11", "9", "wait 7", "11", "15", "wait 15",
+			"get GameSetting.Current_Dishes", "get GameManage.gameWin", "prefs numberStar_4_1", "prefs Levels_4", "prefs PlayerCoins"));
+		Assert.Contains("GameSetting.Current_Dishes = 4", won);
+		Assert.Contains("GameManage.gameWin = gameWin (active)", won);
+		Assert.Contains("numberStar_4_1 = 1", won);
+		Assert.Contains("Levels_4 = 2", won);
+		Assert.Contains("PlayerCoins = 34", won);
+		string lost = start.Run(Level(4, "wait 60", "click UINeedBuyHandle.OnClickClose", "wait 2", "get UIGamePlayHandle.gameLost", "prefs PlayerHeart", "prefs Levels_4"));
+		Assert.Contains("UIGamePlayHandle.gameLost = gameLost (active)", lost);
+		Assert.Contains("PlayerHeart = 4", lost);
+		Assert.Contains("Levels_4 = 2", lost);
+	}
 }
