@@ -17,13 +17,20 @@ public partial class GameHost
 	static void Seafood(Component[] roots)
 	{
 		GameManage manage = Root<GameManage>(roots);
-		manage.LstItemClick = Elements<ItemClick>(manage, "Item", SeafoodStations.Length, (i, item) => Station(item, SeafoodStations[i])).ToList();
+		Stations(manage, SeafoodStations);
 		// The fish pan (2) and the lobster pan (6): two slots each, opened when something is put on them.
 		ClosedPan(manage.LstItemClick[2], ClockType.PAN_FISH);
 		ClosedPan(manage.LstItemClick[6], ClockType.PAN_LOBSTER);
 		Gameplay(manage, roots);
 		CoinsOfCustomer(manage.CustomerPrefab);
 		LoadItemSeafood items = Root<LoadItemSeafood>(roots);
+		// The soda machine, pouring from the start, serves the four cup places; the soup pot its pot and tray.
+		ClockManage soda = Machine(items, ClockType.SODA, true);
+		foreach (int cups in new[] { 11, 12, 19, 24 })
+		{
+			manage.LstItemClick[cups]._clock = soda;
+		}
+		manage.LstItemClick[9]._clock = manage.LstItemClick[10]._clock = Machine(items, ClockType.PANSOUP, false);
 		// The dishes and their effects start hidden until their level opens them; then the locks, soup pots, soda cups and backgrounds.
 		items.LstFood = Hidden(items, "Food", 12);
 		items.LstEffect1 = Hidden(items, "Effect1", 12);
@@ -35,11 +42,16 @@ public partial class GameHost
 		SetField(items, "LstObjItem", Elements<UIEffectItem>(items, "Item", 12, (i, item) => item.gameObject.SetActive(false)).Select(item => item.gameObject).ToList());
 	}
 
-	// A station or seat: its place, and no customer on it yet.
-	static void Station(ItemClick item, TypeMovePos place)
+	// The stations and seats: each its place, no customer on it yet, and the "-3" its bin or hurried dish shows.
+	static void Stations(GameManage manage, TypeMovePos[] places)
 	{
-		item.TypePos = place;
-		item.ObjCustomerCurrent = null;
+		GameObject minus = EngineLoop.Blank<BonusController>("CoinsMinus", null).gameObject;
+		manage.LstItemClick = Elements<ItemClick>(manage, "Item", places.Length, (i, item) =>
+		{
+			item.TypePos = places[i];
+			item.ObjCustomerCurrent = null;
+			item.CoinsMinus = minus;
+		}).ToList();
 	}
 
 	// The tip and payment coins belong to the customer that holds them (ClickCoin finds it only when unset).
@@ -47,6 +59,16 @@ public partial class GameHost
 	{
 		customer.ObjCoinsTIP.GetComponent<ClickCoin>().ObjCustomer = customer;
 		customer.BubblePayment.GetComponent<ClickCoin>().ObjCustomer = customer;
+	}
+
+	// A drink machine or soup pot: three cups or bowls (the most its upgrades give), each an image.
+	static ClockManage Machine(Component owner, ClockType type, bool on)
+	{
+		ClockManage clock = EngineLoop.Blank<ClockManage>(type.ToString(), owner, on);
+		clock.TypeFoodClock = type;
+		clock.LstCoffee = new System.Collections.Generic.List<int> { 0, 0, 0 };
+		clock.FriedFood = Elements<UnityEngine.UI.Image>(clock, "Cup", 3, (i, cup) => cup.gameObject.SetActive(false)).Select(cup => cup.gameObject).ToArray();
+		return clock;
 	}
 
 	static void ClosedPan(ItemClick item, ClockType type)

@@ -17,12 +17,13 @@ public partial class GameHost
 	static void Steakhouse(Component[] roots)
 	{
 		GameManage manage = Root<GameManage>(roots);
-		manage.LstItemClick = Elements<ItemClick>(manage, "Item", SteakhouseStations.Length, (i, item) => Station(item, SteakhouseStations[i])).ToList();
+		Stations(manage, SteakhouseStations);
 		ClosedPan(manage.LstItemClick[11], ClockType.PANBITTET);
 		ClosedPan(manage.LstItemClick[12], ClockType.PANDUIGA);
 		Gameplay(manage, roots);
 		CoinsOfCustomer(manage.CustomerPrefab);
 		ManageItem items = Root<ManageItem>(roots);
+		manage.LstItemClick[13]._clock = Machine(items, ClockType.SHPANVOTKA, true);
 		// The stations, their icons and effects start hidden until their level opens them; then the locks and backgrounds.
 		SetField(items, "LstItem", Hidden(items, "Station", 11));
 		SetField(items, "LstIcon", Elements<UIEffectItem>(items, "Icon", 8, (i, icon) => icon.gameObject.SetActive(false)).Select(icon => icon.gameObject).ToArray());
