@@ -41,7 +41,11 @@ public partial class GameHost
 	static void Pan(ItemClick item, ClockType type)
 	{
 		item._controPan.gameObject.SetActive(true);
-		item._controPan.LstClock = Elements<ClockManage>(item._controPan, "Clock", 2, (i, clock) => clock.TypeFoodClock = type).ToList();
+		item._controPan.LstClock = Elements<ClockManage>(item._controPan, "Clock", 2, (i, clock) =>
+		{
+			clock.TypeFoodClock = type;
+			clock.gameObject.SetActive(false);
+		}).ToList();
 	}
 
 	// A drink machine or soup pot: three slots (the most its upgrades give), each a spine with its full cup as first child.
@@ -96,8 +100,11 @@ public partial class GameHost
 		status._disk1.gameObject.AddComponent<UnityEngine.UI.Image>();
 		status._disk2.gameObject.AddComponent<UnityEngine.UI.Image>();
 		customer._audioClip = new AudioClip[7];
-		customer.ObjCoinsTIP = (RectTransform)EngineLoop.Blank<ClickCoin>("CoinsTIP", customer, false).transform;
-		customer.BubblePayment = EngineLoop.Blank<ClickCoin>("BubblePayment", customer, false).gameObject;
+		ClickCoin tip = EngineLoop.Blank<ClickCoin>("CoinsTIP", customer, false);
+		ClickCoin payment = EngineLoop.Blank<ClickCoin>("BubblePayment", customer, false);
+		tip.ObjCustomer = payment.ObjCustomer = customer;
+		customer.ObjCoinsTIP = (RectTransform)tip.transform;
+		customer.BubblePayment = payment.gameObject;
 		return customer;
 	}
 }
