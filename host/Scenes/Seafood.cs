@@ -19,10 +19,9 @@ public partial class GameHost
 		GameManage manage = Root<GameManage>(roots);
 		Stations(manage, SeafoodStations);
 		// The fish pan (2) and the lobster pan (6): two slots each, opened when something is put on them.
-		ClosedPan(manage.LstItemClick[2], ClockType.PAN_FISH);
-		ClosedPan(manage.LstItemClick[6], ClockType.PAN_LOBSTER);
+		Pan(manage.LstItemClick[2], ClockType.PAN_FISH);
+		Pan(manage.LstItemClick[6], ClockType.PAN_LOBSTER);
 		Gameplay(manage, roots);
-		CoinsOfCustomer(manage.CustomerPrefab);
 		LoadItemSeafood items = Root<LoadItemSeafood>(roots);
 		// The soda machine, pouring from the start, serves the four cup places; the soup pot its pot and tray.
 		ClockManage soda = Machine(items, ClockType.SODA, true);
@@ -38,8 +37,8 @@ public partial class GameHost
 		items.LstLock = Elements<Transform>(items, "Lock", 8).Select(item => item.gameObject).ToArray();
 		items.LstCoke = Elements<RectTransform>(items, "Pot", 3);
 		items.LstCoca = Elements<RectTransform>(items, "Soda", 3, (i, soda) => soda.gameObject.SetActive(false));
-		SetField(items, "LstBg", Elements<UnityEngine.UI.Image>(items, "Bg", 2));
-		SetField(items, "LstObjItem", Elements<UIEffectItem>(items, "Item", 12, (i, item) => item.gameObject.SetActive(false)).Select(item => item.gameObject).ToList());
+		SetSerialized(items, "LstBg", Elements<UnityEngine.UI.Image>(items, "Bg", 2));
+		SetSerialized(items, "LstObjItem", Elements<UIEffectItem>(items, "Item", 12, (i, item) => item.gameObject.SetActive(false)).Select(item => item.gameObject).ToList());
 	}
 
 	// The stations and seats: each its place, no customer on it yet, and the "-3" its bin or hurried dish shows.
@@ -54,13 +53,6 @@ public partial class GameHost
 		}).ToList();
 	}
 
-	// The tip and payment coins belong to the customer that holds them (ClickCoin finds it only when unset).
-	static void CoinsOfCustomer(CustomerObject customer)
-	{
-		customer.ObjCoinsTIP.GetComponent<ClickCoin>().ObjCustomer = customer;
-		customer.BubblePayment.GetComponent<ClickCoin>().ObjCustomer = customer;
-	}
-
 	// A drink machine or soup pot: three cups or bowls (the most its upgrades give), each an image.
 	static ClockManage Machine(Component owner, ClockType type, bool on)
 	{
@@ -69,11 +61,5 @@ public partial class GameHost
 		clock.LstCoffee = new System.Collections.Generic.List<int> { 0, 0, 0 };
 		clock.FriedFood = Elements<UnityEngine.UI.Image>(clock, "Cup", 3, (i, cup) => cup.gameObject.SetActive(false)).Select(cup => cup.gameObject).ToArray();
 		return clock;
-	}
-
-	static void ClosedPan(ItemClick item, ClockType type)
-	{
-		Pan(item, type);
-		item._controPan.LstClock.ForEach(clock => clock.gameObject.SetActive(false));
 	}
 }

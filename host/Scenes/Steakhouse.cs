@@ -18,18 +18,17 @@ public partial class GameHost
 	{
 		GameManage manage = Root<GameManage>(roots);
 		Stations(manage, SteakhouseStations);
-		ClosedPan(manage.LstItemClick[11], ClockType.PANBITTET);
-		ClosedPan(manage.LstItemClick[12], ClockType.PANDUIGA);
+		Pan(manage.LstItemClick[11], ClockType.PANBITTET);
+		Pan(manage.LstItemClick[12], ClockType.PANDUIGA);
 		Gameplay(manage, roots);
-		CoinsOfCustomer(manage.CustomerPrefab);
 		ManageItem items = Root<ManageItem>(roots);
 		manage.LstItemClick[13]._clock = Machine(items, ClockType.SHPANVOTKA, true);
 		// The stations, their icons and effects start hidden until their level opens them; then the locks and backgrounds.
-		SetField(items, "LstItem", Hidden(items, "Station", 11));
-		SetField(items, "LstIcon", Elements<UIEffectItem>(items, "Icon", 8, (i, icon) => icon.gameObject.SetActive(false)).Select(icon => icon.gameObject).ToArray());
-		SetField(items, "LstEffect1", Hidden(items, "Effect1", 8));
-		SetField(items, "LstEffect2", Hidden(items, "Effect2", 8));
-		SetField(items, "LstLock", Elements<Transform>(items, "Lock", 11).Select(item => item.gameObject).ToArray());
-		SetField(items, "LstBg", Elements<UnityEngine.UI.Image>(items, "Bg", 2));
+		SetSerialized(items, "LstItem", Hidden(items, "Station", 11));
+		SetSerialized(items, "LstIcon", Elements<UIEffectItem>(items, "Icon", 8, (i, icon) => icon.gameObject.SetActive(false)).Select(icon => icon.gameObject).ToArray());
+		SetSerialized(items, "LstEffect1", Hidden(items, "Effect1", 8));
+		SetSerialized(items, "LstEffect2", Hidden(items, "Effect2", 8));
+		SetSerialized(items, "LstLock", Elements<Transform>(items, "Lock", 11).Select(item => item.gameObject).ToArray());
+		SetSerialized(items, "LstBg", Elements<UnityEngine.UI.Image>(items, "Bg", 2));
 	}
 }
