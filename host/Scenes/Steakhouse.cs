@@ -22,6 +22,7 @@ public partial class GameHost
 		Pan(manage.LstItemClick[12], ClockType.PANDUIGA);
 		Gameplay(manage, roots);
 		ManageItem items = Root<ManageItem>(roots);
+		// The vodka machine pours from the start.
 		manage.LstItemClick[13]._clock = Machine(items, ClockType.SHPANVOTKA, true);
 		// The stations, their icons and effects start hidden until their level opens them; then the locks and backgrounds.
 		SetSerialized(items, "LstItem", Hidden(items, "Station", 11));
