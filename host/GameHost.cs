@@ -185,8 +185,9 @@ public partial class GameHost
 	{
 		int dot = name.LastIndexOf('.');
 		member = name.Substring(dot + 1);
-		// "Class.field.3.member": one element of a scene's array or list (one station of several).
-		if (name.IndexOf('.') < dot && int.TryParse(name.Substring(name.LastIndexOf('.', dot - 1) + 1, dot - name.LastIndexOf('.', dot - 1) - 1), out _))
+		// "Class.field.3.member": one element of a scene's array or list (one station of several); "Class.field.Class.member":
+		// that component of the GameObject in the field.
+		if (name.IndexOf('.') < dot && (int.TryParse(name.Substring(name.LastIndexOf('.', dot - 1) + 1, dot - name.LastIndexOf('.', dot - 1) - 1), out _) || game.GetType(name.Substring(name.LastIndexOf('.', dot - 1) + 1, dot - name.LastIndexOf('.', dot - 1) - 1)) != null))
 		{
 			object element = Get(name.Substring(0, dot));
 			type = element.GetType();
@@ -254,6 +255,12 @@ public partial class GameHost
 			if (value is IList list && int.TryParse(names[i], out int index))
 			{
 				value = list[index];
+				continue;
+			}
+			// "field.Class": that component of the GameObject in the field (one card of two).
+			if (value is GameObject holder && game.GetType(names[i]) != null)
+			{
+				value = holder.GetComponent(game.GetType(names[i]));
 				continue;
 			}
 			FieldInfo field = type.GetField(names[i], Members);

@@ -51,7 +51,7 @@ public class CloudJobTests
 	}
 
 	[Fact]
-	public void Choosing_the_cloud_progress_replaces_the_local_keys_and_goes_on_to_the_menu()
+	public void Choosing_cloud_progress_replaces_the_local_keys_and_local_sends_them_up_and_both_go_to_the_menu()
 	{
 		Start start = new Start();
 		string server = start.Server();
@@ -66,6 +66,16 @@ public class CloudJobTests
 			JToken user = Cloud(start)["users"][0];
 			Assert.Equal("other-phone", (string)user["device_id"]);
 			Assert.Equal(500, (int)user["data"]["PlayerCoins"]);
+			// A third device keeps its own progress (no coins earned in the game) and sends it up.
+			Start third = OtherDevice();
+			third.Save("PlayerCoins", 7);
+			string local = third.Run("wait 3; click SceneSyncDataController.local.UserProgressInfo.clickChoiceProgress; wait 3; scene; prefs PlayerCoins", server, "GAME_DEVICE_ID=third-phone");
+			Assert.Contains("scene 1: ", local);
+			Assert.Contains("PlayerCoins = 7", local);
+			// The cloud now holds this device's progress in place of the other's.
+			user = Cloud(start)["users"][0];
+			Assert.Equal("third-phone", (string)user["device_id"]);
+			Assert.Null(user["data"]["PlayerCoins"]);
 		}
 		finally
 		{
