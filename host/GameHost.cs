@@ -129,6 +129,11 @@ public partial class GameHost
 		{
 			Debug.LogException(e.InnerException);
 		}
+		catch (Exception e)
+		{
+			// A tapped button's listener that throws is logged, as Unity logs it, and the game goes on.
+			Debug.LogException(e);
+		}
 		return !EngineLoop.QuitRequested && words[0] != "quit";
 	}
 
