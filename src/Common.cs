@@ -132,6 +132,9 @@ public static class Common
 	static readonly int[] BBQStations = { 37, 37, 153, 153, 159, 159, 37, 37, 37, 37, 37, 45, 45, 45, 45, 45, 45, 40, 40, 40, 37, 37, 153, 159 };
 	static readonly int[] BBQIPADStations = { 39, 39, 153, 153, 158, 158, 39, 39, 39, 39, 39, 45, 45, 45, 45, 45, 45, 39, 39, 39, 39, 39, 153, 158 };
 
+	// Burger stations by button index (the index in GamePlay.ListProductObj; a chair's button passes its index in ListChairObj).
+	static readonly int[] BurgerStations = { 36, 37, 38, 39, 40, 41, 42, 64, 66, 44, 45, 46, 47, 48, 49, 50 };
+
 	// One route a station: a walk straight to its node.
 	static int[][] Stations(params int[] ends)
 	{
@@ -173,21 +176,21 @@ public static class Common
 	public static int[][] IPADSLstTypeCusTakeExit = new int[0][];
 	public static int[][] IPADS_LstPositionStart = new int[0][];
 	public static int[][] IPADS_LstTypeCus0TakeAChair = new int[0][];
-	public static int[][] IPAD_LstCharWaitToPoint = new int[0][];
+	public static int[][] IPAD_LstCharWaitToPoint = Stations(BurgerStations);
 	public static int[][] IPAD_LstCus0ToBar = new int[0][];
 	public static int[][] IPAD_LstCus0ToChair = new int[0][];
 	public static int[][] IPAD_LstCusToStart = new int[0][];
-	public static int[][] IPAD_LstFood1ToPoint = new int[0][];
-	public static int[][] IPAD_LstFood2ToPoint = new int[0][];
-	public static int[][] IPAD_LstFood3ToPoint = new int[0][];
-	public static int[][] IPAD_LstFood4ToPoint = new int[0][];
-	public static int[][] IPAD_LstPaymentToPoint = new int[0][];
-	public static int[][] IPAD_LstPositionStart = new int[0][];
-	public static int[][] IPAD_LstTable1ToPoint = new int[0][];
-	public static int[][] IPAD_LstTable2ToPoint = new int[0][];
-	public static int[][] IPAD_LstTypeCus0TakeABar = new int[0][];
-	public static int[][] IPAD_LstTypeCus0TakeAChair = new int[0][];
-	public static int[][] IPAD_LstTypeCusTakeExit = new int[0][];
+	public static int[][] IPAD_LstFood1ToPoint = Stations(BurgerStations);
+	public static int[][] IPAD_LstFood2ToPoint = Stations(BurgerStations);
+	public static int[][] IPAD_LstFood3ToPoint = Stations(BurgerStations);
+	public static int[][] IPAD_LstFood4ToPoint = Stations(BurgerStations);
+	public static int[][] IPAD_LstPaymentToPoint = Stations(BurgerStations);
+	public static int[][] IPAD_LstPositionStart = { new[] { 206, 149 }, new[] { 206, 149 } };
+	public static int[][] IPAD_LstTable1ToPoint = Stations(BurgerStations);
+	public static int[][] IPAD_LstTable2ToPoint = Stations(BurgerStations);
+	public static int[][] IPAD_LstTypeCus0TakeABar = { new[] { 64 }, new[] { 66 } };
+	public static int[][] IPAD_LstTypeCus0TakeAChair = { new[] { 152 }, new[] { 155 }, new[] { 157 }, new[] { 159 } };
+	public static int[][] IPAD_LstTypeCusTakeExit = Stations(202, 202, 202, 202, 202, 202, 202);
 	public static int[][] IPAD_SHLstCharWaitToPoint = new int[0][];
 	public static int[][] IPAD_SHLstFood1ToPoint = new int[0][];
 	public static int[][] IPAD_SHLstFood2ToPoint = new int[0][];
@@ -198,18 +201,18 @@ public static class Common
 	public static int[][] IPAD_SHLstTable1ToPoint = new int[0][];
 	public static int[][] IPAD_SHLstTable2ToPoint = new int[0][];
 	public static int[][] IPAD_SHLstTypeCusTakeExit = new int[0][];
-	public static int[][] LstCharWaitToPoint = new int[0][];
+	public static int[][] LstCharWaitToPoint = Stations(BurgerStations);
 	public static int[][] LstCus0ToBar = new int[0][];
 	public static int[][] LstCus0ToChair = new int[0][];
 	public static int[][] LstCusToStart = new int[0][];
-	public static int[][] LstFood1ToPoint = new int[0][];
-	public static int[][] LstFood2ToPoint = new int[0][];
-	public static int[][] LstFood3ToPoint = new int[0][];
-	public static int[][] LstPaymentToPoint = new int[0][];
-	public static int[][] LstPositionStart = new int[0][];
-	public static int[][] LstTypeCus0TakeABar = new int[0][];
-	public static int[][] LstTypeCus0TakeAChair = new int[0][];
-	public static int[][] LstTypeCusTakeExit = new int[0][];
+	public static int[][] LstFood1ToPoint = Stations(BurgerStations);
+	public static int[][] LstFood2ToPoint = Stations(BurgerStations);
+	public static int[][] LstFood3ToPoint = Stations(BurgerStations);
+	public static int[][] LstPaymentToPoint = Stations(BurgerStations);
+	public static int[][] LstPositionStart = { new[] { 206, 149 }, new[] { 206, 149 } };
+	public static int[][] LstTypeCus0TakeABar = { new[] { 92 }, new[] { 94 } };
+	public static int[][] LstTypeCus0TakeAChair = { new[] { 151 }, new[] { 155 }, new[] { 157 }, new[] { 161 } };
+	public static int[][] LstTypeCusTakeExit = Stations(202, 202, 202, 202, 202, 202, 202);
 	public static int[][] SHLstCharWaitToPoint = new int[0][];
 	public static int[][] SHLstFood1ToPoint = new int[0][];
 	public static int[][] SHLstFood2ToPoint = new int[0][];

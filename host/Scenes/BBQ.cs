@@ -16,10 +16,14 @@ public partial class GameHost
 	static void BBQ(Component[] roots)
 	{
 		GameManage manage = Root<GameManage>(roots);
-		manage.LstItemClick = Elements<ItemClick>(manage, "Item", BBQStations.Length, (i, item) => item.TypePos = BBQStations[i]).ToList();
+		manage.LstItemClick = Elements<ItemClick>(manage, "Item", BBQStations.Length, (i, item) =>
+		{
+			item.TypePos = BBQStations[i];
+			item.ObjCustomerCurrent = null;
+		}).ToList();
 		// The meat pan (7) and the shrimp pan (12): two clocks each.
-		Pan(manage.LstItemClick[7], ClockType.BBQMEAT);
-		Pan(manage.LstItemClick[12], ClockType.BBQSHIRMP);
+		Pan(manage.LstItemClick[7]._controPan, ClockType.BBQMEAT);
+		Pan(manage.LstItemClick[12]._controPan, ClockType.BBQSHIRMP);
 		Gameplay(manage, roots);
 		BBQResources resources = Root<BBQResources>(roots);
 		SetField(resources, "objClockBeer", Clock(resources, ClockType.BBQBEER));
@@ -38,10 +42,10 @@ public partial class GameHost
 		return Elements<Transform>(owner, name, count, (i, item) => item.gameObject.SetActive(false)).Select(item => item.gameObject).ToArray();
 	}
 
-	static void Pan(ItemClick item, ClockType type)
+	static void Pan(ControlPan pan, ClockType type)
 	{
-		item._controPan.gameObject.SetActive(true);
-		item._controPan.LstClock = Elements<ClockManage>(item._controPan, "Clock", 2, (i, clock) =>
+		pan.gameObject.SetActive(true);
+		pan.LstClock = Elements<ClockManage>(pan, "Clock", 2, (i, clock) =>
 		{
 			clock.TypeFoodClock = type;
 			clock.gameObject.SetActive(false);
@@ -57,6 +61,8 @@ public partial class GameHost
 		clock.FriedFood = Elements<ItemSpine>(clock, "Slot", 3, (i, slot) =>
 		{
 			slot.gameObject.AddComponent<Spine.Unity.SkeletonGraphic>();
+			slot.gameObject.AddComponent<UnityEngine.UI.Image>();
+			slot.gameObject.AddComponent<UIEffectItem>();
 			EngineLoop.Blank<UnityEngine.UI.Image>("Cup", slot).transform.SetAsFirstSibling();
 		}).Select(slot => slot.gameObject).ToArray();
 		ItemSpine machine = EngineLoop.Blank<ItemSpine>("Machine", clock);
@@ -103,6 +109,7 @@ public partial class GameHost
 		ClickCoin tip = EngineLoop.Blank<ClickCoin>("CoinsTIP", customer, false);
 		ClickCoin payment = EngineLoop.Blank<ClickCoin>("BubblePayment", customer, false);
 		tip.ObjCustomer = payment.ObjCustomer = customer;
+		tip.gameObject.AddComponent<UnityEngine.UI.Image>();
 		customer.ObjCoinsTIP = (RectTransform)tip.transform;
 		customer.BubblePayment = payment.gameObject;
 		return customer;
