@@ -256,9 +256,10 @@ public partial class CharacterObject : MonoBehaviour
             {
                 return;
             }
-            // The leg takes TimeWalkChar minus deltaSpeed, so a larger deltaSpeed walks faster: 1
-            // s and 0.2 give a 0.8 s leg. deltaSpeed must stay below TimeWalkChar.
-            LeanTween.move(RtfCharacter, WalkData, Common.TimeWalkChar - deltaSpeed).setOnComplete(() =>
+            // The leg takes SpeedChar (the walk or, with the speed boost, the run time) minus
+            // deltaSpeed, so a larger deltaSpeed walks faster: 1 s and 0.2 give a 0.8 s leg.
+            // deltaSpeed must stay below SpeedChar.
+            LeanTween.move(RtfCharacter, WalkData, SpeedChar - deltaSpeed).setOnComplete(() =>
             {
                 // A character deactivated mid-walk does not continue the chain of legs.
                 if (gameObject.activeSelf == true)

@@ -26,6 +26,7 @@ public partial class GameHost
 		Pan(manage.LstItemClick[12]._controPan, ClockType.BBQSHIRMP);
 		Gameplay(manage, roots);
 		BBQResources resources = Root<BBQResources>(roots);
+		Tutorial(resources.tutorial);
 		SetField(resources, "objClockBeer", Clock(resources, ClockType.BBQBEER));
 		// The stations and their dishes start hidden until their level opens them; then their effects and locks.
 		SetField(resources, "LstItem", Hidden(resources, "Station", 11));
@@ -35,6 +36,12 @@ public partial class GameHost
 		resources.LstLock = Elements<Transform>(resources, "Lock", 8).Select(item => item.gameObject).ToArray();
 		SetField(resources, "LstItemIcon", Elements<UnityEngine.UI.Image>(resources, "Icon", 11));
 		SetField(resources, "LstUpgradeEffect", Elements<SelfDestroy>(resources, "UpgradeEffect", 12, (i, effect) => effect.gameObject.SetActive(false)));
+	}
+
+	// The in-level tutorial's panels, one a step (the code's steps go up to 61).
+	static void Tutorial(TutorialHC tutorial)
+	{
+		tutorial.Tutorial = Hidden(tutorial, "Step", 62);
 	}
 
 	static GameObject[] Hidden(Component owner, string name, int count)
@@ -84,6 +91,13 @@ public partial class GameHost
 		director.LstYummy = Elements<PlayYummy>(director, "Yummy", 6);
 		Root<ManageLike>(roots).LstLike = Hidden(director, "Like", 6);
 		Prefab<Transform>("Prefab/Dishes");
+		// The three in-level boosters (speed, patience, fast cook): their check marks, plus signs and buttons (the
+		// fast cook's art is the button's first child); the popup that sells one when none is left.
+		BoostGameplay boosts = Root<BoostGameplay>(roots);
+		SetField(boosts, "LstCheck", Elements<UnityEngine.UI.Image>(boosts, "Check", 3, (i, check) => check.gameObject.SetActive(false)));
+		SetField(boosts, "LstPlus", Elements<UnityEngine.UI.Image>(boosts, "Plus", 3));
+		SetField(boosts, "LstItemBoost", Elements<UnityEngine.UI.Image>(boosts, "Boost", 3, (i, boost) => EngineLoop.Blank<UnityEngine.UI.Image>("Art", boost)));
+		boosts.popupInfoBoost = EngineLoop.Blank<UIBoostInfo>("UIBoostInfo", boosts, false).gameObject;
 		// The five lights of the combo bar.
 		TopBar topBar = Root<TopBar>(roots);
 		SetField(topBar, "LstItemCombo", Hidden(topBar, "Combo", 5).ToList());

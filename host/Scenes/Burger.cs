@@ -30,7 +30,9 @@ public partial class GameHost
 			play.ListProductObj[pan]._clock = Clock(play.ListProductObj[pan], type);
 			Pan(play.ListProductObj[pan]._controPan, type);
 		}
-		play.Tutorial = EngineLoop.Blank<TutorialHC>("Tutorial", play, false).gameObject;
+		TutorialHC tutorial = EngineLoop.Blank<TutorialHC>("Tutorial", play, false);
+		Tutorial(tutorial);
+		play.Tutorial = tutorial.gameObject;
 		Gameplay(play, roots);
 		ManageFood food = Root<ManageFood>(roots);
 		SetField(food, "ObjClockCola", soda);
