@@ -112,6 +112,10 @@ public partial class GameHost
 		status.ObjCustomer = customer;
 		status.TimeLest = EngineLoop.Blank<HeartTimeLest>("TimeLest", status);
 		status.TimeLest._CusScript = customer;
+		// The cupcake finds the customers and their patience bars by tag, the bar's fill by name.
+		customer.gameObject.tag = "Customer";
+		status.TimeLest.gameObject.tag = "Timebar";
+		status.TimeLest.TimeBar = EngineLoop.Blank<UnityEngine.UI.Image>("TimeFull", status.TimeLest);
 		status.LstImgProduct2 = Elements<UnityEngine.UI.Image>(status, "Product", 2);
 		status.anim = Elements<Animator>(status, "Anim", 2);
 		SetField(status, "lstAnim", Elements<Spine.Unity.SkeletonGraphic>(status, "Done", 2));
