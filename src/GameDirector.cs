@@ -60,6 +60,8 @@ public abstract class GameDirector<T> : Singleton<T> where T : MonoBehaviour
         GameSetting.isGamewin = false;
         GameSetting.isGameLose = false;
         GameSetting.isStartGame = false;
+        // A restart from the pause popup reloads the scene with the pause flag still up.
+        GameSetting.isPauseGame = false;
 
         startCusNum = GameSetting.CUS_NUM;
         isLevelTime = GameSetting.CUS_NUM >= 30;
