@@ -59,4 +59,106 @@ public class BurgerBBQJobTests
 		Assert.Contains("Levels_2 = 6", output);
 		Assert.Contains("scene 2: ", output);
 	}
+
+	[Fact]
+	public void J46_the_soup_opens_at_its_level_with_its_popup()
+	{
+		string output = Level(1, 21).Run(string.Format(ToLevel, 1) + Play + "prefs UnlockBBQSoup; get BBQResources.LstItem.9; get TutorialHC.Tutorial.37; get GameSetting.LstCustomerCreate.Count; "
+			+ "click TutorialHC.OnClickTutorial; wait 6; get GameSetting.LstCustomerCreate.Count");
+		Assert.Contains("UnlockBBQSoup = OK", output);
+		Assert.Contains("BBQResources.LstItem.9 = Station9 (active)", output);
+		Assert.Contains("TutorialHC.Tutorial.37 = Step37 (active)", output);
+		// The level waits for the popup to be read.
+		Assert.Contains("GameSetting.LstCustomerCreate.Count = 0", output);
+		Assert.Contains("GameSetting.LstCustomerCreate.Count = 2", output);
+	}
+
+	[Fact]
+	public void J47_the_boosters_chosen_on_the_level_screen_are_spent_and_change_the_level()
+	{
+		Start start = Level(2, 5);
+		foreach (string boost in new[] { "BossterNofire", "BossterTimer", "BossterPrice" })
+		{
+			start.Save(boost, 1);
+		}
+		string output = start.Run(string.Format(ToLevel, 2) + "click LevelScreen.OnClickBoost 0; click LevelScreen.OnClickBoost 1; click LevelScreen.OnClickBoost 2; " + Play
+			+ "prefs BossterNofire; prefs BossterTimer; prefs BossterPrice; click TutorialHC.OnClickTutorial; click GamePlay.ListProductObj.10.StartMoveCharacter 10; wait 1.5; get GamePlay.ListProductObj.10._clock.TimeCook; "
+			+ "wait 20; get GameSetting.isItemFire; click GamePlay.ListProductObj.10.StartMoveCharacter 10; wait 1; click GamePlay.ListProductObj.7.StartMoveCharacter 7; wait 3; get GameSetting.Current_Coins");
+		Assert.Contains("BossterNofire = 0", output);
+		Assert.Contains("BossterTimer = 0", output);
+		Assert.Contains("BossterPrice = 0", output);
+		// No timer halves the 5 s of the burger; no fire keeps it from burning; the burger sells at twice 12, with a tip of 1.
+		Assert.Contains("TimeCook = 2.5", output);
+		Assert.Contains("GameSetting.isItemFire = False", output);
+		Assert.Contains("GameSetting.Current_Coins = 25", output);
+	}
+
+	[Fact]
+	public void J48_the_in_level_boosters_are_used_and_one_is_bought_with_gems()
+	{
+		Start start = Level(1, 7);
+		start.Save("BossterShoeSpeed", 1);
+		start.Save("BossterPatience", 1);
+		start.Save("PlayerGems1", 50);
+		string output = start.Run(string.Format(ToLevel, 1) + Play + "click BoostGameplay.UsingBoost1; " + Tap(11) + "wait 0.7; get CharacterObject.Instance.IsMoving; wait 10; "
+			+ "get GameSetting.LstCustomerCreate.0.StatusObj.TimeLest.timeTemp; click BoostGameplay.UsingBoost2; get GameSetting.LstCustomerCreate.0.StatusObj.TimeLest.timeTemp; "
+			+ Tap(6) + "wait 1.5; click BoostGameplay.UsingBoost3; get UIBoostInfo.txtPrice; click UIBoostInfo.BuyBoost; wait 1; get GameManage.LstItemClick.7._controPan.LstClock.0.TimeCook; "
+			+ "prefs BossterShoeSpeed; prefs BossterPatience; prefs BossterFastCook; prefs PlayerGems1");
+		// Running, the waiter reaches the shrimp grill in less than the 1 s a walking leg takes.
+		Assert.Contains("CharacterObject.Instance.IsMoving = False", output);
+		// Patience gives the waiting customer back the 30 s of a full bar.
+		Assert.Contains("TimeLest.timeTemp = 20.", output);
+		Assert.Contains("TimeLest.timeTemp = 30", output);
+		Assert.Contains("UIBoostInfo.txtPrice = 10", output);
+		Assert.Contains("TimeCook = 1.5", output);
+		Assert.Contains("BossterShoeSpeed = 0", output);
+		Assert.Contains("BossterPatience = 0", output);
+		Assert.Contains("BossterFastCook = 2", output);
+		Assert.Contains("PlayerGems1 = 40", output);
+	}
+
+	[Fact]
+	public void J49_a_cupcake_calms_the_most_impatient_customer()
+	{
+		Start start = Level(1, 7);
+		start.Save("cupcake_number", 3);
+		const string Patience = "get GameSetting.LstCustomerCreate.0.StatusObj.TimeLest.timeTemp; get GameSetting.LstCustomerCreate.1.StatusObj.TimeLest.timeTemp; ";
+		string output = start.Run(string.Format(ToLevel, 1) + "click LevelScreen.ClickButton; wait 20; " + Patience + "click UIGameplayCupcakeBtnHandle.OnUseCupcakeBtnClick; wait 2; " + Patience + "prefs cupcake_number");
+		// The first customer, who has waited longest, is refilled; the second goes on waiting.
+		Assert.Contains("0.StatusObj.TimeLest.timeTemp = 17.", output);
+		Assert.Contains("1.StatusObj.TimeLest.timeTemp = 22.", output);
+		Assert.Contains("0.StatusObj.TimeLest.timeTemp = 29.", output);
+		Assert.Contains("1.StatusObj.TimeLest.timeTemp = 20.", output);
+		Assert.Contains("cupcake_number = 2", output);
+	}
+
+	[Fact]
+	public void J50_pause_resume_restart_and_quit_for_a_heart()
+	{
+		string output = Level(1, 7).Run(string.Format(ToLevel, 1) + Play + "wait 2; click TopBar.PauseGame; wait 2; get GameSetting.isOnPause; click PauseGameControll.ContinusGame; wait 2; get GameSetting.isOnPause; "
+			+ "click TopBar.PauseGame; wait 2; click PauseGameControll.ResetGame; wait 6; get GameSetting.LstCustomerCreate.Count; "
+			+ "click TopBar.PauseGame; wait 2; click PauseGameControll.ClickBackMap; wait 2; click PopupPause.btnYes; wait 6; scene; prefs PlayerHeart");
+		Assert.Contains("GameSetting.isOnPause = True", output);
+		Assert.Contains("GameSetting.isOnPause = False", output);
+		Assert.Contains("GameSetting.LstCustomerCreate.Count = 1", output);
+		Assert.Contains("scene 2: ", output);
+		Assert.Contains("PlayerHeart = 4", output);
+	}
+
+	[Fact]
+	public void J50_a_lost_level_offers_a_second_chance_for_gems_then_a_replay()
+	{
+		Start start = Level(1, 7);
+		start.Save("PlayerGems1", 50);
+		string output = start.Run(string.Format(ToLevel, 1) + Play + "wait 70; get UIGamePlayHandle.needBuyCus; click UINeedBuyHandle.OnClickBuy; wait 2; prefs PlayerGems1; get GameSetting.CUS_NUM; "
+			+ "wait 60; get UIGamePlayHandle.gameLost; prefs PlayerHeart; click GameLost.Replay; wait 6; scene; get GameSetting.isGameLose");
+		// No customer served: they all leave, and three more customers cost 5 gems.
+		Assert.Contains("UIGamePlayHandle.needBuyCus = needBuyCus (active)", output);
+		Assert.Contains("PlayerGems1 = 45", output);
+		Assert.Contains("GameSetting.CUS_NUM = 2", output);
+		Assert.Contains("UIGamePlayHandle.gameLost = gameLost (active)", output);
+		Assert.Contains("PlayerHeart = 4", output);
+		Assert.Contains("scene 4: ", output);
+		Assert.Contains("GameSetting.isGameLose = False", output);
+	}
 }
