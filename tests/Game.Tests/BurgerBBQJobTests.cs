@@ -133,32 +133,27 @@ public class BurgerBBQJobTests
 	}
 
 	[Fact]
-	public void J50_pause_resume_restart_and_quit_for_a_heart()
+	public void J50_pause_resume_restart_a_lost_level_with_its_second_chance_its_replay_and_quit_for_a_heart()
 	{
-		string output = Level(1, 7).Run(string.Format(ToLevel, 1) + Play + "wait 2; click TopBar.PauseGame; wait 2; get GameSetting.isOnPause; click PauseGameControll.ContinusGame; wait 2; get GameSetting.isOnPause; "
+		Start start = Level(1, 7);
+		start.Save("PlayerGems1", 50);
+		string output = start.Run(string.Format(ToLevel, 1) + Play + "wait 2; click TopBar.PauseGame; wait 2; get GameSetting.isOnPause; click PauseGameControll.ContinusGame; wait 2; get GameSetting.isOnPause; "
 			+ "click TopBar.PauseGame; wait 2; click PauseGameControll.ResetGame; wait 6; get GameSetting.LstCustomerCreate.Count; "
+			+ "wait 64; get UIGamePlayHandle.needBuyCus; click UINeedBuyHandle.OnClickBuy; wait 2; prefs PlayerGems1; get GameSetting.CUS_NUM; "
+			+ "wait 60; get UIGamePlayHandle.gameLost; prefs PlayerHeart; click GameLost.Replay; wait 6; get GameSetting.isGameLose; "
 			+ "click TopBar.PauseGame; wait 2; click PauseGameControll.ClickBackMap; wait 2; click PopupPause.btnYes; wait 6; scene; prefs PlayerHeart");
 		Assert.Contains("GameSetting.isOnPause = True", output);
 		Assert.Contains("GameSetting.isOnPause = False", output);
 		Assert.Contains("GameSetting.LstCustomerCreate.Count = 1", output);
-		Assert.Contains("scene 2: ", output);
-		Assert.Contains("PlayerHeart = 4", output);
-	}
-
-	[Fact]
-	public void J50_a_lost_level_offers_a_second_chance_for_gems_then_a_replay()
-	{
-		Start start = Level(1, 7);
-		start.Save("PlayerGems1", 50);
-		string output = start.Run(string.Format(ToLevel, 1) + Play + "wait 70; get UIGamePlayHandle.needBuyCus; click UINeedBuyHandle.OnClickBuy; wait 2; prefs PlayerGems1; get GameSetting.CUS_NUM; "
-			+ "wait 60; get UIGamePlayHandle.gameLost; prefs PlayerHeart; click GameLost.Replay; wait 6; scene; get GameSetting.isGameLose");
-		// No customer served: they all leave, and three more customers cost 5 gems.
+		// No customer served: they all leave, three more cost 5 gems, they leave too and the level is lost for a heart.
 		Assert.Contains("UIGamePlayHandle.needBuyCus = needBuyCus (active)", output);
 		Assert.Contains("PlayerGems1 = 45", output);
 		Assert.Contains("GameSetting.CUS_NUM = 2", output);
 		Assert.Contains("UIGamePlayHandle.gameLost = gameLost (active)", output);
 		Assert.Contains("PlayerHeart = 4", output);
-		Assert.Contains("scene 4: ", output);
 		Assert.Contains("GameSetting.isGameLose = False", output);
+		// Quitting the replayed level costs another heart.
+		Assert.Contains("scene 2: ", output);
+		Assert.Contains("PlayerHeart = 3", output);
 	}
 }
