@@ -525,19 +525,13 @@ public class ControlHandFood : MonoBehaviour
 
     #region BBQ
     /// <summary>
-    /// BBQ counterparts of pos and _scaleFood, reset at the start of each BBQ init.
-    /// </summary>
-    private Vector3 posBBQ;
-    private float _scaleFoodBBQ;
-
-    /// <summary>
     /// BBQ menu, left hand. Sprites and prefabs come from ManageSprite instead of GameSetting's
     /// bundles. IDs 1, 9 and 10 are sprites and 2 to 8 are prefabs.
     /// </summary>
     public void InitFoodLeftBBQ(int ID, bool OpenDish = true, bool playAnimation = true)
     {
-        posBBQ = Vector2.zero;
-        _scaleFoodBBQ = 1;
+        pos = Vector2.zero;
+        _scaleFood = 1;
         HandLeft.SetActive(true);
         if (playAnimation) _handEffectLeft.OnPlayEffect();
         DishLeft.SetActive(OpenDish);
@@ -615,8 +609,8 @@ public class ControlHandFood : MonoBehaviour
         if (go != null)
         {
             GameObject go1 = Instantiate(go, Vector3.zero, Quaternion.identity, LstFoodLeft) as GameObject;
-            go1.transform.localPosition = posBBQ;
-            go1.transform.localScale = Vector3.one * _scaleFoodBBQ;
+            go1.transform.localPosition = pos;
+            go1.transform.localScale = Vector3.one * _scaleFood;
         }
     }
 
@@ -626,8 +620,8 @@ public class ControlHandFood : MonoBehaviour
     /// </summary>
     public void InitFoodRightBBQ(int ID, bool OpenDish = true, bool playAnimation = true)
     {
-        posBBQ = Vector3.zero;
-        _scaleFoodBBQ = 1;
+        pos = Vector3.zero;
+        _scaleFood = 1;
         HandRight.SetActive(true);
         if (playAnimation) _handEffectRight.OnPlayEffect();
         DishRight.SetActive(OpenDish);
@@ -700,8 +694,8 @@ public class ControlHandFood : MonoBehaviour
         if (go != null)
         {
             GameObject go1 = Instantiate(go, Vector3.zero, Quaternion.identity, LstFoodRight) as GameObject;
-            go1.transform.localPosition = posBBQ;
-            go1.transform.localScale = Vector3.one * _scaleFoodBBQ;
+            go1.transform.localPosition = pos;
+            go1.transform.localScale = Vector3.one * _scaleFood;
         }
     }
     #endregion BBQ
