@@ -22,9 +22,10 @@ public partial class GameHost
 			item.ObjCustomerCurrent = null;
 		}).ToList();
 		// The meat pan (7) and the shrimp pan (12): two clocks each.
-		Pan(manage.LstItemClick[7]._controPan, ClockType.BBQMEAT);
-		Pan(manage.LstItemClick[12]._controPan, ClockType.BBQSHIRMP);
+		Pan(manage.LstItemClick[7], ClockType.BBQMEAT);
+		Pan(manage.LstItemClick[12], ClockType.BBQSHIRMP);
 		Gameplay(manage, roots);
+		Boosters(roots);
 		BBQResources resources = Root<BBQResources>(roots);
 		Tutorial(resources.tutorial);
 		SetSerialized(resources, "objClockBeer", Clock(resources, ClockType.BBQBEER));
@@ -49,6 +50,12 @@ public partial class GameHost
 		return Elements<Transform>(owner, name, count, (i, item) => item.gameObject.SetActive(false)).Select(item => item.gameObject).ToArray();
 	}
 
+	static void Pan(ItemClick item, ClockType type)
+	{
+		Pan(item._controPan, type);
+	}
+
+	// A pan: two clocks, closed until the waiter puts food on.
 	static void Pan(ControlPan pan, ClockType type)
 	{
 		pan.gameObject.SetActive(true);
@@ -91,16 +98,20 @@ public partial class GameHost
 		director.LstYummy = Elements<PlayYummy>(director, "Yummy", 6);
 		Root<ManageLike>(roots).LstLike = Hidden(director, "Like", 6);
 		Prefab<Transform>("Prefab/Dishes");
-		// The three in-level boosters (speed, patience, fast cook): their check marks, plus signs and buttons (the
-		// fast cook's art is the button's first child); the popup that sells one when none is left.
+		// The five lights of the combo bar.
+		TopBar topBar = Root<TopBar>(roots);
+		SetSerialized(topBar, "LstItemCombo", Hidden(topBar, "Combo", 5).ToList());
+	}
+
+	// The three in-level boosters (speed, patience, fast cook): their check marks, plus signs and buttons (the fast cook's
+	// art is the button's first child); the popup that sells one when none is left.
+	static void Boosters(Component[] roots)
+	{
 		BoostGameplay boosts = Root<BoostGameplay>(roots);
 		SetSerialized(boosts, "LstCheck", Elements<UnityEngine.UI.Image>(boosts, "Check", 3, (i, check) => check.gameObject.SetActive(false)));
 		SetSerialized(boosts, "LstPlus", Elements<UnityEngine.UI.Image>(boosts, "Plus", 3));
 		SetSerialized(boosts, "LstItemBoost", Elements<UnityEngine.UI.Image>(boosts, "Boost", 3, (i, boost) => EngineLoop.Blank<UnityEngine.UI.Image>("Art", boost)));
 		boosts.popupInfoBoost = EngineLoop.Blank<UIBoostInfo>("UIBoostInfo", boosts, false).gameObject;
-		// The five lights of the combo bar.
-		TopBar topBar = Root<TopBar>(roots);
-		SetSerialized(topBar, "LstItemCombo", Hidden(topBar, "Combo", 5).ToList());
 	}
 
 	// The customer prefab: its order bubble with the patience bar, two dish slots, the tip and payment coins.

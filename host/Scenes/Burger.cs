@@ -34,6 +34,7 @@ public partial class GameHost
 		Tutorial(tutorial);
 		play.Tutorial = tutorial.gameObject;
 		Gameplay(play, roots);
+		Boosters(roots);
 		ManageFood food = Root<ManageFood>(roots);
 		SetSerialized(food, "ObjClockCola", soda);
 		SetSerialized(food, "LstSprBG", new Sprite[2]);
