@@ -16,12 +16,18 @@ public partial class GameHost
 	static void BBQ(Component[] roots)
 	{
 		GameManage manage = Root<GameManage>(roots);
-		manage.LstItemClick = Elements<ItemClick>(manage, "Item", BBQStations.Length, (i, item) => item.TypePos = BBQStations[i]).ToList();
+		manage.LstItemClick = Elements<ItemClick>(manage, "Item", BBQStations.Length, (i, item) =>
+		{
+			item.TypePos = BBQStations[i];
+			item.ObjCustomerCurrent = null;
+		}).ToList();
 		// The meat pan (7) and the shrimp pan (12): two clocks each.
 		Pan(manage.LstItemClick[7], ClockType.BBQMEAT);
 		Pan(manage.LstItemClick[12], ClockType.BBQSHIRMP);
 		Gameplay(manage, roots);
+		Boosters(roots);
 		BBQResources resources = Root<BBQResources>(roots);
+		Tutorial(resources.tutorial);
 		SetSerialized(resources, "objClockBeer", Clock(resources, ClockType.BBQBEER));
 		// The stations and their dishes start hidden until their level opens them; then their effects and locks.
 		SetSerialized(resources, "LstItem", Hidden(resources, "Station", 11));
@@ -33,6 +39,12 @@ public partial class GameHost
 		SetSerialized(resources, "LstUpgradeEffect", Elements<SelfDestroy>(resources, "UpgradeEffect", 12, (i, effect) => effect.gameObject.SetActive(false)));
 	}
 
+	// The in-level tutorial's panels, one a step (the code's steps go up to 61).
+	static void Tutorial(TutorialHC tutorial)
+	{
+		tutorial.Tutorial = Hidden(tutorial, "Step", 62);
+	}
+
 	static GameObject[] Hidden(Component owner, string name, int count)
 	{
 		return Elements<Transform>(owner, name, count, (i, item) => item.gameObject.SetActive(false)).Select(item => item.gameObject).ToArray();
@@ -40,8 +52,14 @@ public partial class GameHost
 
 	static void Pan(ItemClick item, ClockType type)
 	{
-		item._controPan.gameObject.SetActive(true);
-		item._controPan.LstClock = Elements<ClockManage>(item._controPan, "Clock", 2, (i, clock) =>
+		Pan(item._controPan, type);
+	}
+
+	// A pan: two clocks, closed until the waiter puts food on.
+	static void Pan(ControlPan pan, ClockType type)
+	{
+		pan.gameObject.SetActive(true);
+		pan.LstClock = Elements<ClockManage>(pan, "Clock", 2, (i, clock) =>
 		{
 			clock.TypeFoodClock = type;
 			clock.gameObject.SetActive(false);
@@ -57,6 +75,8 @@ public partial class GameHost
 		clock.FriedFood = Elements<ItemSpine>(clock, "Slot", 3, (i, slot) =>
 		{
 			slot.gameObject.AddComponent<Spine.Unity.SkeletonGraphic>();
+			slot.gameObject.AddComponent<UnityEngine.UI.Image>();
+			slot.gameObject.AddComponent<UIEffectItem>();
 			EngineLoop.Blank<UnityEngine.UI.Image>("Cup", slot).transform.SetAsFirstSibling();
 		}).Select(slot => slot.gameObject).ToArray();
 		ItemSpine machine = EngineLoop.Blank<ItemSpine>("Machine", clock);
@@ -83,6 +103,17 @@ public partial class GameHost
 		SetSerialized(topBar, "LstItemCombo", Hidden(topBar, "Combo", 5).ToList());
 	}
 
+	// The three in-level boosters (speed, patience, fast cook): their check marks, plus signs and buttons (the fast cook's
+	// art is the button's first child); the popup that sells one when none is left.
+	static void Boosters(Component[] roots)
+	{
+		BoostGameplay boosts = Root<BoostGameplay>(roots);
+		SetSerialized(boosts, "LstCheck", Elements<UnityEngine.UI.Image>(boosts, "Check", 3, (i, check) => check.gameObject.SetActive(false)));
+		SetSerialized(boosts, "LstPlus", Elements<UnityEngine.UI.Image>(boosts, "Plus", 3));
+		SetSerialized(boosts, "LstItemBoost", Elements<UnityEngine.UI.Image>(boosts, "Boost", 3, (i, boost) => EngineLoop.Blank<UnityEngine.UI.Image>("Art", boost)));
+		boosts.popupInfoBoost = EngineLoop.Blank<UIBoostInfo>("UIBoostInfo", boosts, false).gameObject;
+	}
+
 	// The customer prefab: its order bubble with the patience bar, two dish slots, the tip and payment coins.
 	static CustomerObject Customer()
 	{
@@ -92,6 +123,10 @@ public partial class GameHost
 		status.ObjCustomer = customer;
 		status.TimeLest = EngineLoop.Blank<HeartTimeLest>("TimeLest", status);
 		status.TimeLest._CusScript = customer;
+		// The cupcake finds the customers and their patience bars by tag, the bar's fill by name.
+		customer.gameObject.tag = "Customer";
+		status.TimeLest.gameObject.tag = "Timebar";
+		status.TimeLest.TimeBar = EngineLoop.Blank<UnityEngine.UI.Image>("TimeFull", status.TimeLest);
 		status.LstImgProduct2 = Elements<UnityEngine.UI.Image>(status, "Product", 2);
 		status.anim = Elements<Animator>(status, "Anim", 2);
 		SetSerialized(status, "lstAnim", Elements<Spine.Unity.SkeletonGraphic>(status, "Done", 2));
@@ -103,6 +138,7 @@ public partial class GameHost
 		ClickCoin tip = EngineLoop.Blank<ClickCoin>("CoinsTIP", customer, false);
 		ClickCoin payment = EngineLoop.Blank<ClickCoin>("BubblePayment", customer, false);
 		tip.ObjCustomer = payment.ObjCustomer = customer;
+		tip.gameObject.AddComponent<UnityEngine.UI.Image>();
 		customer.ObjCoinsTIP = (RectTransform)tip.transform;
 		customer.BubblePayment = payment.gameObject;
 		return customer;

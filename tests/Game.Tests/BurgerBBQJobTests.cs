@@ -16,18 +16,25 @@ public class BurgerBBQJobTests
 	// The waiter grills a meat (6 the grill, 7 the pan), adds corn (8) and brings it to whoever waits at the bar or the chairs.
 	static readonly string ServeBBQ = Tap(6) + "wait 6.5; " + Tap(7, 8, 0, 1, 2, 3, 4, 5) + "wait 4; ";
 
-	static Start BBQLevel(int level)
+	// The waiter cooks a burger (10 the pan), takes it and serves the bar (7, 8) or a chair.
+	static string ServeBurger(string seat)
+	{
+		return "click GamePlay.ListProductObj.10.StartMoveCharacter 10; wait 6.5; click GamePlay.ListProductObj.10.StartMoveCharacter 10; wait 1; click GamePlay." + seat + ".StartMoveCharacter " + seat.Last() + "; wait 2; ";
+	}
+
+	static Start Level(int restaurant, int level)
 	{
 		Start start = new Start();
-		start.Save("UNLOCK_Restaurant_1", "Unlock");
-		start.Save("Levels_1", level);
+		start.Save("UNLOCK_Restaurant_" + restaurant, "Unlock");
+		start.Save("Levels_" + restaurant, level);
+		start.Save("BundleBurger", "1");
 		return start;
 	}
 
 	[Fact]
 	public void J42_a_BBQ_level_is_played_to_a_win()
 	{
-		string output = BBQLevel(7).Run(string.Format(ToLevel, 1) + Play + "get GameSetting.LstCustomerCreate.Count; " + string.Concat(Enumerable.Repeat(ServeBBQ, 5))
+		string output = Level(1, 7).Run(string.Format(ToLevel, 1) + Play + "get GameSetting.LstCustomerCreate.Count; " + string.Concat(Enumerable.Repeat(ServeBBQ, 5))
 			+ "get GameSetting.Current_Dishes; get GameSetting.Current_Likes; wait 10; get GameManage.gameWin; prefs PlayerCoins; prefs PlayerGems1; prefs numberStar_1_7; prefs Levels_1; click GameWin.btnGameWin; wait 5; scene");
 		Assert.Contains("GameSetting.LstCustomerCreate.Count = 1", output);
 		Assert.Contains("GameSetting.Current_Dishes = 5", output);
@@ -37,5 +44,116 @@ public class BurgerBBQJobTests
 		Assert.Contains("numberStar_1_7 = 3", output);
 		Assert.Contains("Levels_1 = 8", output);
 		Assert.Contains("scene 2: ", output);
+	}
+
+	[Fact]
+	public void J43_a_burger_level_is_played_to_a_win()
+	{
+		string output = Level(2, 5).Run(string.Format(ToLevel, 2) + Play + "click TutorialHC.OnClickTutorial; "
+			+ string.Concat(new[] { "ListProductObj.7", "ListProductObj.8", "ListChairObj.0", "ListProductObj.7", "ListProductObj.8" }.Select(ServeBurger))
+			+ "get GameSetting.Current_Dishes; get GameSetting.Current_Likes; wait 10; get GamePlay.gameWin; prefs PlayerCoins; prefs numberStar_2_5; prefs Levels_2; click GameWin.btnGameWin; wait 5; scene");
+		Assert.Contains("GameSetting.Current_Dishes = 5", output);
+		Assert.Contains("GamePlay.gameWin = gameWin (active)", output);
+		Assert.Contains("PlayerCoins = 71", output);
+		Assert.Contains("numberStar_2_5 = 2", output);
+		Assert.Contains("Levels_2 = 6", output);
+		Assert.Contains("scene 2: ", output);
+	}
+
+	[Fact]
+	public void J46_the_soup_opens_at_its_level_with_its_popup()
+	{
+		string output = Level(1, 21).Run(string.Format(ToLevel, 1) + Play + "prefs UnlockBBQSoup; get BBQResources.LstItem.9; get TutorialHC.Tutorial.37; get GameSetting.LstCustomerCreate.Count; "
+			+ "click TutorialHC.OnClickTutorial; wait 6; get GameSetting.LstCustomerCreate.Count");
+		Assert.Contains("UnlockBBQSoup = OK", output);
+		Assert.Contains("BBQResources.LstItem.9 = Station9 (active)", output);
+		Assert.Contains("TutorialHC.Tutorial.37 = Step37 (active)", output);
+		// The level waits for the popup to be read.
+		Assert.Contains("GameSetting.LstCustomerCreate.Count = 0", output);
+		Assert.Contains("GameSetting.LstCustomerCreate.Count = 2", output);
+	}
+
+	[Fact]
+	public void J47_the_boosters_chosen_on_the_level_screen_are_spent_and_change_the_level()
+	{
+		Start start = Level(2, 5);
+		foreach (string boost in new[] { "BossterNofire", "BossterTimer", "BossterPrice" })
+		{
+			start.Save(boost, 1);
+		}
+		string output = start.Run(string.Format(ToLevel, 2) + "click LevelScreen.OnClickBoost 0; click LevelScreen.OnClickBoost 1; click LevelScreen.OnClickBoost 2; " + Play
+			+ "prefs BossterNofire; prefs BossterTimer; prefs BossterPrice; click TutorialHC.OnClickTutorial; click GamePlay.ListProductObj.10.StartMoveCharacter 10; wait 1.5; get GamePlay.ListProductObj.10._clock.TimeCook; "
+			+ "wait 20; get GameSetting.isItemFire; click GamePlay.ListProductObj.10.StartMoveCharacter 10; wait 1; click GamePlay.ListProductObj.7.StartMoveCharacter 7; wait 3; get GameSetting.Current_Coins");
+		Assert.Contains("BossterNofire = 0", output);
+		Assert.Contains("BossterTimer = 0", output);
+		Assert.Contains("BossterPrice = 0", output);
+		// No timer halves the 5 s of the burger; no fire keeps it from burning; the burger sells at twice 12, with a tip of 1.
+		Assert.Contains("TimeCook = 2.5", output);
+		Assert.Contains("GameSetting.isItemFire = False", output);
+		Assert.Contains("GameSetting.Current_Coins = 25", output);
+	}
+
+	[Fact]
+	public void J48_the_in_level_boosters_are_used_and_one_is_bought_with_gems()
+	{
+		Start start = Level(1, 7);
+		start.Save("BossterShoeSpeed", 1);
+		start.Save("BossterPatience", 1);
+		start.Save("PlayerGems1", 50);
+		string output = start.Run(string.Format(ToLevel, 1) + Play + "click BoostGameplay.UsingBoost1; " + Tap(11) + "wait 0.7; get CharacterObject.Instance.IsMoving; wait 10; "
+			+ "get GameSetting.LstCustomerCreate.0.StatusObj.TimeLest.timeTemp; click BoostGameplay.UsingBoost2; get GameSetting.LstCustomerCreate.0.StatusObj.TimeLest.timeTemp; "
+			+ Tap(6) + "wait 1.5; click BoostGameplay.UsingBoost3; get UIBoostInfo.txtPrice; click UIBoostInfo.BuyBoost; wait 1; get GameManage.LstItemClick.7._controPan.LstClock.0.TimeCook; "
+			+ "prefs BossterShoeSpeed; prefs BossterPatience; prefs BossterFastCook; prefs PlayerGems1");
+		// Running, the waiter reaches the shrimp grill in less than the 1 s a walking leg takes.
+		Assert.Contains("CharacterObject.Instance.IsMoving = False", output);
+		// Patience gives the waiting customer back the 30 s of a full bar.
+		Assert.Contains("TimeLest.timeTemp = 20.", output);
+		Assert.Contains("TimeLest.timeTemp = 30", output);
+		Assert.Contains("UIBoostInfo.txtPrice = 10", output);
+		Assert.Contains("TimeCook = 1.5", output);
+		Assert.Contains("BossterShoeSpeed = 0", output);
+		Assert.Contains("BossterPatience = 0", output);
+		Assert.Contains("BossterFastCook = 2", output);
+		Assert.Contains("PlayerGems1 = 40", output);
+	}
+
+	[Fact]
+	public void J49_a_cupcake_calms_the_most_impatient_customer()
+	{
+		Start start = Level(1, 7);
+		start.Save("cupcake_number", 3);
+		const string Patience = "get GameSetting.LstCustomerCreate.0.StatusObj.TimeLest.timeTemp; get GameSetting.LstCustomerCreate.1.StatusObj.TimeLest.timeTemp; ";
+		string output = start.Run(string.Format(ToLevel, 1) + "click LevelScreen.ClickButton; wait 20; " + Patience + "click UIGameplayCupcakeBtnHandle.OnUseCupcakeBtnClick; wait 2; " + Patience + "prefs cupcake_number");
+		// The first customer, who has waited longest, is refilled; the second goes on waiting.
+		Assert.Contains("0.StatusObj.TimeLest.timeTemp = 17.", output);
+		Assert.Contains("1.StatusObj.TimeLest.timeTemp = 22.", output);
+		Assert.Contains("0.StatusObj.TimeLest.timeTemp = 29.", output);
+		Assert.Contains("1.StatusObj.TimeLest.timeTemp = 20.", output);
+		Assert.Contains("cupcake_number = 2", output);
+	}
+
+	[Fact]
+	public void J50_pause_resume_restart_a_lost_level_with_its_second_chance_its_replay_and_quit_for_a_heart()
+	{
+		Start start = Level(1, 7);
+		start.Save("PlayerGems1", 50);
+		string output = start.Run(string.Format(ToLevel, 1) + Play + "wait 2; click TopBar.PauseGame; wait 2; get GameSetting.isOnPause; click PauseGameControll.ContinusGame; wait 2; get GameSetting.isOnPause; "
+			+ "click TopBar.PauseGame; wait 2; click PauseGameControll.ResetGame; wait 6; get GameSetting.LstCustomerCreate.Count; "
+			+ "wait 64; get UIGamePlayHandle.needBuyCus; click UINeedBuyHandle.OnClickBuy; wait 2; prefs PlayerGems1; get GameSetting.CUS_NUM; "
+			+ "wait 60; get UIGamePlayHandle.gameLost; prefs PlayerHeart; click GameLost.Replay; wait 6; get GameSetting.isGameLose; "
+			+ "click TopBar.PauseGame; wait 2; click PauseGameControll.ClickBackMap; wait 2; click PopupPause.btnYes; wait 6; scene; prefs PlayerHeart");
+		Assert.Contains("GameSetting.isOnPause = True", output);
+		Assert.Contains("GameSetting.isOnPause = False", output);
+		Assert.Contains("GameSetting.LstCustomerCreate.Count = 1", output);
+		// No customer served: they all leave, three more cost 5 gems, they leave too and the level is lost for a heart.
+		Assert.Contains("UIGamePlayHandle.needBuyCus = needBuyCus (active)", output);
+		Assert.Contains("PlayerGems1 = 45", output);
+		Assert.Contains("GameSetting.CUS_NUM = 2", output);
+		Assert.Contains("UIGamePlayHandle.gameLost = gameLost (active)", output);
+		Assert.Contains("PlayerHeart = 4", output);
+		Assert.Contains("GameSetting.isGameLose = False", output);
+		// Quitting the replayed level costs another heart.
+		Assert.Contains("scene 2: ", output);
+		Assert.Contains("PlayerHeart = 3", output);
 	}
 }
