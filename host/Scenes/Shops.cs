@@ -1,9 +1,67 @@
 // The popups of the shops, boosters, upgrades, outfits and achievements, in every scene that holds them: what the editor would have set (see SceneData.cs).
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class GameHost
 {
 	static void Shops(Component[] roots)
 	{
+		foreach (ShopController shop in roots.OfType<ShopController>())
+		{
+			// The coin and gem tabs: 11 rows (6 packs, the first combo, the "more" button, 3 more combos), a buy button each.
+			shop.tabCoins = PackTab<IAPCoins>(shop, "tabCoins", "arrayCoinsText", IAPType.IAP_2500_COINS).gameObject;
+			shop.tabGems = PackTab<IAPGems>(shop, "tabGems", "arrayGemtext", IAPType.IAP_10_GEMS).gameObject;
+			// The booster tab: 8 packs, each a price button and an icon with its lock and open children.
+			BuyBosster boost = EngineLoop.Blank<BuyBosster>("tabBoost", shop, false);
+			foreach (string name in new[] { "txtPrice", "txtNumBosst", "txtLvUnlock" })
+				Set(boost, name, Elements<Text>(boost, name, 8));
+			Set(boost, "LstNumBoost", Elements<Transform>(boost, "NumBoost", 8).Select(t => t.gameObject).ToArray());
+			Set(boost, "LstBtnPrice", Elements<Image>(boost, "btnPrice", 8, (i, image) => image.gameObject.AddComponent<Button>()));
+			Set(boost, "LstIconBoost", Elements<Image>(boost, "iconBoost", 8, (i, image) =>
+			{
+				EngineLoop.Blank<Transform>("lock", image);
+				EngineLoop.Blank<Transform>("open", image);
+			}));
+			Set(boost, "Spr_Lock", Enumerable.Range(0, 8).Select(i => new Sprite()).ToArray());
+			Set(boost, "listIcon", Enumerable.Range(0, 8).Select(i => new Sprite()).ToArray());
+			((WarningManage)Field(boost, "_warning"))._buyBosster = boost;
+			shop.tabBoost = boost.gameObject;
+		}
+		// The shop's free-video offer, shown by the map's top bar.
+		foreach (TopBarMap bar in roots.OfType<TopBarMap>())
+		{
+			bar.popupVideoFree = EngineLoop.Blank<WarningAds>("popupVideoFree", bar, false).gameObject;
+		}
+	}
+
+	static T PackTab<T>(ShopController shop, string name, string amounts, IAPType first) where T : Component
+	{
+		T tab = EngineLoop.Blank<T>(name, shop, false);
+		IAPType[] combos = { IAPType.IAP_BONUS, IAPType.IAP_CHEF_COMBO_PACK, IAPType.IAP_Sous_Chef_Pack, IAPType.IAP_Apprentice_Pack };
+		Set(tab, "LstItem", Elements<Transform>(tab, "Item", 11, (i, row) =>
+		{
+			if (i != 7)
+				row.gameObject.AddComponent<IAPItem>().iapType = i < 6 ? first + i : combos[i < 7 ? 0 : i - 7];
+		}).Select(t => t.gameObject).ToArray());
+		Set(tab, "Lstanimator", Elements<StartAnimator>(tab, "Anim", 8));
+		Set(tab, "arrayPriceText", Elements<Text>(tab, "Price", 10));
+		Set(tab, amounts, Elements<Text>(tab, "Amount", 14));
+		Set(tab, "txtMore", Elements<Text>(tab, "More", 5));
+		Set(tab, "LstGems", Elements<Transform>(tab, "Gems", 4).Select(t => t.gameObject).ToArray());
+		Set(tab, "LstCoins", Elements<Transform>(tab, "Coins", 4).Select(t => t.gameObject).ToArray());
+		return tab;
+	}
+
+	// A field the editor sets that the class keeps private ([SerializeField]).
+	static void Set(object target, string field, object value)
+	{
+		target.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
+	}
+
+	static object Field(object target, string field)
+	{
+		return target.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
 	}
 }
