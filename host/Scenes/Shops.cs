@@ -34,6 +34,21 @@ public partial class GameHost
 		{
 			bar.popupVideoFree = EngineLoop.Blank<WarningAds>("popupVideoFree", bar, false).gameObject;
 		}
+		// The upgrade popups: one item a kitchen item or ingredient (ids from 1), the item panel beside them.
+		foreach (UIMapHandle map in roots.OfType<UIMapHandle>())
+		{
+			map.upgradeBBQ.LstItemHandle = Upgrade<ItemBBQHandle>(map.upgradeBBQ, 13);
+		}
+	}
+
+	static T[] Upgrade<T>(Component popup, int count) where T : Component
+	{
+		Set(EngineLoop.Blank<InfoUpgrade>("InfoUpgrade", popup), "LstSprType", new[] { new Sprite(), new Sprite(), new Sprite() });
+		return Elements<T>(popup, "Item", count, (i, item) =>
+		{
+			Set(item, "id", i + 1);
+			((GameObject)Field(item, "ObjLockItem")).AddComponent<Spine.Unity.SkeletonGraphic>();
+		});
 	}
 
 	static T PackTab<T>(ShopController shop, string name, string amounts, IAPType first) where T : Component
