@@ -39,6 +39,14 @@ public partial class GameHost
 		{
 			map.upgradeBBQ.LstItemHandle = Upgrade<ItemBBQHandle>(map.upgradeBBQ, 13);
 		}
+		// The achievements popup and the prefab of its rows.
+		foreach (AchievementData achievements in roots.OfType<AchievementData>())
+		{
+			AchievementControl control = (AchievementControl)Field(achievements, "achievementControl");
+			control.gridView.SetActive(true);
+			Set(achievements, "achievementPopup", control.gameObject);
+			Prefab<AchievementItem>("Prefab/AchievementItem");
+		}
 	}
 
 	static T[] Upgrade<T>(Component popup, int count) where T : Component
