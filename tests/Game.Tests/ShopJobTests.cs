@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using GameSupport;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using Xunit;
+
+// J25-J33: shops, purchases, boosters, upgrades and achievements, each from scene 0.
+public class ShopJobTests
+{
+	const string WorldMap = "wait 2; click UILoadingHandle.btnPlay; wait 4; ";
+	const string LevelMap = WorldMap + "click UnlockController.btnPlay; wait 4; ";
+
+	// A player who has been through the world map once, with these saved keys.
+	static Start Player(params (string key, object value)[] saves)
+	{
+		Start start = new Start();
+		start.FirstLaunch();
+		start.Run(LevelMap);
+		foreach ((string key, object value) in saves)
+		{
+			start.Save(key, value);
+		}
+		return start;
+	}
+
+	[Fact]
+	public void The_shop_opens_from_the_map_and_the_store_refuses_an_unpaid_purchase()
+	{
+		string output = Player().Run(WorldMap + "click TopBarMap.BuyCoins; wait 1; get IAPCoins.arrayCoinsText; click IAPItem.ButtonClick; wait 1; "
+			+ "click ShopController.OnClickTab 1; wait 1; click IAPItem.ButtonClick; wait 1; prefs PlayerCoins; prefs PlayerGems1; prefs Money");
+		Assert.Contains("IAPCoins.arrayCoinsText = [1000, 2000, 3000, 5000, 10000, 15000, 200, 20000, ", output);
+		Assert.Contains("IAP purchase failed: com.belronex.tastykitchen.coinspack1 PaymentDeclined", output);
+		Assert.Contains("IAP purchase failed: com.belronex.tastykitchen.gemspack1 PaymentDeclined", output);
+		Assert.Contains("PlayerCoins = 0", output);
+		Assert.Contains("PlayerGems1 = 0", output);
+		Assert.Contains("Money = (none)", output);
+	}
+
+	[Fact]
+	public void A_completed_purchase_grants_its_pack_and_keeps_Money()
+	{
+		EngineLoop.Reset();
+		GameHost.Configure();
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Application.persistentDataPath);
+		EngineLoop.SceneBuilder = index => { };
+		EngineLoop.BuildScene(typeof(LoadingController), typeof(IAPControler));
+		GameHost.Wait(0.1f);
+		ConnectDB.LoadInfoCombo();
+		StandInStore.SetPaidForTest(true);
+		try
+		{
+			IAPControler.instance.BuyProductID(GameConstan.APP_BUNDLE_ID + ".coinspack1");
+			IAPControler.instance.BuyProductID(GameConstan.APP_BUNDLE_ID + ".combopack1");
+			GameHost.Wait(0.1f);
+		}
+		finally
+		{
+			StandInStore.SetPaidForTest(false);
+		}
+		Assert.Equal(GameSetting.CoinsPack1 + GameSetting.CoinsPack8, GameConstan.GetCoin());
+		Assert.Equal(GameSetting.GemsPack8, GameConstan.GetGem());
+		Assert.Equal(3, GameData.boostNoFire);
+		Assert.Equal(1.98f, PlayerPrefsX.GetFloat("Money", 0), 3);
+		Assert.Equal("PUR_1.98", PlayerPrefs.GetString("VipUser"));
+	}
+
+	[Fact]
+	public void The_starter_pack_comes_first_then_the_special_offer_each_on_sale_for_its_window()
+	{
+		string offer = WorldMap + "click WorldmapControll.btnStarterPack; wait 1; get IAPManagerStarterPack.countDown; get UISpecialOfferHandle.countDown; click IAPManagerStarterPack.btnBuy; click UISpecialOfferHandle.btnBuy; wait 1";
+		Start start = Player();
+		string first = start.Run(offer);
+		Assert.Contains("IAPManagerStarterPack.countDown = countDown (active)", first);
+		Assert.Contains("purchase failed: com.belronex.tastykitchen.starterpacksale", first);
+		Assert.DoesNotContain("UISpecialOfferHandle.countDown = countDown (active)", first);
+		start.Save("BuyStaterPack", 1);
+		start.Save("COUNT_DOWN_TIMER_SPECIAL_OFFER", "01/01/2020 00:00:00");
+		string second = start.Run(offer);
+		Assert.DoesNotContain("IAPManagerStarterPack.countDown = countDown (active)", second);
+		Assert.Contains("UISpecialOfferHandle.countDown = countDown (inactive)", second);
+		Assert.Contains("purchase failed: com.belronex.tastykitchen.special PaymentDeclined", second);
+	}
+
+	[Fact]
+	public void A_shop_video_pays_gems_or_coins_up_to_the_daily_cap()
+	{
+		string watch = "click TopBarMap.ShowPopupFree; wait 1; click WarningAds.WatchVideo 2; wait 1; ";
+		string output = Player().Run(WorldMap + "wait 20; click TopBarMap.BuyCoins; wait 1; click TopBarMap.ShowPopupFree; wait 1; click WarningAds.WatchVideo 3; wait 1; "
+			+ watch + watch + watch + watch + "prefs PlayerCoins; prefs PlayerGems1; click TopBarMap.ShowPopupFree; wait 1; get WarningAds.btnGem");
+		Assert.Contains("PlayerCoins = 100", output);
+		Assert.Contains("PlayerGems1 = 8", output);
+		Assert.Contains("WarningAds.btnGem = btnGem (inactive)", output);
+	}
+
+	[Fact]
+	public void Boosters_sell_for_gems_once_unlocked_and_while_the_gems_last()
+	{
+		string buy = WorldMap + "click TopBarMap.BuyBosster; wait 1; get BuyBosster.LstBtnPrice; click BuyBosster.ClickBuyBoost 3; wait 1; prefs PlayerGems1; get BuyBosster.txtNumBosst; get BuyBosster.PopupMoney";
+		Start start = Player();
+		string locked = start.Run(buy);
+		Assert.Contains("btnPrice2 (inactive), btnPrice3 (inactive), ", locked);
+		Assert.Contains("BuyBosster.PopupMoney = PopupMoney (active)", locked);
+		start.Save("Levels_1", 5);
+		start.Save("PlayerGems1", 12);
+		string bought = start.Run(buy);
+		Assert.Contains("btnPrice3 (active), ", bought);
+		Assert.Contains("PlayerGems1 = 2", bought);
+		Assert.Contains("BuyBosster.txtNumBosst = [You have 0, You have 0, You have 3, ", bought);
+		Assert.Contains("BuyBosster.PopupMoney = PopupMoney (inactive)", bought);
+	}
+
+	[Fact]
+	public void A_kitchen_item_upgrades_on_the_map_while_coins_gems_and_level_allow()
+	{
+		string upgrade = "click ItemBBQHandle.OnClickUpgradeButton; click InfoUpgrade.OnClickUpgradeButton; wait 3; ";
+		string output = Player(("PlayerCoins", 400), ("PlayerGems1", 10)).Run(LevelMap + "click UIMapHandle.onShowUpgradeBBQ; wait 2; "
+			+ upgrade + "prefs BBQTimeCookBeer; " + upgrade + "prefs PlayerCoins; prefs PlayerGems1; prefs BBQMachineBeer_Up; get ItemBBQHandle.ObjLockItem; "
+			+ upgrade + "prefs BBQMachineBeer_Up; get ShopController.tabCoins");
+		Assert.Contains("BBQTimeCookBeer = 5", output);
+		Assert.Contains("PlayerCoins = 100", output);
+		Assert.Contains("PlayerGems1 = 5", output);
+		Assert.Contains("BBQMachineBeer_Up = 2", output);
+		Assert.DoesNotContain("BBQMachineBeer_Up = 3", output);
+		Assert.Contains("ItemBBQHandle.ObjLockItem = ObjLockItem (active)", output);
+		Assert.Contains("ShopController.tabCoins = tabCoins (active)", output);
+	}
+
+	[Fact]
+	public void Achievements_count_play_and_pay_a_reward_once()
+	{
+		string output = Player(("ScoreType7", 4), ("TIME_PLAY", "01/01/2020 00:00:00"), ("ScoreType1", 5)).Run(LevelMap
+			+ "prefs ScoreType7; click AchievementData.ClickButton; wait 2; get AchievementData.numClaim; click AchievementItem.btnClaim; wait 1; prefs PlayerGems1; click AchievementItem.btnClaim; prefs PlayerGems1");
+		Assert.Contains("ScoreType7 = 5", output);
+		Assert.Contains("AchievementData.numClaim = numClaim (active)", output);
+		Assert.Contains("PlayerGems1 = 5", output);
+		Assert.Contains("AchievementItem.btnClaim cannot be tapped", output);
+		Assert.DoesNotContain("PlayerGems1 = 10", output);
+	}
+}
