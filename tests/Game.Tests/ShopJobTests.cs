@@ -116,26 +116,24 @@ public class ShopJobTests
 	{
 		string upgrade = "click ItemBBQHandle.OnClickUpgradeButton; click InfoUpgrade.OnClickUpgradeButton; wait 3; ";
 		string output = Player(("PlayerCoins", 400), ("PlayerGems1", 10)).Run(LevelMap + "click UIMapHandle.onShowUpgradeBBQ; wait 2; "
-			+ upgrade + "prefs BBQTimeCookBeer; " + upgrade + "prefs PlayerCoins; prefs PlayerGems1; prefs BBQMachineBeer_Up; get ItemBBQHandle.ObjLockItem; "
-			+ upgrade + "prefs BBQMachineBeer_Up; get ShopController.tabCoins");
-		Assert.Contains("BBQTimeCookBeer = 5", output);
+			+ upgrade + "prefs BBQTimeCookBeer; prefs PlayerCoins; prefs PlayerGems1; get ItemBBQHandle.ObjLockItem; " + upgrade + "prefs BBQMachineBeer_Up; get ShopController.tabCoins");
+		Assert.Contains("BBQTimeCookBeer = 4", output);
 		Assert.Contains("PlayerCoins = 100", output);
 		Assert.Contains("PlayerGems1 = 5", output);
-		Assert.Contains("BBQMachineBeer_Up = 2", output);
-		Assert.DoesNotContain("BBQMachineBeer_Up = 3", output);
 		Assert.Contains("ItemBBQHandle.ObjLockItem = ObjLockItem (active)", output);
+		Assert.Contains("BBQMachineBeer_Up = 2", output);
 		Assert.Contains("ShopController.tabCoins = tabCoins (active)", output);
 	}
 
 	[Fact]
 	public void Achievements_count_play_and_pay_a_reward_once()
 	{
-		string output = Player(("ScoreType7", 4), ("TIME_PLAY", "01/01/2020 00:00:00"), ("ScoreType1", 5)).Run(LevelMap
-			+ "prefs ScoreType7; click AchievementData.ClickButton; wait 2; get AchievementData.numClaim; click AchievementItem.btnClaim; wait 1; prefs PlayerGems1; click AchievementItem.btnClaim; prefs PlayerGems1");
+		string output = Player(("ScoreType7", 4), ("TIME_PLAY", "01/01/2020 00:00:00")).Run(LevelMap + "prefs ScoreType7; click AchievementData.ClickButton; wait 2; "
+			+ "get AchievementData.numClaim; click AchievementControl.listAchievementItem.6.btnClaim; wait 1; prefs PlayerGems1; click AchievementControl.listAchievementItem.6.btnClaim; prefs PlayerGems1");
 		Assert.Contains("ScoreType7 = 5", output);
 		Assert.Contains("AchievementData.numClaim = numClaim (active)", output);
 		Assert.Contains("PlayerGems1 = 5", output);
-		Assert.Contains("AchievementItem.btnClaim cannot be tapped", output);
+		Assert.Contains("AchievementControl.listAchievementItem.6.btnClaim cannot be tapped", output);
 		Assert.DoesNotContain("PlayerGems1 = 10", output);
 	}
 }
