@@ -68,7 +68,7 @@ public class UIGamePlayHandle : MonoBehaviour
         shopController.isUpgrade = false;
         shopController.isBuyHeart = false;
         shopController.gameObject.SetActive(true);
-        shopController.UpdateCoinGemShop();
+        shopController.ShowShop(tab);
     }
 
     public void OnShowFashion()

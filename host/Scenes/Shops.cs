@@ -8,7 +8,8 @@ public partial class GameHost
 {
 	static void Shops(Component[] roots)
 	{
-		foreach (ShopController shop in roots.OfType<ShopController>())
+		// The shop: a root of the map scenes, a field of the level's UI.
+		foreach (ShopController shop in roots.OfType<ShopController>().Concat(roots.OfType<UIGamePlayHandle>().Select(ui => ui.shopController)))
 		{
 			// The coin and gem tabs: 11 rows (6 packs, the first combo, the "more" button, 3 more combos), a buy button each.
 			shop.tabCoins = PackTab<IAPCoins>(shop, "tabCoins", "arrayCoinsText", IAPType.IAP_2500_COINS).gameObject;
@@ -26,7 +27,9 @@ public partial class GameHost
 			}));
 			Set(boost, "Spr_Lock", Enumerable.Range(0, 8).Select(i => new Sprite()).ToArray());
 			Set(boost, "listIcon", Enumerable.Range(0, 8).Select(i => new Sprite()).ToArray());
-			((WarningManage)Field(boost, "_warning"))._buyBosster = boost;
+			WarningManage warning = (WarningManage)Field(boost, "_warning");
+			warning._buyBosster = boost;
+			warning._shop = shop;
 			shop.tabBoost = boost.gameObject;
 		}
 		// The shop's free-video offer, shown by the map's top bar.
@@ -38,6 +41,13 @@ public partial class GameHost
 		foreach (UIMapHandle map in roots.OfType<UIMapHandle>())
 		{
 			map.upgradeBBQ.LstItemHandle = Upgrade<ItemBBQHandle>(map.upgradeBBQ, 13);
+		}
+		foreach (UIGamePlayHandle ui in roots.OfType<UIGamePlayHandle>())
+		{
+			ui.upgradeBBQ.LstItemHandle = Upgrade<ItemBBQHandle>(ui.upgradeBBQ, 13);
+			ui.upgradeBurger.LstItemHandle = Upgrade<ItemHandle>(ui.upgradeBurger, 13);
+			ui.upgradeSeafood.LstItemHandle = Upgrade<ItemSeafoodHandle>(ui.upgradeSeafood, 12);
+			ui.upgradeSteakhouse.LstItemHandle = Upgrade<ItemSteakHouse>(ui.upgradeSteakhouse, 13);
 		}
 		// The achievements popup and the prefab of its rows.
 		foreach (AchievementData achievements in roots.OfType<AchievementData>())

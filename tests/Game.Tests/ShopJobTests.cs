@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using GameSupport;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -112,7 +113,7 @@ public class ShopJobTests
 	}
 
 	[Fact]
-	public void A_kitchen_item_upgrades_on_the_map_while_coins_gems_and_level_allow()
+	public void A_kitchen_item_upgrades_on_the_map_and_after_a_win_while_coins_gems_and_level_allow()
 	{
 		string upgrade = "click ItemBBQHandle.OnClickUpgradeButton; click InfoUpgrade.OnClickUpgradeButton; wait 3; ";
 		string output = Player(("PlayerCoins", 400), ("PlayerGems1", 10)).Run(LevelMap + "click UIMapHandle.onShowUpgradeBBQ; wait 2; "
@@ -123,6 +124,14 @@ public class ShopJobTests
 		Assert.Contains("ItemBBQHandle.ObjLockItem = ObjLockItem (active)", output);
 		Assert.Contains("BBQMachineBeer_Up = 2", output);
 		Assert.Contains("ShopController.tabCoins = tabCoins (active)", output);
+		// After a won BBQ level: the win screen's upgrade button, then the next level cooks the beer faster.
+		Start start = Player(("Levels_1", 7), ("PlayerCoins", 400), ("PlayerGems1", 10));
+		string level = "wait 2; click UILoadingHandle.btnPlay; wait 4; click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 6; click LevelScreen.ClickButton; wait 6; get BBQResources.objClockBeer.TimeCook; ";
+		string serve = "click GameManage.LstItemClick.6.StartMoveCharacter 6; wait 6.5; " + string.Concat(new[] { 7, 8, 0, 1, 2, 3, 4, 5 }.Select(i => "click GameManage.LstItemClick." + i + ".StartMoveCharacter " + i + "; ")) + "wait 4; ";
+		string won = start.Run(level + string.Concat(Enumerable.Repeat(serve, 5)) + "wait 10; click GameWin.OnShowUpgrade; wait 2; " + upgrade + "prefs BBQMachineBeer_Up");
+		Assert.Contains("BBQResources.objClockBeer.TimeCook = 5", won);
+		Assert.Contains("BBQMachineBeer_Up = 2", won);
+		Assert.Contains("BBQResources.objClockBeer.TimeCook = 4", start.Run(level));
 	}
 
 	[Fact]
