@@ -48,6 +48,24 @@ public partial class GameHost
 			ui.upgradeBurger.LstItemHandle = Upgrade<ItemHandle>(ui.upgradeBurger, 13);
 			ui.upgradeSeafood.LstItemHandle = Upgrade<ItemSeafoodHandle>(ui.upgradeSeafood, 12);
 			ui.upgradeSteakhouse.LstItemHandle = Upgrade<ItemSteakHouse>(ui.upgradeSteakhouse, 13);
+			// The waiter's outfits 13-18, a row each with its model's images, labels and spine.
+			ui.fashion.listCharacterBurger = Elements<CharacterBurger>(ui.fashion, "Outfit", 6, (i, row) =>
+			{
+				ModelCharacter model = row.modelCharacter;
+				model.id = 13 + i;
+				model.imgUse = EngineLoop.Blank<Image>("imgUse", row);
+				model.imgItem = EngineLoop.Blank<Image>("imgItem", row);
+				model.imgLight = EngineLoop.Blank<Transform>("imgLight", row).gameObject;
+				model.imgCoin = EngineLoop.Blank<Transform>("imgCoin", row).gameObject;
+				model.imgGem = EngineLoop.Blank<Transform>("imgGem", row).gameObject;
+				model.txtCoin = EngineLoop.Blank<Text>("txtCoin", row);
+				model.txtGem = EngineLoop.Blank<Text>("txtGem", row);
+				model.txtDescription = EngineLoop.Blank<Text>("txtDescription", row);
+				model.txtLock = EngineLoop.Blank<Text>("txtLock", row);
+				model.animationCharacter = EngineLoop.Blank<Spine.Unity.SkeletonGraphic>("animationCharacter", row);
+				row.btnBuy.onClick.AddListener(() => row.OnClickBuyButton(13 + i));
+			}).ToList();
+			ui.fashion.btnSelect.onClick.AddListener(ui.fashion.OnClickUseButton);
 		}
 		// The achievements popup and the prefab of its rows.
 		foreach (AchievementData achievements in roots.OfType<AchievementData>())
