@@ -11,6 +11,11 @@ public class ShopJobTests
 {
 	const string WorldMap = "wait 2; click UILoadingHandle.btnPlay; wait 4; ";
 	const string LevelMap = WorldMap + "click UnlockController.btnPlay; wait 4; ";
+	const string Level = WorldMap + "click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 6; click LevelScreen.ClickButton; wait 6; ";
+
+	// Level 7 of the BBQ won: the waiter grills a meat, adds corn and serves whoever waits, five times.
+	static readonly string Win = string.Concat(Enumerable.Repeat("click GameManage.LstItemClick.6.StartMoveCharacter 6; wait 6.5; "
+		+ string.Concat(new[] { 7, 8, 0, 1, 2, 3, 4, 5 }.Select(i => "click GameManage.LstItemClick." + i + ".StartMoveCharacter " + i + "; ")) + "wait 4; ", 5)) + "wait 10; ";
 
 	// A player who has been through the world map once, with these saved keys.
 	static Start Player(params (string key, object value)[] saves)
@@ -36,6 +41,9 @@ public class ShopJobTests
 		Assert.Contains("PlayerCoins = 0", output);
 		Assert.Contains("PlayerGems1 = 0", output);
 		Assert.Contains("Money = (none)", output);
+		string level = Player(("Levels_1", 7), ("BuyStaterPack", 1), ("BUY_SPECIAL_OFFER", 1)).Run(Level + "click TopBar.BuyCoins; wait 1; get ShopController.tabCoins; click IAPItem.ButtonClick; wait 1; prefs PlayerCoins");
+		Assert.Contains("ShopController.tabCoins = tabCoins (active)", level);
+		Assert.Contains("IAP purchase failed: com.belronex.tastykitchen.coinspack1 PaymentDeclined", level);
 	}
 
 	[Fact]
@@ -126,12 +134,28 @@ public class ShopJobTests
 		Assert.Contains("ShopController.tabCoins = tabCoins (active)", output);
 		// After a won BBQ level: the win screen's upgrade button, then the next level cooks the beer faster.
 		Start start = Player(("Levels_1", 7), ("PlayerCoins", 400), ("PlayerGems1", 10));
-		string level = "wait 2; click UILoadingHandle.btnPlay; wait 4; click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 6; click LevelScreen.ClickButton; wait 6; get BBQResources.objClockBeer.TimeCook; ";
-		string serve = "click GameManage.LstItemClick.6.StartMoveCharacter 6; wait 6.5; " + string.Concat(new[] { 7, 8, 0, 1, 2, 3, 4, 5 }.Select(i => "click GameManage.LstItemClick." + i + ".StartMoveCharacter " + i + "; ")) + "wait 4; ";
-		string won = start.Run(level + string.Concat(Enumerable.Repeat(serve, 5)) + "wait 10; click GameWin.OnShowUpgrade; wait 2; " + upgrade + "prefs BBQMachineBeer_Up");
+		string level = Level + "get BBQResources.objClockBeer.TimeCook; ";
+		string won = start.Run(level + Win + "click GameWin.OnShowUpgrade; wait 2; " + upgrade + "prefs BBQMachineBeer_Up");
 		Assert.Contains("BBQResources.objClockBeer.TimeCook = 5", won);
 		Assert.Contains("BBQMachineBeer_Up = 2", won);
 		Assert.Contains("BBQResources.objClockBeer.TimeCook = 4", start.Run(level));
+	}
+
+	[Fact]
+	public void A_waiter_outfit_bought_after_a_win_is_worn_and_speeds_the_waiter_in_the_next_level()
+	{
+		// Remote Config's SP_Num 1: the offers (here, both bought: the outfits) follow the upgrades after every win.
+		Start start = Player(("Levels_1", 7), ("PlayerCoins", 2500), ("PlayerGems1", 30), ("BuyStaterPack", 1), ("BUY_SPECIAL_OFFER", 1));
+		string config = start.RemoteConfig("{\"SP_Num\":\"1\"}");
+		string outfit = "click UIDecorateHandle.listCharacterBurger.2.";
+		string output = start.Run(Level + "get CharacterObject.deltaSpeed; " + Win + "click GameWin.OnShowUpgrade; wait 2; click UIUpgradeBBQ.btnClose; wait 2; get UIGamePlayHandle.fashion; "
+			+ outfit + "btnOnClick; " + outfit + "btnBuy; wait 1; prefs PlayerCoins; prefs PlayerGems1; " + outfit + "btnOnClick; click UIDecorateHandle.btnSelect; wait 1; prefs TYPE_USE_BURGER", config);
+		Assert.Contains("CharacterObject.deltaSpeed = 0\n", output);
+		Assert.Contains("UIGamePlayHandle.fashion = fashion (active)", output);
+		Assert.Contains("PlayerCoins = 537", output);
+		Assert.Contains("PlayerGems1 = 12", output);
+		Assert.Contains("TYPE_USE_BURGER = DELTA_SPEED_CHARACTER_BURGER", output);
+		Assert.Contains("CharacterObject.deltaSpeed = 0.1", start.Run(Level + "get CharacterObject.deltaSpeed", config));
 	}
 
 	[Fact]
