@@ -22,15 +22,15 @@ public partial class GameHost
 		Pan(manage.LstItemClick[12], ClockType.BBQSHIRMP);
 		Gameplay(manage, roots);
 		BBQResources resources = Root<BBQResources>(roots);
-		SetField(resources, "objClockBeer", Clock(resources, ClockType.BBQBEER));
+		SetSerialized(resources, "objClockBeer", Clock(resources, ClockType.BBQBEER));
 		// The stations and their dishes start hidden until their level opens them; then their effects and locks.
-		SetField(resources, "LstItem", Hidden(resources, "Station", 11));
+		SetSerialized(resources, "LstItem", Hidden(resources, "Station", 11));
 		resources.LstFood = Elements<UIEffectItem>(resources, "Food", 9, (i, food) => food.gameObject.SetActive(false)).Select(food => food.gameObject).ToArray();
 		resources.LstEffect1 = Hidden(resources, "Effect1", 9);
 		resources.LstEffect2 = Hidden(resources, "Effect2", 9);
 		resources.LstLock = Elements<Transform>(resources, "Lock", 8).Select(item => item.gameObject).ToArray();
-		SetField(resources, "LstItemIcon", Elements<UnityEngine.UI.Image>(resources, "Icon", 11));
-		SetField(resources, "LstUpgradeEffect", Elements<SelfDestroy>(resources, "UpgradeEffect", 12, (i, effect) => effect.gameObject.SetActive(false)));
+		SetSerialized(resources, "LstItemIcon", Elements<UnityEngine.UI.Image>(resources, "Icon", 11));
+		SetSerialized(resources, "LstUpgradeEffect", Elements<SelfDestroy>(resources, "UpgradeEffect", 12, (i, effect) => effect.gameObject.SetActive(false)));
 	}
 
 	static GameObject[] Hidden(Component owner, string name, int count)
@@ -61,7 +61,7 @@ public partial class GameHost
 		}).Select(slot => slot.gameObject).ToArray();
 		ItemSpine machine = EngineLoop.Blank<ItemSpine>("Machine", clock);
 		machine.gameObject.AddComponent<Spine.Unity.SkeletonGraphic>();
-		SetField(clock, "_itemBeer", machine);
+		SetSerialized(clock, "_itemBeer", machine);
 		return clock;
 	}
 
@@ -80,7 +80,7 @@ public partial class GameHost
 		Prefab<Transform>("Prefab/Dishes");
 		// The five lights of the combo bar.
 		TopBar topBar = Root<TopBar>(roots);
-		SetField(topBar, "LstItemCombo", Hidden(topBar, "Combo", 5).ToList());
+		SetSerialized(topBar, "LstItemCombo", Hidden(topBar, "Combo", 5).ToList());
 	}
 
 	// The customer prefab: its order bubble with the patience bar, two dish slots, the tip and payment coins.
@@ -94,7 +94,7 @@ public partial class GameHost
 		status.TimeLest._CusScript = customer;
 		status.LstImgProduct2 = Elements<UnityEngine.UI.Image>(status, "Product", 2);
 		status.anim = Elements<Animator>(status, "Anim", 2);
-		SetField(status, "lstAnim", Elements<Spine.Unity.SkeletonGraphic>(status, "Done", 2));
+		SetSerialized(status, "lstAnim", Elements<Spine.Unity.SkeletonGraphic>(status, "Done", 2));
 		status._disk1 = EngineLoop.Blank<HandEffect>("Disk1", status).transform;
 		status._disk2 = EngineLoop.Blank<HandEffect>("Disk2", status).transform;
 		status._disk1.gameObject.AddComponent<UnityEngine.UI.Image>();
