@@ -248,35 +248,35 @@ public class CharacterBurger : MonoBehaviour
                 OnBuySuccess(id);
                 GameConstan.AddCoin(-modelCharacter.coinPrice);
                 GameConstan.AddGem(-modelCharacter.gemPrice);
-                if (TopBarMap.Instance) TopBarMap.Instance.UpdateCoinsGemEffect();
+                TopBarMap.Instance.UpdateCoinsGemEffect();
                 break;
             case 15:
                 GameSupport.GameData.OnSaveBoughtCharacter(id);
                 OnBuySuccess(id);
                 GameConstan.AddCoin(-modelCharacter.coinPrice);
                 GameConstan.AddGem(-modelCharacter.gemPrice);
-                if (TopBarMap.Instance) TopBarMap.Instance.UpdateCoinsGemEffect();
+                TopBarMap.Instance.UpdateCoinsGemEffect();
                 break;
             case 16:
                 GameSupport.GameData.OnSaveBoughtCharacter(id);
                 OnBuySuccess(id);
                 GameConstan.AddCoin(-modelCharacter.coinPrice);
                 GameConstan.AddGem(-modelCharacter.gemPrice);
-                if (TopBarMap.Instance) TopBarMap.Instance.UpdateCoinsGemEffect();
+                TopBarMap.Instance.UpdateCoinsGemEffect();
                 break;
             case 17:
                 GameSupport.GameData.OnSaveBoughtCharacter(id);
                 OnBuySuccess(id);
                 GameConstan.AddCoin(-modelCharacter.coinPrice);
                 GameConstan.AddGem(-modelCharacter.gemPrice);
-                if (TopBarMap.Instance) TopBarMap.Instance.UpdateCoinsGemEffect();
+                TopBarMap.Instance.UpdateCoinsGemEffect();
                 break;
             case 18:
                 GameSupport.GameData.OnSaveBoughtCharacter(id);
                 OnBuySuccess(id);
                 GameConstan.AddCoin(-modelCharacter.coinPrice);
                 GameConstan.AddGem(-modelCharacter.gemPrice);
-                if (TopBarMap.Instance) TopBarMap.Instance.UpdateCoinsGemEffect();
+                TopBarMap.Instance.UpdateCoinsGemEffect();
                 break;
         }
     }

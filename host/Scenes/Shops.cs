@@ -48,7 +48,7 @@ public partial class GameHost
 			ui.upgradeBurger.LstItemHandle = Upgrade<ItemHandle>(ui.upgradeBurger, 13);
 			ui.upgradeSeafood.LstItemHandle = Upgrade<ItemSeafoodHandle>(ui.upgradeSeafood, 12);
 			ui.upgradeSteakhouse.LstItemHandle = Upgrade<ItemSteakHouse>(ui.upgradeSteakhouse, 13);
-			// The waiter's outfits 13-18, a row each with its model's images, labels and spine.
+			// The waiter's outfits 13-18, a row each with its model's images, labels and spine; the wear button.
 			ui.fashion.listCharacterBurger = Elements<CharacterBurger>(ui.fashion, "Outfit", 6, (i, row) =>
 			{
 				ModelCharacter model = row.modelCharacter;
@@ -63,7 +63,6 @@ public partial class GameHost
 				model.txtDescription = EngineLoop.Blank<Text>("txtDescription", row);
 				model.txtLock = EngineLoop.Blank<Text>("txtLock", row);
 				model.animationCharacter = EngineLoop.Blank<Spine.Unity.SkeletonGraphic>("animationCharacter", row);
-				row.btnBuy.onClick.AddListener(() => row.OnClickBuyButton(13 + i));
 			}).ToList();
 			ui.fashion.btnSelect.onClick.AddListener(ui.fashion.OnClickUseButton);
 		}

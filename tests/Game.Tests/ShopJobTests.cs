@@ -149,7 +149,7 @@ public class ShopJobTests
 		string config = start.RemoteConfig("{\"SP_Num\":\"1\"}");
 		string outfit = "click UIDecorateHandle.listCharacterBurger.2.";
 		string output = start.Run(Level + "get CharacterObject.deltaSpeed; " + Win + "click GameWin.OnShowUpgrade; wait 2; click UIUpgradeBBQ.btnClose; wait 2; get UIGamePlayHandle.fashion; "
-			+ outfit + "btnOnClick; " + outfit + "btnBuy; wait 1; prefs PlayerCoins; prefs PlayerGems1; " + outfit + "btnOnClick; click UIDecorateHandle.btnSelect; wait 1; prefs TYPE_USE_BURGER", config);
+			+ outfit + "btnOnClick; " + outfit + "OnClickBuyButton 15; wait 1; prefs PlayerCoins; prefs PlayerGems1; " + outfit + "btnOnClick; click UIDecorateHandle.btnSelect; wait 1; prefs TYPE_USE_BURGER", config);
 		Assert.Contains("CharacterObject.deltaSpeed = 0\n", output);
 		Assert.Contains("UIGamePlayHandle.fashion = fashion (active)", output);
 		Assert.Contains("PlayerCoins = 537", output);
