@@ -17,17 +17,17 @@ public partial class GameHost
 			// The booster tab: 8 packs, each a price button and an icon with its lock and open children.
 			BuyBosster boost = EngineLoop.Blank<BuyBosster>("tabBoost", shop, false);
 			foreach (string name in new[] { "txtPrice", "txtNumBosst", "txtLvUnlock" })
-				Set(boost, name, Elements<Text>(boost, name, 8));
-			Set(boost, "LstNumBoost", Elements<Transform>(boost, "NumBoost", 8).Select(t => t.gameObject).ToArray());
-			Set(boost, "LstBtnPrice", Elements<Image>(boost, "btnPrice", 8, (i, image) => image.gameObject.AddComponent<Button>()));
-			Set(boost, "LstIconBoost", Elements<Image>(boost, "iconBoost", 8, (i, image) =>
+				ShopSet(boost, name, Elements<Text>(boost, name, 8));
+			ShopSet(boost, "LstNumBoost", Elements<Transform>(boost, "NumBoost", 8).Select(t => t.gameObject).ToArray());
+			ShopSet(boost, "LstBtnPrice", Elements<Image>(boost, "btnPrice", 8, (i, image) => image.gameObject.AddComponent<Button>()));
+			ShopSet(boost, "LstIconBoost", Elements<Image>(boost, "iconBoost", 8, (i, image) =>
 			{
 				EngineLoop.Blank<Transform>("lock", image);
 				EngineLoop.Blank<Transform>("open", image);
 			}));
-			Set(boost, "Spr_Lock", Enumerable.Range(0, 8).Select(i => new Sprite()).ToArray());
-			Set(boost, "listIcon", Enumerable.Range(0, 8).Select(i => new Sprite()).ToArray());
-			WarningManage warning = (WarningManage)Field(boost, "_warning");
+			ShopSet(boost, "Spr_Lock", Enumerable.Range(0, 8).Select(i => new Sprite()).ToArray());
+			ShopSet(boost, "listIcon", Enumerable.Range(0, 8).Select(i => new Sprite()).ToArray());
+			WarningManage warning = (WarningManage)ShopGet(boost, "_warning");
 			warning._buyBosster = boost;
 			warning._shop = shop;
 			shop.tabBoost = boost.gameObject;
@@ -69,20 +69,20 @@ public partial class GameHost
 		// The achievements popup and the prefab of its rows.
 		foreach (AchievementData achievements in roots.OfType<AchievementData>())
 		{
-			AchievementControl control = (AchievementControl)Field(achievements, "achievementControl");
+			AchievementControl control = (AchievementControl)ShopGet(achievements, "achievementControl");
 			control.gridView.SetActive(true);
-			Set(achievements, "achievementPopup", control.gameObject);
+			ShopSet(achievements, "achievementPopup", control.gameObject);
 			Prefab<AchievementItem>("Prefab/AchievementItem");
 		}
 	}
 
 	static T[] Upgrade<T>(Component popup, int count) where T : Component
 	{
-		Set(EngineLoop.Blank<InfoUpgrade>("InfoUpgrade", popup), "LstSprType", new[] { new Sprite(), new Sprite(), new Sprite() });
+		ShopSet(EngineLoop.Blank<InfoUpgrade>("InfoUpgrade", popup), "LstSprType", new[] { new Sprite(), new Sprite(), new Sprite() });
 		return Elements<T>(popup, "Item", count, (i, item) =>
 		{
-			Set(item, "id", i + 1);
-			((GameObject)Field(item, "ObjLockItem")).AddComponent<Spine.Unity.SkeletonGraphic>();
+			ShopSet(item, "id", i + 1);
+			((GameObject)ShopGet(item, "ObjLockItem")).AddComponent<Spine.Unity.SkeletonGraphic>();
 		});
 	}
 
@@ -90,27 +90,27 @@ public partial class GameHost
 	{
 		T tab = EngineLoop.Blank<T>(name, shop, false);
 		IAPType[] combos = { IAPType.IAP_BONUS, IAPType.IAP_CHEF_COMBO_PACK, IAPType.IAP_Sous_Chef_Pack, IAPType.IAP_Apprentice_Pack };
-		Set(tab, "LstItem", Elements<Transform>(tab, "Item", 11, (i, row) =>
+		ShopSet(tab, "LstItem", Elements<Transform>(tab, "Item", 11, (i, row) =>
 		{
 			if (i != 7)
 				row.gameObject.AddComponent<IAPItem>().iapType = i < 6 ? first + i : combos[i < 7 ? 0 : i - 7];
 		}).Select(t => t.gameObject).ToArray());
-		Set(tab, "Lstanimator", Elements<StartAnimator>(tab, "Anim", 8));
-		Set(tab, "arrayPriceText", Elements<Text>(tab, "Price", 10));
-		Set(tab, amounts, Elements<Text>(tab, "Amount", 14));
-		Set(tab, "txtMore", Elements<Text>(tab, "More", 5));
-		Set(tab, "LstGems", Elements<Transform>(tab, "Gems", 4).Select(t => t.gameObject).ToArray());
-		Set(tab, "LstCoins", Elements<Transform>(tab, "Coins", 4).Select(t => t.gameObject).ToArray());
+		ShopSet(tab, "Lstanimator", Elements<StartAnimator>(tab, "Anim", 8));
+		ShopSet(tab, "arrayPriceText", Elements<Text>(tab, "Price", 10));
+		ShopSet(tab, amounts, Elements<Text>(tab, "Amount", 14));
+		ShopSet(tab, "txtMore", Elements<Text>(tab, "More", 5));
+		ShopSet(tab, "LstGems", Elements<Transform>(tab, "Gems", 4).Select(t => t.gameObject).ToArray());
+		ShopSet(tab, "LstCoins", Elements<Transform>(tab, "Coins", 4).Select(t => t.gameObject).ToArray());
 		return tab;
 	}
 
 	// A field the editor sets that the class keeps private ([SerializeField]).
-	static void Set(object target, string field, object value)
+	static void ShopSet(object target, string field, object value)
 	{
 		target.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
 	}
 
-	static object Field(object target, string field)
+	static object ShopGet(object target, string field)
 	{
 		return target.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
 	}
