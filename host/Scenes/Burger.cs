@@ -33,11 +33,11 @@ public partial class GameHost
 		play.Tutorial = EngineLoop.Blank<TutorialHC>("Tutorial", play, false).gameObject;
 		Gameplay(play, roots);
 		ManageFood food = Root<ManageFood>(roots);
-		SetField(food, "ObjClockCola", soda);
-		SetField(food, "LstSprBG", new Sprite[2]);
-		SetField(food, "LstSprline", new Sprite[2]);
+		SetSerialized(food, "ObjClockCola", soda);
+		SetSerialized(food, "LstSprBG", new Sprite[2]);
+		SetSerialized(food, "LstSprline", new Sprite[2]);
 		food.LstFood = Hidden(food, "Food", 10);
-		SetField(food, "LstObjHotdog1", Elements<UIEffectItem>(food, "Hotdog", 27, (i, item) => item.gameObject.SetActive(false)).Select(item => item.gameObject).ToList());
-		SetField(food, "LockArray", Elements<Transform>(food, "Lock", 9).Select(item => item.gameObject).ToArray());
+		SetSerialized(food, "LstObjHotdog1", Elements<UIEffectItem>(food, "Hotdog", 27, (i, item) => item.gameObject.SetActive(false)).Select(item => item.gameObject).ToList());
+		SetSerialized(food, "LockArray", Elements<Transform>(food, "Lock", 9).Select(item => item.gameObject).ToArray());
 	}
 }
