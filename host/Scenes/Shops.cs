@@ -46,6 +46,8 @@ public partial class GameHost
 		{
 			ui.upgradeBBQ.LstItemHandle = Upgrade<ItemBBQHandle>(ui.upgradeBBQ, 13);
 			ui.upgradeBurger.LstItemHandle = Upgrade<ItemHandle>(ui.upgradeBurger, 13);
+			// The burger popup counts its balances up from what its labels show: 0 as the scene has them.
+			((Text)ShopGet(ui.upgradeBurger, "txtCoins")).text = ((Text)ShopGet(ui.upgradeBurger, "txtGems")).text = "0";
 			ui.upgradeSeafood.LstItemHandle = Upgrade<ItemSeafoodHandle>(ui.upgradeSeafood, 12);
 			ui.upgradeSteakhouse.LstItemHandle = Upgrade<ItemSteakHouse>(ui.upgradeSteakhouse, 13);
 			// The waiter's outfits 13-18, a row each with its model's images, labels and spine; the wear button.
