@@ -139,6 +139,14 @@ public class ShopJobTests
 		Assert.Contains("BBQResources.objClockBeer.TimeCook = 5", won);
 		Assert.Contains("BBQMachineBeer_Up = 2", won);
 		Assert.Contains("BBQResources.objClockBeer.TimeCook = 4", start.Run(level));
+		// The burger restaurant after its level 5 is won: the coffee machine.
+		Start burger = Player(("UNLOCK_Restaurant_2", "Unlock"), ("Levels_2", 5), ("BundleBurger", "1"), ("PlayerCoins", 400), ("PlayerGems1", 10));
+		string burgerWin = string.Concat(new[] { "ListProductObj.7", "ListProductObj.8", "ListChairObj.0", "ListProductObj.7", "ListProductObj.8" }.Select(seat =>
+			"click GamePlay.ListProductObj.10.StartMoveCharacter 10; wait 6.5; click GamePlay.ListProductObj.10.StartMoveCharacter 10; wait 1; click GamePlay." + seat + ".StartMoveCharacter " + seat.Last() + "; wait 2; "));
+		string coffee = burger.Run(Level.Replace("PlayButton 1", "PlayButton 2") + "click TutorialHC.OnClickTutorial; " + burgerWin + "wait 10; click GameWin.OnShowUpgrade; wait 2; "
+			+ "click ItemHandle.OnClickUpgradeButton; click InfoUpgrade.OnClickUpgradeButton; wait 3; prefs Machine_Coffee_Up; prefs TimeCookCoffee");
+		Assert.Contains("Machine_Coffee_Up = 2", coffee);
+		Assert.Contains("TimeCookCoffee = 4", coffee);
 	}
 
 	[Fact]
