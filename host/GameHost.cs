@@ -18,7 +18,7 @@ public partial class GameHost
 	{
 		/* 0 boot */ new[] { "AudioManage", "NotificationCenter", "Map", "IAPControler", "LoadingController", "UserDataSyncBehavior" },
 		/* 1 menu */ new[] { "GameInitSetting", "LoadData", "MenuController", "UILoadingHandle", "SetData", "-CheckNewVersion", "-ThanksUpdate", "-ProcessLoading" },
-		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading", "-SpinWheel", "-CustomerAds", "-PopupHeart", "-WatchAd", "-TutorialMap", "ExternalModules.UpLTV.UpLtvController", "UserInfoUIController", "ShowFBAvatar" },
+		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading", "-SpinWheel", "-CustomerAds", "-PopupHeart", "-WatchAd", "-TutorialMap", "ExternalModules.UpLTV.UpLtvController", "UserInfoUIController", "ShowFBAvatar", "AchievementData" },
 		/* 3 burger */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "ManageLike", "BoostGameplay", "UIGameplayCupcakeBtnHandle", "ExternalModules.UpLTV.UpLtvController", "-ProcessLoading" },
 		/* 4 BBQ */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "BBQResources", "TopBar", "ManageLike", "BoostGameplay", "UIGameplayCupcakeBtnHandle", "ExternalModules.UpLTV.UpLtvController", "-ProcessLoading" },
 		/* 5 seafood */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "LoadItemSeafood", "TopBar", "ManageLike", "-ProcessLoading" },
