@@ -1,0 +1,89 @@
+using Xunit;
+
+// J23, J34-J37, J40, J41: settings, ads, push, rate, feedback and more games, each from scene 0 to the world map.
+public class SettingsJobTests
+{
+	const string ToMap = "wait 2; press Accept; wait 1; click UILoadingHandle.btnPlay; wait 4; ";
+	const string Settings = "click TopBarMap.ShowSetting; wait 1; ";
+
+	[Fact]
+	public void Sound_music_and_notifications_switched_off_stay_off_after_a_restart()
+	{
+		Start start = new Start();
+		string off = start.Run(ToMap + Settings + "click SettingControler.SettingSound; click SettingControler.SettingMusic; click SettingControler.SettingNotifi; get AudioManage._sound.mute; click SettingControler.ClosedPopup; wait 1");
+		Assert.Contains("AudioManage._sound.mute = True", off);
+		string restart = start.Run("wait 2; get AudioManage._sound.mute; get AudioManage.Music.mute; click UILoadingHandle.btnPlay; wait 4; " + Settings + "get SettingControler.imgSettingSound.sprite; get SettingControler.imgSettingMusic.sprite; get SettingControler.imgSettingNotifi.sprite; prefs OpenNotifi");
+		Assert.Contains("AudioManage._sound.mute = True", restart);
+		Assert.Contains("AudioManage.Music.mute = True", restart);
+		Assert.Contains("SettingControler.imgSettingSound.sprite = spriteBGPink", restart);
+		Assert.Contains("SettingControler.imgSettingMusic.sprite = spriteBGPink", restart);
+		Assert.Contains("SettingControler.imgSettingNotifi.sprite = spriteBGPink", restart);
+		Assert.Contains("OpenNotifi = 0", restart);
+	}
+
+	[Fact]
+	public void The_language_list_highlights_the_current_language_and_closes_back_to_the_settings()
+	{
+		string output = new Start().Run(ToMap + Settings + "click SettingControler.OnSelectLanguage; wait 1; get SettingControler.gameObject; get SettingLanguage.lstObjCheck; click SettingLanguage.ResetButton 0; click SettingLanguage.Close; wait 1; get SettingLanguage.gameObject; get SettingControler.gameObject");
+		Assert.Contains("SettingControler.gameObject = _setting (inactive)", output);
+		Assert.Contains("SettingLanguage.lstObjCheck = [Check0 (active)]", output);
+		Assert.Contains("SettingLanguage.gameObject = ObjLanguage (inactive)", output);
+		Assert.Contains("SettingControler.gameObject = _setting (active)", output);
+	}
+
+	[Fact]
+	public void Rate_us_opens_the_store_once_and_hides_its_button()
+	{
+		Start start = new Start();
+		string rate = start.Run(ToMap + Settings + "get SettingControler.btnRateUs; click SettingControler.RateUs; get SettingControler.btnRateUs");
+		Assert.Contains("SettingControler.btnRateUs = btnRateUs (active)", rate);
+		Assert.Contains("OpenURL: http://onelink.to/example", rate);
+		Assert.Contains("SettingControler.btnRateUs = btnRateUs (inactive)", rate);
+		string again = start.Run("wait 2; click UILoadingHandle.btnPlay; wait 4; " + Settings + "get SettingControler.btnRateUs");
+		Assert.Contains("SettingControler.btnRateUs = btnRateUs (inactive)", again);
+	}
+
+	[Fact]
+	public void Feedback_mail_carries_the_user_id_and_levels()
+	{
+		Start start = new Start();
+		start.Save("SYNC_USER_ID", 4242);
+		start.Save("Levels_2", 17);
+		string output = start.Run(ToMap + Settings + "click SettingControler.SendEmail");
+		Assert.Contains("OpenURL: mailto:support@studio-support.example?subject=Food%20Diary_Feedback.", output);
+		Assert.Contains("%5BUserID%3A%5D4242%20--%20", output);
+		Assert.Contains("%5BCurrent%20Level_1%3A%5D1%0A%5BCurrent%20Level_2%3A%5D17%0A", output);
+	}
+
+	[Fact]
+	public void More_games_lists_the_database_games_and_a_tap_opens_its_link()
+	{
+		string output = new Start().Run(ToMap + "click TopBarMap.ShowMorgame; wait 1; get MorgameManage.LstItem.childCount; get AppItem.AppName; click AppItem.OnClick");
+		Assert.Contains("MorgameManage.LstItem.childCount = 2", output);
+		Assert.Contains("AppItem.AppName = Game One", output);
+		Assert.Contains("OpenURL: https://play.example/game1", output);
+	}
+
+	[Fact]
+	public void A_push_with_gems_or_coins_grants_them()
+	{
+		string output = new Start().Run(ToMap + "push {\"gems\":5}; press OK; push {\"coins\":300}; press OK; prefs PlayerGems1; prefs PlayerCoins");
+		Assert.Contains("dialog: Congratulations! [OK]", output);
+		Assert.Contains("PlayerGems1 = 5", output);
+		Assert.Contains("PlayerCoins = 300", output);
+	}
+
+	[Fact]
+	public void The_top_bar_reward_video_plays_within_the_daily_cap_only()
+	{
+		Start start = new Start();
+		string watch = ToMap + "wait 20; click TopBarMap.ShowVideoAds; wait 1; get TopBarMap.popupVideo";
+		string under = start.Run(watch);
+		Assert.Contains("actionForSdkRewardDidGiven", under);
+		Assert.Contains("TopBarMap.popupVideo = popupVideo (active)", under);
+		start.Save("CountWatchAds", 99);
+		string over = start.Run(watch.Replace("press Accept; ", ""));
+		Assert.DoesNotContain("actionForSdkRewardDidGiven", over);
+		Assert.Contains("TopBarMap.popupVideo = popupVideo (inactive)", over);
+	}
+}
