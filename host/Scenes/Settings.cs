@@ -29,8 +29,8 @@ public partial class GameHost
 			setting.btnLike.AddComponent<UnityEngine.UI.Image>();
 			SettingLanguage language = EngineLoop.Blank<SettingLanguage>("ObjLanguage", topBar, false);
 			int languages = I2.Loc.LocalizationManager.GetAllLanguages().Count;
-			Set(language, "LstImgButton", Elements<UnityEngine.UI.Image>(language, "Language", languages));
-			Set(language, "lstObjCheck", Elements<Transform>(language, "Check", languages).Select(check => check.gameObject).ToArray());
+			SetField(language, "LstImgButton", Elements<UnityEngine.UI.Image>(language, "Language", languages));
+			SetField(language, "lstObjCheck", Elements<Transform>(language, "Check", languages).Select(check => check.gameObject).ToArray());
 			language.ObjSetting = setting.gameObject;
 			setting.ObjLanguage = language.gameObject;
 			// More games: the list panel and the prefab of one game in it.
@@ -38,7 +38,5 @@ public partial class GameHost
 			moreGames.MorgameItem = EngineLoop.Blank<AppItem>("MorgameItem", null).gameObject;
 			topBar.ObjMoregame = moreGames.gameObject;
 		}
-
-		void Set(Component owner, string field, object value) => owner.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(owner, value);
 	}
 }

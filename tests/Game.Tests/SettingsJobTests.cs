@@ -4,6 +4,7 @@ using Xunit;
 public class SettingsJobTests
 {
 	const string ToMap = "wait 2; press Accept; wait 1; click UILoadingHandle.btnPlay; wait 4; ";
+	const string ToLevel = "click UnlockController.btnPlay; wait 4; click DragSelectLevel.ClickButton; wait 2; click LevelScreen.ClickButton; wait 5; ";
 	const string Settings = "click TopBarMap.ShowSetting; wait 1; ";
 
 	[Fact]
@@ -65,12 +66,33 @@ public class SettingsJobTests
 	}
 
 	[Fact]
-	public void A_push_with_gems_or_coins_grants_them()
+	public void A_push_with_gems_or_coins_grants_them_but_not_during_a_level()
 	{
-		string output = new Start().Run(ToMap + "push {\"gems\":5}; press OK; push {\"coins\":300}; press OK; prefs PlayerGems1; prefs PlayerCoins");
+		string output = new Start().Run(ToMap + "push {\"gems\":5}; press OK; push {\"coins\":300}; press OK; prefs PlayerGems1; prefs PlayerCoins; " + ToLevel + "scene; push {\"gems\":7}; prefs PlayerGems1");
 		Assert.Contains("dialog: Congratulations! [OK]", output);
 		Assert.Contains("PlayerGems1 = 5", output);
 		Assert.Contains("PlayerCoins = 300", output);
+		Assert.Contains("scene 4: ", output);
+		Assert.DoesNotContain("PlayerGems1 = 12", output);
+	}
+
+	[Fact]
+	public void An_interstitial_shows_on_pause_past_the_minimum_level_unless_ads_are_removed()
+	{
+		Start start = new Start();
+		start.FirstLaunch();
+		start.Save("UNLOCK_Restaurant_1", 1);
+		start.Save("Levels_1", 6);
+		string pause = "wait 2; click UILoadingHandle.btnPlay; wait 4; " + ToLevel + "wait 15; click TopBar.PauseGame; wait 2; get UIGamePlayHandle.gamePause";
+		string ads = start.RemoteConfig("{\"State_Ads\":\"1\"}");
+		string shown = start.Run(pause, ads);
+		Assert.Contains("UIGamePlayHandle.gamePause = gamePause (active)", shown);
+		Assert.Contains("actionForInterstitialDidShow Callback at: tk_interstitial_android", shown);
+		Assert.DoesNotContain("actionForInterstitialDidShow", start.Run(pause));
+		start.Save("NoAds", 1);
+		string noAds = start.Run(pause, ads);
+		Assert.Contains("UIGamePlayHandle.gamePause = gamePause (active)", noAds);
+		Assert.DoesNotContain("actionForInterstitialDidShow", noAds);
 	}
 
 	[Fact]
