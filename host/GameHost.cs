@@ -18,14 +18,14 @@ public partial class GameHost
 	{
 		/* 0 boot */ new[] { "AudioManage", "NotificationCenter", "Map", "IAPControler", "LoadingController", "OneSignalOnLoadScene" },
 		/* 1 menu */ new[] { "GameInitSetting", "LoadData", "MenuController", "UILoadingHandle", "SetData", "-CheckNewVersion", "-ThanksUpdate", "-ProcessLoading" },
-		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading", "-SpinWheel", "-CustomerAds", "-PopupHeart", "-WatchAd", "-TutorialMap", "ExternalModules.UpLTV.UpLtvController" },
+		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading", "-SpinWheel", "-CustomerAds", "-PopupHeart", "-WatchAd", "-TutorialMap" },
 		/* 3 burger */ new[] { "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "-ProcessLoading" },
 		/* 4 BBQ */ new[] { "UIGamePlayHandle", "GameManage", "BBQResources", "TopBar", "-ProcessLoading" },
 		/* 5 seafood */ new[] { "UIGamePlayHandle", "GameManage", "LoadItemSeafood", "TopBar", "-ProcessLoading" },
 		/* 6 steakhouse */ new[] { "UIGamePlayHandle", "GameManage", "ManageItem", "TopBar", "-ProcessLoading" },
 		/* 7-10 the iPad layouts of 3-6 */ null, null, null, null,
 		/* 11 data-sync choice */ new[] { "SceneSyncDataController", "-ProcessLoading" },
-		/* 12 world map */ new[] { "UIMapHandle", "ResoureMapHandle", "WorldmapControll", "UnlockController", "-OpenMap", "TopBarMap", "-DailyBonus", "DownloadBundleRes", "-ShopController", "-ProcessLoading", "-PopupHeart", "-WatchAd", "ExternalModules.UpLTV.UpLtvController" },
+		/* 12 world map */ new[] { "UIMapHandle", "ResoureMapHandle", "WorldmapControll", "UnlockController", "-OpenMap", "TopBarMap", "-DailyBonus", "DownloadBundleRes", "-ShopController", "-ProcessLoading", "-PopupHeart", "-WatchAd" },
 	};
 
 	// Build index -> what the editor would have set in that scene and its jobs need (host/Scenes/).

@@ -13,12 +13,6 @@ public partial class GameHost
 		{
 			EngineLoop.Blank<UpLtvController>("UpLtvController", audio);
 		}
-		// Where a reward video can play: the loading popup it shows over the scene's canvas.
-		if (roots.Any(root => root is TopBarMap || root is TopBar))
-		{
-			new GameObject("Canvas");
-			Prefab<LoadAds>("Prefab/LoadAds");
-		}
 		TopBarMap topBar = roots.OfType<TopBarMap>().FirstOrDefault();
 		if (topBar)
 		{
@@ -29,8 +23,8 @@ public partial class GameHost
 			setting.btnLike.AddComponent<UnityEngine.UI.Image>();
 			SettingLanguage language = EngineLoop.Blank<SettingLanguage>("ObjLanguage", topBar, false);
 			int languages = I2.Loc.LocalizationManager.GetAllLanguages().Count;
-			SetField(language, "LstImgButton", Elements<UnityEngine.UI.Image>(language, "Language", languages));
-			SetField(language, "lstObjCheck", Elements<Transform>(language, "Check", languages).Select(check => check.gameObject).ToArray());
+			SetSerialized(language, "LstImgButton", Elements<UnityEngine.UI.Image>(language, "Language", languages));
+			SetSerialized(language, "lstObjCheck", MapObjects(language, "Check", languages));
 			language.ObjSetting = setting.gameObject;
 			setting.ObjLanguage = language.gameObject;
 			// More games: the list panel and the prefab of one game in it.
