@@ -1,10 +1,22 @@
+using System.Linq;
 using Xunit;
 
-// J23, J34-J37, J40, J41: settings, ads, push, rate, feedback and more games, each from scene 0 to the world map.
+// J23, J29, J34-J37, J40, J41: settings, ads, push, rate, feedback and more games, each from scene 0.
 public class SettingsJobTests
 {
 	const string ToMap = "wait 2; press Accept; wait 1; click UILoadingHandle.btnPlay; wait 4; ";
 	const string ToLevel = "click UnlockController.btnPlay; wait 4; click DragSelectLevel.ClickButton; wait 2; click LevelScreen.ClickButton; wait 5; ";
+	// A fresh player at BBQ level 7 plays it to a win (as in BurgerBBQJobTests), taps on, then runs after.
+	static string Win(string after, params string[] remoteConfig)
+	{
+		Start start = new Start();
+		start.Save("UNLOCK_Restaurant_1", "Unlock");
+		start.Save("Levels_1", 7);
+		string serve = string.Concat(new[] { 6, -1, 7, 8, 0, 1, 2, 3, 4, 5 }.Select(i => i < 0 ? "wait 6.5; " : "click GameManage.LstItemClick." + i + ".StartMoveCharacter " + i + "; ")) + "wait 4; ";
+		return start.Run(ToMap + "click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 6; click LevelScreen.ClickButton; wait 6; " + string.Concat(Enumerable.Repeat(serve, 5))
+			+ "wait 10; get GameManage.gameWin; click GameWin.btnGameWin; wait 1; " + after, remoteConfig.Select(start.RemoteConfig).ToArray());
+	}
+
 	const string Settings = "click TopBarMap.ShowSetting; wait 1; ";
 
 	[Fact]
@@ -45,6 +57,20 @@ public class SettingsJobTests
 	}
 
 	[Fact]
+	public void The_in_level_rate_popup_comes_every_Rate_Num_wins()
+	{
+		string rate = Win("get UIGamePlayHandle.rate; click UIRateHandle.OnClickRate; wait 5; scene; prefs Rate", "{\"Rate_Num\":\"1\"}");
+		Assert.Contains("GameManage.gameWin = gameWin (active)", rate);
+		Assert.Contains("UIGamePlayHandle.rate = rate (active)", rate);
+		Assert.Contains("OpenURL: http://onelink.to/example", rate);
+		Assert.Contains("scene 2: ", rate);
+		Assert.Contains("Rate = OK", rate);
+		string first = Win("get UIGamePlayHandle.rate; wait 5; scene");
+		Assert.Contains("UIGamePlayHandle.rate = rate (inactive)", first);
+		Assert.Contains("scene 2: ", first);
+	}
+
+	[Fact]
 	public void Feedback_mail_carries_the_user_id_and_levels()
 	{
 		Start start = new Start();
@@ -74,6 +100,17 @@ public class SettingsJobTests
 		Assert.Contains("PlayerCoins = 300", output);
 		Assert.Contains("scene 4: ", output);
 		Assert.DoesNotContain("PlayerGems1 = 12", output);
+	}
+
+	[Fact]
+	public void An_interstitial_shows_between_a_won_level_and_the_map_every_Ads_Num_wins()
+	{
+		string shown = Win("wait 5; scene", "{\"State_Ads\":\"1\",\"Ads_Num\":\"1\"}");
+		Assert.Contains("actionForInterstitialDidShow Callback at: tk_interstitial_android", shown);
+		Assert.Contains("scene 2: ", shown);
+		string first = Win("wait 5; scene", "{\"State_Ads\":\"1\"}");
+		Assert.DoesNotContain("actionForInterstitialDidShow", first);
+		Assert.Contains("scene 2: ", first);
 	}
 
 	[Fact]
