@@ -6,6 +6,8 @@ public class SettingsJobTests
 {
 	const string ToMap = "wait 2; press Accept; wait 1; click UILoadingHandle.btnPlay; wait 4; ";
 	const string ToLevel = "click UnlockController.btnPlay; wait 4; click DragSelectLevel.ClickButton; wait 2; click LevelScreen.ClickButton; wait 5; ";
+	const string Settings = "click TopBarMap.ShowSetting; wait 1; ";
+
 	// A fresh player at BBQ level 7 plays it to a win (as in BurgerBBQJobTests), taps on, then runs after.
 	static string Win(string after, params string[] remoteConfig)
 	{
@@ -16,8 +18,6 @@ public class SettingsJobTests
 		return start.Run(ToMap + "click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 6; click LevelScreen.ClickButton; wait 6; " + string.Concat(Enumerable.Repeat(serve, 5))
 			+ "wait 10; get GameManage.gameWin; click GameWin.btnGameWin; wait 1; " + after, remoteConfig.Select(start.RemoteConfig).ToArray());
 	}
-
-	const string Settings = "click TopBarMap.ShowSetting; wait 1; ";
 
 	[Fact]
 	public void Sound_music_and_notifications_switched_off_stay_off_after_a_restart()
@@ -98,8 +98,9 @@ public class SettingsJobTests
 		Assert.Contains("dialog: Congratulations! [OK]", output);
 		Assert.Contains("PlayerGems1 = 5", output);
 		Assert.Contains("PlayerCoins = 300", output);
-		Assert.Contains("scene 4: ", output);
-		Assert.DoesNotContain("PlayerGems1 = 12", output);
+		string level = output.Substring(output.IndexOf("scene 4: "));
+		Assert.DoesNotContain("dialog:", level);
+		Assert.Contains("PlayerGems1 = 5", level);
 	}
 
 	[Fact]
