@@ -16,16 +16,16 @@ public partial class GameHost
 	// Build index -> the root components Unity would load for that scene ("-" before a name: the root starts inactive).
 	public static readonly string[][] Scenes =
 	{
-		/* 0 boot */ new[] { "AudioManage", "NotificationCenter", "Map", "IAPControler", "LoadingController", "UserDataSyncBehavior" },
+		/* 0 boot */ new[] { "AudioManage", "NotificationCenter", "Map", "IAPControler", "LoadingController", "UserDataSyncBehavior", "OneSignalOnLoadScene" },
 		/* 1 menu */ new[] { "GameInitSetting", "LoadData", "MenuController", "UILoadingHandle", "SetData", "-CheckNewVersion", "-ThanksUpdate", "-ProcessLoading" },
-		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading", "-SpinWheel", "-CustomerAds", "-PopupHeart", "-WatchAd", "-TutorialMap", "ExternalModules.UpLTV.UpLtvController", "UserInfoUIController", "ShowFBAvatar", "AchievementData" },
-		/* 3 burger */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "ManageLike", "BoostGameplay", "UIGameplayCupcakeBtnHandle", "ExternalModules.UpLTV.UpLtvController", "-ProcessLoading" },
-		/* 4 BBQ */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "BBQResources", "TopBar", "ManageLike", "BoostGameplay", "UIGameplayCupcakeBtnHandle", "ExternalModules.UpLTV.UpLtvController", "-ProcessLoading" },
+		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading", "-SpinWheel", "-CustomerAds", "-PopupHeart", "-WatchAd", "-TutorialMap", "UserInfoUIController", "ShowFBAvatar", "AchievementData" },
+		/* 3 burger */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "ManageLike", "BoostGameplay", "UIGameplayCupcakeBtnHandle", "-ProcessLoading" },
+		/* 4 BBQ */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "BBQResources", "TopBar", "ManageLike", "BoostGameplay", "UIGameplayCupcakeBtnHandle", "-ProcessLoading" },
 		/* 5 seafood */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "LoadItemSeafood", "TopBar", "ManageLike", "-ProcessLoading" },
 		/* 6 steakhouse */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "ManageItem", "TopBar", "ManageLike", "-ProcessLoading" },
 		/* 7-10 the iPad layouts of 3-6 */ null, null, null, null,
 		/* 11 data-sync choice */ new[] { "SceneSyncDataController", "-ProcessLoading", "UserProgressInfo", "UserProgressInfo" },
-		/* 12 world map */ new[] { "UIMapHandle", "ResoureMapHandle", "WorldmapControll", "UnlockController", "-OpenMap", "TopBarMap", "-DailyBonus", "DownloadBundleRes", "-ShopController", "-ProcessLoading", "-PopupHeart", "-WatchAd", "ExternalModules.UpLTV.UpLtvController", "-UIComingSoonHandle" },
+		/* 12 world map */ new[] { "UIMapHandle", "ResoureMapHandle", "WorldmapControll", "UnlockController", "-OpenMap", "TopBarMap", "-DailyBonus", "DownloadBundleRes", "-ShopController", "-ProcessLoading", "-PopupHeart", "-WatchAd", "-UIComingSoonHandle" },
 	};
 
 	// Build index -> what the editor would have set in that scene and its jobs need (host/Scenes/).
