@@ -802,10 +802,7 @@ public class InfoUpgrade : MonoBehaviour {
                 {
                     AddCoinsGem(coinsPrice, gemsPrice);
                     Common.TimeCookVotka = Up1;
-                    // This is the same key that Seafood id 1 writes in UpgradeSeafood. Saved
-                    // values live under the exact key string, so renaming a key leaves the earlier
-                    // value behind under the old name.
-                    UserDataUtils.SetFloat("TimeCookCoca", Common.TimeCookVotka);
+                    UserDataUtils.SetFloat("TimeCookVotka", Common.TimeCookVotka);
                     GameSetting.Machine_Votka_Up++;
                     UserDataUtils.SetInt("Machine_Votka_Up", GameSetting.Machine_Votka_Up);
                     OnUpgradeSuccess(IDItem);

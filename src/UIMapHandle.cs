@@ -16,6 +16,8 @@ public class UIMapHandle : MonoBehaviour
     public CustomerAds customerAds;
     public TutorialMap tutorialMap;
     public UIUpgradeBBQ upgradeBBQ;
+    public UIUpgradeSeafood upgradeSeafood;
+    public UIUpgradeSteakHouse upgradeSteakhouse;
     public GameObject noAds;
     public GameObject rewardFB;
     public SpinWheel spinWheel;
@@ -111,6 +113,16 @@ public class UIMapHandle : MonoBehaviour
     public void onShowUpgradeBBQ()
     {
         upgradeBBQ.gameObject.SetActive(true);
+    }
+
+    public void onShowUpgradeSeafood()
+    {
+        upgradeSeafood.gameObject.SetActive(true);
+    }
+
+    public void onShowUpgradeSteakhouse()
+    {
+        upgradeSteakhouse.gameObject.SetActive(true);
     }
 
     public void OnShowSpinWheel()

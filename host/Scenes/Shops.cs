@@ -41,6 +41,8 @@ public partial class GameHost
 		foreach (UIMapHandle map in roots.OfType<UIMapHandle>())
 		{
 			map.upgradeBBQ.LstItemHandle = Upgrade<ItemBBQHandle>(map.upgradeBBQ, 13);
+			map.upgradeSeafood.LstItemHandle = Upgrade<ItemSeafoodHandle>(map.upgradeSeafood, 12);
+			map.upgradeSteakhouse.LstItemHandle = Upgrade<ItemSteakHouse>(map.upgradeSteakhouse, 13);
 		}
 		foreach (UIGamePlayHandle ui in roots.OfType<UIGamePlayHandle>())
 		{
