@@ -205,10 +205,19 @@ public class MapJobTests
 	[Fact]
 	public void Customer_ads_pay_the_drawn_prize_after_the_ad()
 	{
-		string[] prizes = { "PlayerCoins = 100", "boostNoFire = 1", "boostTimer = 1", "boostPrice = 1", "boostShoeSpeed = 1", "boostPatience = 1", "boostFastCook = 1", "boostNeedMoreTime = 1", "boostNeedMoreCus = 1", "ImmortalHeart = \\d", "PlayerGems1 = 5" };
-		string output = Player().Run(LevelMap + "wait 20; click UIMapHandle.onShowCustomerAds 1; wait 1; get CustomerAds.Type; click CustomerAds.ButtonClaim; click CustomerAds.ButtonAds; wait 1; click CustomerAds.ButtonClaim; wait 2; get CustomerAds.gameObject; prefs PlayerCoins; prefs PlayerGems1; prefs ImmortalHeart; " + Boosts);
+		// The third win (Customerads_State 3) of a BBQ level: back on the level map, the customer ads open; the map's ads start after 20 s.
+		string[] prizes = { "PlayerCoins = 137", "boostNoFire = 1", "boostTimer = 1", "boostPrice = 1", "boostShoeSpeed = 1", "boostPatience = 1", "boostFastCook = 1", "boostNeedMoreTime = 1", "boostNeedMoreCus = 1", "ImmortalHeart = \\d", "PlayerGems1 = 7" };
+		Start start = new Start();
+		start.FirstLaunch();
+		start.Save("UNLOCK_Restaurant_1", 1);
+		start.Save("Levels_1", 7);
+		start.Save("_NumberWinAds", 2);
+		string output = start.Run(LevelMap + "wait 2; click LevelScreen.ClickButton; wait 6; " + ShopJobTests.Win + "click GameWin.btnGameWin; wait 5; get CustomerAds.gameObject; get CustomerAds.Type; wait 20; "
+			+ "click CustomerAds.ButtonClaim; click CustomerAds.ButtonAds; wait 1; click CustomerAds.ButtonClaim; wait 2; get CustomerAds.gameObject; prefs _NumberWinAds; prefs PlayerCoins; prefs PlayerGems1; prefs ImmortalHeart; " + Boosts);
+		Assert.Contains("CustomerAds.gameObject = CustomerAds (active)", output);
 		Assert.Contains("CustomerAds.ButtonClaim cannot be tapped", output);
 		Assert.Contains("CustomerAds.gameObject = CustomerAds (inactive)", output);
+		Assert.Contains("_NumberWinAds = 0", output);
 		Assert.Matches(prizes[int.Parse(Regex.Match(output, "CustomerAds.Type = (\\d+)").Groups[1].Value)], output);
 	}
 }

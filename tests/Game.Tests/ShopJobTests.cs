@@ -14,7 +14,7 @@ public class ShopJobTests
 	const string Level = WorldMap + "click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 6; click LevelScreen.ClickButton; wait 6; ";
 
 	// Level 7 of the BBQ won: the waiter grills a meat, adds corn and serves whoever waits, five times.
-	static readonly string Win = string.Concat(Enumerable.Repeat("click GameManage.LstItemClick.6.StartMoveCharacter 6; wait 6.5; "
+	internal static readonly string Win = string.Concat(Enumerable.Repeat("click GameManage.LstItemClick.6.StartMoveCharacter 6; wait 6.5; "
 		+ string.Concat(new[] { 7, 8, 0, 1, 2, 3, 4, 5 }.Select(i => "click GameManage.LstItemClick." + i + ".StartMoveCharacter " + i + "; ")) + "wait 4; ", 5)) + "wait 10; ";
 
 	// A player who has been through the world map once, with these saved keys.
@@ -147,6 +147,17 @@ public class ShopJobTests
 			+ "click ItemHandle.OnClickUpgradeButton; click InfoUpgrade.OnClickUpgradeButton; wait 3; prefs Machine_Coffee_Up; prefs TimeCookCoffee");
 		Assert.Contains("Machine_Coffee_Up = 2", coffee);
 		Assert.Contains("TimeCookCoffee = 4", coffee);
+		// The seafood and steakhouse level maps: their drinks machine is upgraded, then refused when short; the next level pours faster.
+		foreach ((int restaurant, string bundle, string item, string key, int machine) in new[] { (3, "Seafood", "ItemSeafoodHandle", "Machine_Soda_Up", 11), (4, "Steakhouse", "ItemSteakHouse", "Machine_Votka_Up", 13) })
+		{
+			string map = Player(("UNLOCK_Restaurant_" + restaurant, 1), ("Bundle" + bundle, "1"), ("Levels_" + restaurant, 5), ("PlayerCoins", 400), ("PlayerGems1", 10)).Run(WorldMap + "click WorldmapControll.PlayButton " + restaurant
+				+ "; wait 1; click UnlockController.btnPlay; wait 4; click UIMapHandle.onShowUpgrade" + bundle + "; wait 2; click InfoUpgrade.OnClickUpgradeButton; wait 3; prefs " + key + "; prefs PlayerCoins; "
+				+ "click " + item + ".OnClickUpgradeButton; click InfoUpgrade.OnClickUpgradeButton; wait 1; get ShopController.tabCoins; click LevelScreen.ClickButton; wait 5; get GameManage.LstItemClick." + machine + "._clock.TimeCook");
+			Assert.Contains(key + " = 2", map);
+			Assert.Contains("PlayerCoins = 100", map);
+			Assert.Contains("ShopController.tabCoins = tabCoins (active)", map);
+			Assert.Contains("_clock.TimeCook = 4", map);
+		}
 	}
 
 	[Fact]
