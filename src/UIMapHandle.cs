@@ -16,6 +16,7 @@ public class UIMapHandle : MonoBehaviour
     public CustomerAds customerAds;
     public TutorialMap tutorialMap;
     public UIUpgradeBBQ upgradeBBQ;
+    public UIUpgradeHandle upgradeBurger;
     public UIUpgradeSeafood upgradeSeafood;
     public UIUpgradeSteakHouse upgradeSteakhouse;
     public GameObject noAds;
@@ -113,6 +114,11 @@ public class UIMapHandle : MonoBehaviour
     public void onShowUpgradeBBQ()
     {
         upgradeBBQ.gameObject.SetActive(true);
+    }
+
+    public void onShowUpgradeBurger()
+    {
+        upgradeBurger.gameObject.SetActive(true);
     }
 
     public void onShowUpgradeSeafood()

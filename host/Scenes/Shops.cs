@@ -41,6 +41,8 @@ public partial class GameHost
 		foreach (UIMapHandle map in roots.OfType<UIMapHandle>())
 		{
 			map.upgradeBBQ.LstItemHandle = Upgrade<ItemBBQHandle>(map.upgradeBBQ, 13);
+			map.upgradeBurger.LstItemHandle = Upgrade<ItemHandle>(map.upgradeBurger, 13);
+			((Text)ShopGet(map.upgradeBurger, "txtCoins")).text = ((Text)ShopGet(map.upgradeBurger, "txtGems")).text = "0";
 			map.upgradeSeafood.LstItemHandle = Upgrade<ItemSeafoodHandle>(map.upgradeSeafood, 12);
 			map.upgradeSteakhouse.LstItemHandle = Upgrade<ItemSteakHouse>(map.upgradeSteakhouse, 13);
 		}
