@@ -13,6 +13,8 @@ public partial class GameHost
 		manage.Drag_Level = Elements<DragSelectLevel>(manage, "Level", 40, (i, node) =>
 		{
 			node.idLevel = i + 1;
+			// The track climbs the map: each node 100 above the one before (the avatar is placed by these positions).
+			node.transform.localPosition = new Vector3(0, 100 * i, 0);
 			node.gameObject.AddComponent<UnityEngine.UI.Button>();
 			EngineLoop.Blank<UnityEngine.UI.Text>("txtLevel", node.imageButton);
 		});

@@ -103,12 +103,14 @@ public class MapJobTests
 	public void Level_map_shows_the_unlocked_levels_with_their_stars_and_goes_back()
 	{
 		Start start = Player("Levels_1", 3, "numberStar_1_1", 3, "numberStar_1_2", 2);
-		string output = start.Run(LevelMap + "scene; get GameSetting.LstStar; get ManageLevel.newLevelUnlock; get DragSelectLevel.unlock; get DragSelectLevel.numberStar; click ManageLevel.BtnBackWorldMap; wait 3; scene");
+		string output = start.Run(LevelMap + "scene; get GameSetting.LstStar; get ManageLevel.newLevelUnlock; get DragSelectLevel.unlock; get DragSelectLevel.numberStar; wait 2; get ManageLevel.avatar.transform.localPosition; click ManageLevel.BtnBackWorldMap; wait 3; scene");
 		Assert.Contains("scene 2: ", output);
 		Assert.Contains("GameSetting.LstStar = [3, 2, 0, 0,", output);
 		Assert.Contains("ManageLevel.newLevelUnlock = 3", output);
 		Assert.Contains("DragSelectLevel.unlock = True", output);
 		Assert.Contains("DragSelectLevel.numberStar = 3", output);
+		// The avatar stands above level 3's node, the newest.
+		Assert.Contains("ManageLevel.avatar.transform.localPosition = (0.0, 260.0, 0.0)", output);
 		Assert.Contains("scene 12: ", output);
 	}
 
