@@ -16,11 +16,7 @@ public partial class GameHost
 	static void BBQ(Component[] roots)
 	{
 		GameManage manage = Root<GameManage>(roots);
-		manage.LstItemClick = Elements<ItemClick>(manage, "Item", BBQStations.Length, (i, item) =>
-		{
-			item.TypePos = BBQStations[i];
-			item.ObjCustomerCurrent = null;
-		}).ToList();
+		Stations(manage, BBQStations);
 		// The meat pan (7) and the shrimp pan (12): two clocks each.
 		Pan(manage.LstItemClick[7], ClockType.BBQMEAT);
 		Pan(manage.LstItemClick[12], ClockType.BBQSHIRMP);
