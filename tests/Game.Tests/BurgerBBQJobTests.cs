@@ -16,6 +16,9 @@ public class BurgerBBQJobTests
 	// The waiter grills a meat (6 the grill, 7 the pan), adds corn (8) and brings it to whoever waits at the bar or the chairs.
 	static readonly string ServeBBQ = Tap(6) + "wait 6.5; " + Tap(7, 8, 0, 1, 2, 3, 4, 5) + "wait 4; ";
 
+	// Level 7 of the BBQ won: five dishes served, then the win screen (other jobs' tests go on from it).
+	internal static readonly string WinBBQ = string.Concat(Enumerable.Repeat(ServeBBQ, 5)) + "wait 10; ";
+
 	// The waiter cooks a burger (10 the pan), takes it and serves the bar (7, 8) or a chair.
 	static string ServeBurger(string seat)
 	{

@@ -214,7 +214,7 @@ public class MapJobTests
 		start.Save("UNLOCK_Restaurant_1", 1);
 		start.Save("Levels_1", 7);
 		start.Save("_NumberWinAds", 2);
-		string output = start.Run(LevelMap + "wait 2; click LevelScreen.ClickButton; wait 6; " + ShopJobTests.Win + "click GameWin.btnGameWin; wait 5; get CustomerAds.gameObject; get CustomerAds.Type; wait 20; "
+		string output = start.Run(LevelMap + "wait 2; click LevelScreen.ClickButton; wait 6; " + BurgerBBQJobTests.WinBBQ + "click GameWin.btnGameWin; wait 5; get CustomerAds.gameObject; get CustomerAds.Type; wait 20; "
 			+ "click CustomerAds.ButtonClaim; click CustomerAds.ButtonAds; wait 1; click CustomerAds.ButtonClaim; wait 2; get CustomerAds.gameObject; prefs _NumberWinAds; prefs PlayerCoins; prefs PlayerGems1; prefs ImmortalHeart; " + Boosts);
 		Assert.Contains("CustomerAds.gameObject = CustomerAds (active)", output);
 		Assert.Contains("CustomerAds.ButtonClaim cannot be tapped", output);

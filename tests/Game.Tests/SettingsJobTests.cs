@@ -14,9 +14,8 @@ public class SettingsJobTests
 		Start start = new Start();
 		start.Save("UNLOCK_Restaurant_1", "Unlock");
 		start.Save("Levels_1", 7);
-		string serve = string.Concat(new[] { 6, -1, 7, 8, 0, 1, 2, 3, 4, 5 }.Select(i => i < 0 ? "wait 6.5; " : "click GameManage.LstItemClick." + i + ".StartMoveCharacter " + i + "; ")) + "wait 4; ";
-		return start.Run(ToMap + "click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 6; click LevelScreen.ClickButton; wait 6; " + string.Concat(Enumerable.Repeat(serve, 5))
-			+ "wait 10; get GameManage.gameWin; click GameWin.btnGameWin; wait 1; " + after, remoteConfig.Select(start.RemoteConfig).ToArray());
+		return start.Run(ToMap + "click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 6; click LevelScreen.ClickButton; wait 6; " + BurgerBBQJobTests.WinBBQ
+			+ "get GameManage.gameWin; click GameWin.btnGameWin; wait 1; " + after, remoteConfig.Select(start.RemoteConfig).ToArray());
 	}
 
 	[Fact]

@@ -13,10 +13,6 @@ public class ShopJobTests
 	const string LevelMap = WorldMap + "click UnlockController.btnPlay; wait 4; ";
 	const string Level = WorldMap + "click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 6; click LevelScreen.ClickButton; wait 6; ";
 
-	// Level 7 of the BBQ won: the waiter grills a meat, adds corn and serves whoever waits, five times.
-	internal static readonly string Win = string.Concat(Enumerable.Repeat("click GameManage.LstItemClick.6.StartMoveCharacter 6; wait 6.5; "
-		+ string.Concat(new[] { 7, 8, 0, 1, 2, 3, 4, 5 }.Select(i => "click GameManage.LstItemClick." + i + ".StartMoveCharacter " + i + "; ")) + "wait 4; ", 5)) + "wait 10; ";
-
 	// A player who has been through the world map once, with these saved keys.
 	static Start Player(params (string key, object value)[] saves)
 	{
@@ -135,7 +131,7 @@ public class ShopJobTests
 		// After a won BBQ level: the win screen's upgrade button, then the next level cooks the beer faster.
 		Start start = Player(("Levels_1", 7), ("PlayerCoins", 400), ("PlayerGems1", 10));
 		string level = Level + "get BBQResources.objClockBeer.TimeCook; ";
-		string won = start.Run(level + Win + "click GameWin.OnShowUpgrade; wait 2; " + upgrade + "prefs BBQMachineBeer_Up");
+		string won = start.Run(level + BurgerBBQJobTests.WinBBQ + "click GameWin.OnShowUpgrade; wait 2; " + upgrade + "prefs BBQMachineBeer_Up");
 		Assert.Contains("BBQResources.objClockBeer.TimeCook = 5", won);
 		Assert.Contains("BBQMachineBeer_Up = 2", won);
 		Assert.Contains("BBQResources.objClockBeer.TimeCook = 4", start.Run(level));
@@ -167,7 +163,7 @@ public class ShopJobTests
 		Start start = Player(("Levels_1", 7), ("PlayerCoins", 2500), ("PlayerGems1", 30), ("BuyStaterPack", 1), ("BUY_SPECIAL_OFFER", 1));
 		string config = start.RemoteConfig("{\"SP_Num\":\"1\"}");
 		string outfit = "click UIDecorateHandle.listCharacterBurger.2.";
-		string output = start.Run(Level + "get CharacterObject.deltaSpeed; " + Win + "click GameWin.OnShowUpgrade; wait 2; click UIUpgradeBBQ.btnClose; wait 2; get UIGamePlayHandle.fashion; "
+		string output = start.Run(Level + "get CharacterObject.deltaSpeed; " + BurgerBBQJobTests.WinBBQ + "click GameWin.OnShowUpgrade; wait 2; click UIUpgradeBBQ.btnClose; wait 2; get UIGamePlayHandle.fashion; "
 			+ outfit + "btnOnClick; " + outfit + "OnClickBuyButton 15; wait 1; prefs PlayerCoins; prefs PlayerGems1; " + outfit + "btnOnClick; click UIDecorateHandle.btnSelect; wait 1; prefs TYPE_USE_BURGER", config);
 		Assert.Contains("CharacterObject.deltaSpeed = 0\n", output);
 		Assert.Contains("UIGamePlayHandle.fashion = fashion (active)", output);
