@@ -10,6 +10,8 @@ public class LoadingController : MonoBehaviour
 {
     void Awake()
     {
+        // The saved key list first: the first UserDataUtils.Set* of the session writes the list back.
+        UserDataUtils.ReloadListKey();
         GameSetting.isSceneIPAD = OnCheckScreenIpad();
         OnCopyDatabase();
         // Remote Config is fetched while the menu loads; the version check reads it.

@@ -31,6 +31,15 @@ public class CloudJobTests
 		return other;
 	}
 
+	// A save of earlier sessions: 640 coins and 25 gems, both in its key list.
+	static Start Saved(Start device)
+	{
+		device.Save("PlayerCoins", 640);
+		device.Save("PlayerGems1", 25);
+		device.Save("LIST_KEY_IN_GAME", "{\"PlayerCoins\":0,\"PlayerGems1\":0}");
+		return device;
+	}
+
 	[Fact]
 	public void A_coin_change_reaches_the_cloud_and_another_device_of_the_account_gets_the_choice()
 	{
@@ -43,6 +52,10 @@ public class CloudJobTests
 			string other = OtherDevice().Run("wait 3; scene; get UserProgressInfo.lbCoin", server, "GAME_DEVICE_ID=other-phone");
 			Assert.Contains("scene 11: ", other);
 			Assert.Contains("UserProgressInfo.lbCoin = 500", other);
+			// A new device's first login uploads all that its earlier sessions saved.
+			Saved(new Start()).Run("wait 3", server, "GAME_DEVICE_ID=saved-phone");
+			Assert.Equal(640, (int)Cloud(start)["users"][1]["data"]["PlayerCoins"]);
+			Assert.Equal(25, (int)Cloud(start)["users"][1]["data"]["PlayerGems1"]);
 		}
 		finally
 		{
@@ -66,16 +79,16 @@ public class CloudJobTests
 			JToken user = Cloud(start)["users"][0];
 			Assert.Equal("other-phone", (string)user["device_id"]);
 			Assert.Equal(500, (int)user["data"]["PlayerCoins"]);
-			// A third device keeps its own progress (no coins earned in the game) and sends it up.
-			Start third = OtherDevice();
-			third.Save("PlayerCoins", 7);
+			// A third device keeps its own progress and sends it up.
+			Start third = Saved(OtherDevice());
 			string local = third.Run("wait 3; click SceneSyncDataController.local.UserProgressInfo.clickChoiceProgress; wait 3; scene; prefs PlayerCoins", server, "GAME_DEVICE_ID=third-phone");
 			Assert.Contains("scene 1: ", local);
-			Assert.Contains("PlayerCoins = 7", local);
+			Assert.Contains("PlayerCoins = 640", local);
 			// The cloud now holds this device's progress in place of the other's.
 			user = Cloud(start)["users"][0];
 			Assert.Equal("third-phone", (string)user["device_id"]);
-			Assert.Null(user["data"]["PlayerCoins"]);
+			Assert.Equal(640, (int)user["data"]["PlayerCoins"]);
+			Assert.Equal(25, (int)user["data"]["PlayerGems1"]);
 		}
 		finally
 		{
