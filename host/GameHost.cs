@@ -17,7 +17,7 @@ public partial class GameHost
 	public static readonly string[][] Scenes =
 	{
 		/* 0 boot */ new[] { "AudioManage", "NotificationCenter", "Map", "IAPControler", "LoadingController", "UserDataSyncBehavior", "OneSignalOnLoadScene" },
-		/* 1 menu */ new[] { "GameInitSetting", "LoadData", "MenuController", "UILoadingHandle", "SetData", "-CheckNewVersion", "-ThanksUpdate", "-ProcessLoading" },
+		/* 1 menu */ new[] { "UnityEngine.Canvas", "GameInitSetting", "LoadData", "MenuController", "UILoadingHandle", "SetData", "-CheckNewVersion", "-ThanksUpdate", "-ProcessLoading" },
 		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading", "-SpinWheel", "-CustomerAds", "-PopupHeart", "-WatchAd", "-TutorialMap", "UserInfoUIController", "ShowFBAvatar", "AchievementData" },
 		/* 3 burger */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "ManageLike", "BoostGameplay", "UIGameplayCupcakeBtnHandle", "-ProcessLoading" },
 		/* 4 BBQ */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "BBQResources", "TopBar", "ManageLike", "BoostGameplay", "UIGameplayCupcakeBtnHandle", "-ProcessLoading" },
@@ -31,7 +31,7 @@ public partial class GameHost
 	// Build index -> what the editor would have set in that scene and its jobs need (host/Scenes/).
 	static readonly Action<Component[]>[] SceneData =
 	{
-		/* 0 */ null, /* 1 */ null, /* 2 */ LevelMap, /* 3 */ Burger, /* 4 */ BBQ, /* 5 */ Seafood, /* 6 */ Steakhouse,
+		/* 0 */ null, /* 1 */ Menu, /* 2 */ LevelMap, /* 3 */ Burger, /* 4 */ BBQ, /* 5 */ Seafood, /* 6 */ Steakhouse,
 		/* 7-10 */ Burger, BBQ, Seafood, Steakhouse, /* 11 */ SyncData, /* 12 */ WorldMap,
 	};
 

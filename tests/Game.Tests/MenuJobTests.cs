@@ -34,9 +34,11 @@ public class MenuJobTests
 		Start start = new Start();
 		start.FirstLaunch();
 		string check = "wait 2; get MenuController.checkNewVersion; get CheckNewVersion.btnLater";
-		string forced = start.Run(check, start.RemoteConfig("{\"Version\":\"2.0\",\"ForceUpdate\":\"YES\"}"));
+		string forced = start.Run(check + "; click CheckNewVersion.OnClick; get UINoInternetHandle.transform.parent", start.RemoteConfig("{\"Version\":\"2.0\",\"ForceUpdate\":\"YES\"}"), "GAME_ONLINE=0");
 		Assert.Contains("MenuController.checkNewVersion = CheckNewVersion (active)", forced);
 		Assert.Contains("CheckNewVersion.btnLater = btnLater (inactive)", forced);
+		// With no internet, Update opens the no-internet notice under the menu's Canvas.
+		Assert.Contains("UINoInternetHandle.transform.parent = Canvas (active)", forced);
 		string optional = start.Run(check, start.RemoteConfig("{\"Version\":\"2.0\",\"ForceUpdate\":\"NO\"}"));
 		Assert.Contains("CheckNewVersion.btnLater = btnLater (active)", optional);
 		string same = start.Run(check, start.RemoteConfig("{\"Version\":\"1.0\"}"));
