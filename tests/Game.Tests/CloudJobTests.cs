@@ -164,7 +164,7 @@ public class CloudJobTests
 		string server = start.Server();
 		try
 		{
-			string output = start.Run(ToWorldMap + "click UIMapHandle.OnShowGiftCode; wait 1; type UIGiftCodeHandle.inputField WELCOME; click UIGiftCodeHandle.OnClickClaimButton; get UIGiftCodeHandle.imgX; "
+			string output = start.Run(ToWorldMap + "click TopBarMap.ShowSetting; wait 1; click SettingControler.btnGiftCode; wait 1; type UIGiftCodeHandle.inputField WELCOME; click UIGiftCodeHandle.OnClickClaimButton; get UIGiftCodeHandle.imgX; "
 				+ "type UIGiftCodeHandle.inputField FRIEND1000; click UIGiftCodeHandle.OnClickClaimButton; wait 3; prefs PlayerCoins", server);
 			Assert.Contains("UIGiftCodeHandle.imgX = imgX (active)", output);
 			Assert.Contains("PlayerCoins = 0", output);

@@ -10,12 +10,13 @@ public class ServerJobTests
 		string server = start.Server();
 		try
 		{
-			string redeem = "click UILoadingHandle.btnPlay; wait 4; click UnlockController.btnPlay; wait 4; click UIMapHandle.OnShowGiftCode; wait 1; "
-				+ "type UIGiftCodeHandle.inputField WELCOME500; click UIGiftCodeHandle.OnClickClaimButton; wait 3; prefs PlayerCoins; get UIGiftCodeHandle.imgX";
+			string redeem = "click UILoadingHandle.btnPlay; wait 4; click UnlockController.btnPlay; wait 4; click TopBarMap.ShowSetting; wait 1; click SettingControler.btnGiftCode; wait 1; "
+				+ "type UIGiftCodeHandle.inputField WELCOME500; click UIGiftCodeHandle.OnClickClaimButton; wait 3; prefs PlayerCoins; get UIGiftCodeHandle.imgX; click UIGiftCodeHandle.btnClaimReward; wait 1";
 			start.FirstLaunch(server);
 			string first = start.Run("wait 2; " + redeem, server);
 			Assert.Contains("PlayerCoins = 500", first);
 			Assert.Contains("UIGiftCodeHandle.imgX = imgX (inactive)", first);
+			Assert.DoesNotContain("Exception", first);
 			string second = start.Run("wait 2; " + redeem, server);
 			Assert.Contains("PlayerCoins = 500", second);
 			Assert.Contains("UIGiftCodeHandle.imgX = imgX (active)", second);
