@@ -255,11 +255,11 @@ public partial class GameHost
 		{
 			if (i > first)
 			{
-				type = value.GetType();
+				type = value?.GetType() ?? throw new ArgumentException(string.Join(".", names.Take(i)) + " = null");
 			}
 			if (value is IList list && int.TryParse(names[i], out int index))
 			{
-				value = list[index];
+				value = index < list.Count ? list[index] : throw new ArgumentException(string.Join(".", names.Take(i)) + " has no element " + index);
 				continue;
 			}
 			// "field.Class": that component of the GameObject in the field (one card of two).
