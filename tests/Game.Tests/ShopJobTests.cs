@@ -164,11 +164,14 @@ public class ShopJobTests
 		string config = start.RemoteConfig("{\"SP_Num\":\"1\"}");
 		string outfit = "click UIDecorateHandle.listCharacterBurger.2.";
 		string output = start.Run(Level + "get CharacterObject.deltaSpeed; " + BurgerBBQJobTests.WinBBQ + "click GameWin.OnShowUpgrade; wait 2; click UIUpgradeBBQ.btnClose; wait 2; get UIGamePlayHandle.fashion; "
-			+ outfit + "btnOnClick; " + outfit + "OnClickBuyButton 15; wait 1; prefs PlayerCoins; prefs PlayerGems1; " + outfit + "btnOnClick; click UIDecorateHandle.btnSelect; wait 1; prefs TYPE_USE_BURGER", config);
+			+ outfit + "btnOnClick; " + outfit + "OnClickBuyButton 15; wait 1; prefs PlayerCoins; prefs PlayerGems1; get TopBarMap.txtCoins; get TopBarMap.txtGems; " + outfit + "btnOnClick; click UIDecorateHandle.btnSelect; wait 1; prefs TYPE_USE_BURGER", config);
 		Assert.Contains("CharacterObject.deltaSpeed = 0\n", output);
 		Assert.Contains("UIGamePlayHandle.fashion = fashion (active)", output);
 		Assert.Contains("PlayerCoins = 537", output);
 		Assert.Contains("PlayerGems1 = 12", output);
+		// The level's top bar shows the new balance.
+		Assert.Contains("TopBarMap.txtCoins = 537", output);
+		Assert.Contains("TopBarMap.txtGems = 12", output);
 		Assert.Contains("TYPE_USE_BURGER = DELTA_SPEED_CHARACTER_BURGER", output);
 		Assert.Contains("CharacterObject.deltaSpeed = 0.1", start.Run(Level + "get CharacterObject.deltaSpeed", config));
 	}
