@@ -8,9 +8,11 @@ public partial class GameHost
 	{
 		GamePlay play = Root<GamePlay>(roots);
 		// The stations of GamePlay.ListProductObj as CharacterObject.ActionRes1 and ClockManage index them: 1 the soda
-		// machine, 2 the bin, 6 the fryer, 7 and 8 the bar, 10 the burger pan, 15 the hotdog pan.
+		// machine, 2 the bin, 6 the fryer, 7 and 8 the bar, 10 the burger pan, 15 the hotdog pan; the "-3" the bin shows.
+		GameObject minus = EngineLoop.Blank<BonusController>("CoinsMinus", null).gameObject;
 		play.ListProductObj = Elements<ProductObject>(play, "Product", 16, (i, product) =>
 		{
+			product.CoinsMinus = minus;
 			product.TypePos = i == 1 ? TypePosChar.SODA : i == 2 ? TypePosChar.RECYCLEBIN : i == 7 || i == 8 ? TypePosChar.PAYMENT : i == 15 ? TypePosChar.PANHOTDOG : TypePosChar.PANBURGER;
 			product.itemSpines = Elements<ItemSpine>(product, "Spine", 1);
 			product.ObjCustomerCurrent = null;

@@ -61,6 +61,10 @@ public class BurgerBBQJobTests
 		Assert.Contains("numberStar_2_5 = 2", output);
 		Assert.Contains("Levels_2 = 6", output);
 		Assert.Contains("scene 2: ", output);
+		// A burger thrown into the bin (2) costs 3 coins; the waiter goes on.
+		string bin = Level(2, 6).Run(string.Format(ToLevel, 2) + Play + ServeBurger("ListProductObj.2") + "get GameSetting.Current_Coins; click GamePlay.ListProductObj.10.StartMoveCharacter 10; wait 0.3; get CharacterObject.Instance.IsMoving");
+		Assert.Contains("GameSetting.Current_Coins = -3", bin);
+		Assert.Contains("IsMoving = True", bin);
 	}
 
 	[Fact]
