@@ -81,7 +81,7 @@ public partial class GameHost
 		return clock;
 	}
 
-	// What the burger and BBQ directors share: the waiter, the customer prefab, the six yummy effects.
+	// What the restaurants' directors share: the waiter, the customer prefab, the six yummy effects, the combo bar, the heart offer.
 	static void Gameplay<T>(GameDirector<T> director, Component[] roots) where T : MonoBehaviour
 	{
 		CharacterObject waiter = EngineLoop.Blank<CharacterObject>("Character", director);
@@ -97,6 +97,8 @@ public partial class GameHost
 		// The five lights of the combo bar.
 		TopBar topBar = Root<TopBar>(roots);
 		SetSerialized(topBar, "LstItemCombo", Hidden(topBar, "Combo", 5).ToList());
+		// The lost level's heart offer: a popup of the scene's canvas, not inside the lost panel that hides itself before showing it.
+		Root<UIGamePlayHandle>(roots).gameLost.popupLost.transform.SetParent(Root<Canvas>(roots).transform, false);
 	}
 
 	// The three in-level boosters (speed, patience, fast cook): their check marks, plus signs and buttons (the fast cook's

@@ -144,10 +144,12 @@ public class BurgerBBQJobTests
 	{
 		Start start = Level(1, 7);
 		start.Save("PlayerGems1", 50);
+		start.Save("PlayerHeart", 1);
+		start.Save("TimeHeartBar", System.DateTime.Now.ToString());
 		string output = start.Run(string.Format(ToLevel, 1) + Play + "wait 2; click TopBar.PauseGame; wait 2; get GameSetting.isOnPause; click PauseGameControll.ContinusGame; wait 2; get GameSetting.isOnPause; "
 			+ "click TopBar.PauseGame; wait 2; click PauseGameControll.ResetGame; wait 6; get GameSetting.LstCustomerCreate.Count; "
 			+ "wait 64; get UIGamePlayHandle.needBuyCus; click UINeedBuyHandle.OnClickBuy; wait 2; prefs PlayerGems1; get GameSetting.CUS_NUM; "
-			+ "wait 60; get UIGamePlayHandle.gameLost; prefs PlayerHeart; click GameLost.Replay; wait 6; get GameSetting.isGameLose; "
+			+ "wait 60; get UIGamePlayHandle.gameLost; prefs PlayerHeart; click GameLost.Replay; wait 2; click PopupPause.btnYesLost; wait 6; prefs PlayerHeart; prefs PlayerGems1; get GameSetting.isGameLose; "
 			+ "click TopBar.PauseGame; wait 2; click PauseGameControll.ClickBackMap; wait 2; click PopupPause.btnYes; wait 6; scene; prefs PlayerHeart");
 		Assert.Contains("GameSetting.isOnPause = True", output);
 		Assert.Contains("GameSetting.isOnPause = False", output);
@@ -157,10 +159,10 @@ public class BurgerBBQJobTests
 		Assert.Contains("PlayerGems1 = 45", output);
 		Assert.Contains("GameSetting.CUS_NUM = 2", output);
 		Assert.Contains("UIGamePlayHandle.gameLost = gameLost (active)", output);
-		Assert.Contains("PlayerHeart = 4", output);
+		// That was the last heart: Replay offers one for 5 gems and the level replays; quitting it costs the heart again.
+		Assert.Contains("PlayerGems1 = 40", output);
 		Assert.Contains("GameSetting.isGameLose = False", output);
-		// Quitting the replayed level costs another heart.
 		Assert.Contains("scene 2: ", output);
-		Assert.Contains("PlayerHeart = 3", output);
+		Assert.Matches("PlayerHeart = 0[\\s\\S]*PlayerHeart = 1[\\s\\S]*PlayerHeart = 0", output);
 	}
 }
