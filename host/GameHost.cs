@@ -25,7 +25,7 @@ public partial class GameHost
 		/* 6 steakhouse */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "ManageItem", "TopBar", "ManageLike", "-ProcessLoading" },
 		/* 7-10 the iPad layouts of 3-6 */ null, null, null, null,
 		/* 11 data-sync choice */ new[] { "SceneSyncDataController", "-ProcessLoading", "UserProgressInfo", "UserProgressInfo" },
-		/* 12 world map */ new[] { "UIMapHandle", "ResoureMapHandle", "WorldmapControll", "UnlockController", "-OpenMap", "TopBarMap", "-DailyBonus", "DownloadBundleRes", "-ShopController", "-ProcessLoading", "-PopupHeart", "-WatchAd", "-UIComingSoonHandle" },
+		/* 12 world map */ new[] { "UIMapHandle", "ResoureMapHandle", "WorldmapControll", "-UnlockController", "-OpenMap", "TopBarMap", "-DailyBonus", "DownloadBundleRes", "-ShopController", "-ProcessLoading", "-PopupHeart", "-WatchAd", "-UIComingSoonHandle" },
 	};
 
 	// Build index -> what the editor would have set in that scene and its jobs need (host/Scenes/).

@@ -88,7 +88,7 @@ public class CloudJobTests
 	{
 		Start poor = new Start();
 		string server = poor.Server();
-		string login = "wait 2; click UILoadingHandle.btnPlay; wait 4; click UnlockController.btnPlay; wait 4; click UserInfoUIController.OnClickBtnLogin; wait 2; "
+		string login = "wait 2; click UILoadingHandle.btnPlay; wait 4; click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 4; click UserInfoUIController.OnClickBtnLogin; wait 2; "
 			+ "get UserInfoUIController.txtUsername; prefs NEED_CHOICE_DATA_SYNC";
 		try
 		{

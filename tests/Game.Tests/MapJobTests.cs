@@ -6,7 +6,7 @@ using Xunit;
 public class MapJobTests
 {
 	const string WorldMap = "wait 2; click UILoadingHandle.btnPlay; wait 4; ";
-	const string LevelMap = WorldMap + "click UnlockController.btnClose; click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 4; ";
+	const string LevelMap = WorldMap + "click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 4; ";
 	static readonly string Boosts = string.Concat(Array.ConvertAll("NoFire Timer Price ShoeSpeed Patience FastCook NeedMoreTime NeedMoreCus".Split(' '), b => "get GameSupport.GameData.boost" + b + "; "));
 
 	// A player who has been through the first launch and the world map, with these saved keys.
@@ -28,7 +28,8 @@ public class MapJobTests
 	{
 		Start start = Player("Levels_1", 4, "numberStar_1_1", 3, "numberStar_1_2", 2, "numberStar_1_3", 3, "usedboot1_res1", 2, "usedboot3_res1", 1,
 			"earcoin_res1", 500, "eargem_res1", 7, "served1", 12, "cusservice1", 15, "BBQPanMeat_up", 3);
-		string output = start.Run(WorldMap + "click UnlockController.btnClose; click WorldmapControll.PlayButton 1; wait 2; get UnlockController.txtTitle; get UnlockController.txtstar; get UnlockController.txtboot; get UnlockController.txtearcoint; get UnlockController.txteargem; get UnlockController.txtcusserved; get UnlockController.txtcusservice; get UnlockController.txtKitchen; get UnlockController.txtlevelcomplete; click WorldmapControll.PlayButton 0; get WorldmapControll.comingSoon");
+		string output = start.Run(WorldMap + "get WorldmapControll.PopupUnlock; click WorldmapControll.PlayButton 1; wait 2; get UnlockController.txtTitle; get UnlockController.txtstar; get UnlockController.txtboot; get UnlockController.txtearcoint; get UnlockController.txteargem; get UnlockController.txtcusserved; get UnlockController.txtcusservice; get UnlockController.txtKitchen; get UnlockController.txtlevelcomplete; click WorldmapControll.PlayButton 0; get WorldmapControll.comingSoon");
+		Assert.Contains("PopupUnlock = UnlockController (inactive)", output);
 		Assert.Contains("txtTitle = BBQ", output);
 		Assert.Contains("txtstar = [8/120, 0, 1, 2]", output);
 		Assert.Contains("txtboot = [3, 2, 0, 1, 0, 0, 0]", output);
@@ -45,7 +46,7 @@ public class MapJobTests
 	public void A_bundled_restaurant_is_downloaded_before_its_map_or_says_no_internet()
 	{
 		Start start = Player("UNLOCK_Restaurant_2", 1, "Levels_2", 1);
-		string burger = WorldMap + "click UnlockController.btnClose; click WorldmapControll.PlayButton 2; wait 1; click UnlockController.btnPlay; wait 4; scene; prefs BundleBurger; get UINoInternetHandle.isDownloadBundle";
+		string burger = WorldMap + "click WorldmapControll.PlayButton 2; wait 1; click UnlockController.btnPlay; wait 4; scene; prefs BundleBurger; get UINoInternetHandle.isDownloadBundle";
 		string offline = start.Run(burger, "GAME_ONLINE=0");
 		Assert.Contains("scene 12: ", offline);
 		Assert.Contains("UINoInternetHandle.isDownloadBundle = True", offline);
@@ -66,7 +67,7 @@ public class MapJobTests
 	[Fact]
 	public void A_restaurant_is_bought_with_coins_and_gems_once_BBQ_reaches_level_15()
 	{
-		string buy = WorldMap + "click UnlockController.btnClose; click WorldmapControll.PlayButton 2; wait 1; click OpenMap.btnBuy; get ShopController.gameObject; prefs UNLOCK_Restaurant_2; prefs PlayerCoins; prefs PlayerGems1";
+		string buy = WorldMap + "click WorldmapControll.PlayButton 2; wait 1; click OpenMap.btnBuy; get ShopController.gameObject; prefs UNLOCK_Restaurant_2; prefs PlayerCoins; prefs PlayerGems1";
 		string early = Player("Levels_1", 14, "PlayerCoins", 6000, "PlayerGems1", 60).Run(buy);
 		Assert.Contains("OpenMap.btnBuy cannot be tapped", early);
 		Assert.Contains("UNLOCK_Restaurant_2 = (none)", early);

@@ -10,7 +10,7 @@ public class ServerJobTests
 		string server = start.Server();
 		try
 		{
-			string redeem = "click UILoadingHandle.btnPlay; wait 4; click UnlockController.btnPlay; wait 4; click UIMapHandle.OnShowGiftCode; wait 1; "
+			string redeem = "click UILoadingHandle.btnPlay; wait 4; click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 4; click UIMapHandle.OnShowGiftCode; wait 1; "
 				+ "type UIGiftCodeHandle.inputField WELCOME500; click UIGiftCodeHandle.OnClickClaimButton; wait 3; prefs PlayerCoins; get UIGiftCodeHandle.imgX";
 			start.FirstLaunch(server);
 			string first = start.Run("wait 2; " + redeem, server);

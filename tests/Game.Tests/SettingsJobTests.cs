@@ -5,7 +5,7 @@ using Xunit;
 public class SettingsJobTests
 {
 	const string ToMap = "wait 2; press Accept; wait 1; click UILoadingHandle.btnPlay; wait 4; ";
-	const string ToLevel = "click UnlockController.btnPlay; wait 4; click DragSelectLevel.ClickButton; wait 2; click LevelScreen.ClickButton; wait 5; ";
+	const string ToLevel = "click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 4; click DragSelectLevel.ClickButton; wait 2; click LevelScreen.ClickButton; wait 5; ";
 	const string Settings = "click TopBarMap.ShowSetting; wait 1; ";
 
 	// A fresh player at BBQ level 7 plays it to a win (as in BurgerBBQJobTests), taps on, then runs after.

@@ -10,7 +10,7 @@ using Xunit;
 public class ShopJobTests
 {
 	const string WorldMap = "wait 2; click UILoadingHandle.btnPlay; wait 4; ";
-	const string LevelMap = WorldMap + "click UnlockController.btnPlay; wait 4; ";
+	const string LevelMap = WorldMap + "click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 4; ";
 	const string Level = WorldMap + "click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 6; click LevelScreen.ClickButton; wait 6; ";
 
 	// A player who has been through the world map once, with these saved keys.
