@@ -18,7 +18,7 @@ public partial class GameHost
 	{
 		/* 0 boot */ new[] { "AudioManage", "NotificationCenter", "Map", "IAPControler", "LoadingController", "UserDataSyncBehavior", "OneSignalOnLoadScene" },
 		/* 1 menu */ new[] { "GameInitSetting", "LoadData", "MenuController", "UILoadingHandle", "SetData", "-CheckNewVersion", "-ThanksUpdate", "-ProcessLoading" },
-		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading", "-SpinWheel", "-CustomerAds", "-PopupHeart", "-WatchAd", "-TutorialMap", "UserInfoUIController", "ShowFBAvatar", "AchievementData" },
+		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading", "-SpinWheel", "-CustomerAds", "-PopupHeart", "-WatchAd", "-TutorialMap", "UICupcakeBtnHandle", "UserInfoUIController", "ShowFBAvatar", "AchievementData" },
 		/* 3 burger */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "ManageLike", "BoostGameplay", "UIGameplayCupcakeBtnHandle", "-ProcessLoading" },
 		/* 4 BBQ */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "BBQResources", "TopBar", "ManageLike", "BoostGameplay", "UIGameplayCupcakeBtnHandle", "-ProcessLoading" },
 		/* 5 seafood */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "LoadItemSeafood", "TopBar", "ManageLike", "-ProcessLoading" },

@@ -27,6 +27,8 @@ public partial class GameHost
 		level.LstStar = MapObjects(level, "Star", 3);
 		level.LstBoostSelect = MapObjects(level, "BoostSelect", 3);
 		level.txtNumBoost = Elements<Text>(level, "txtNumBoost", 3);
+		// The cupcake button's popup of cupcakes received.
+		Root<UICupcakeBtnHandle>(roots).cupcakePopup = EngineLoop.Blank<UICupcakePopupEffectHandle>("cupcakePopup", Root<UICupcakeBtnHandle>(roots), false).gameObject;
 		// The map tutorial's 18 steps.
 		Root<TutorialMap>(roots).ObjTutorial = Elements<RectTransform>(Root<TutorialMap>(roots), "Step", 18, (i, step) => step.gameObject.SetActive(false));
 		// The spin wheel: its audio, its 8 prizes, its spin button.

@@ -151,6 +151,11 @@ public class MapJobTests
 		Assert.Contains("scene 4: ", first);
 		Assert.Contains("TutorialMap = Ok", first);
 		Assert.Contains("TutorialMap.gameObject = TutorialMap (inactive)", start.Run(LevelMap + "get TutorialMap.gameObject"));
+		// At level 10 the cupcake step: its receive button gives the cupcakes and ends the step.
+		string cupcake = Player("Levels_1", 10).Run(LevelMap + "get TutorialMap.CurrentStep; click TutorialMap.OnReceiveCupCake; prefs cupcake_number; get TutorialMap.gameObject");
+		Assert.Contains("TutorialMap.CurrentStep = 14", cupcake);
+		Assert.Contains("cupcake_number = 3", cupcake);
+		Assert.Contains("TutorialMap.gameObject = TutorialMap (inactive)", cupcake);
 	}
 
 	[Fact]
