@@ -23,6 +23,8 @@ public partial class GameHost
 		// The popup of a restaurant done, loaded inactive so that its OnEnable runs once its restaurant is set.
 		Prefab<UICongratulationHandle>("Prefab/Congratulation").gameObject.SetActive(false);
 		Root<MapController>(roots).levelScreen = Root<LevelScreen>(roots).gameObject;
+		// The starter-pack popup, as the world map's.
+		Root<MapController>(roots).starterpark = EngineLoop.Blank<IAPManagerStarterPack>("starterpark", Root<MapController>(roots), false).gameObject;
 		LevelScreen level = Root<LevelScreen>(roots);
 		level.LstStar = MapObjects(level, "Star", 3);
 		level.LstBoostSelect = MapObjects(level, "BoostSelect", 3);
