@@ -95,6 +95,7 @@ public class LevelScreen : MonoBehaviour
         AudioManage.instance.PlayButtonClick();
         if (GetNumBoost(id) <= 0)
         {
+            GameSetting.isBuyBosster = true;
             UIMapHandle.Instance.OnShowShop(TAB_IAP.BOOST);
             return;
         }
@@ -115,7 +116,7 @@ public class LevelScreen : MonoBehaviour
         showRecommendBubble();
     }
 
-    void OnRefreshBoost()
+    public void OnRefreshBoost()
     {
         bool[] selected = { GameSetting.isNofire, GameSetting.isNoTimer, GameSetting.isNoPrice };
         for (int i = 0; i < 3; i++)

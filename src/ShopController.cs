@@ -132,12 +132,18 @@ public class ShopController : MonoBehaviour
     void HideComplete()
     {
         gameObject.SetActive(false);
-        // Back to the screen that opened the shop: the upgrade panel shows the new balance, and a
-        // heart bought after a lost level returns to the lost popup.
+        // Back to the screen that opened the shop: the upgrade panel shows the new balance, the
+        // level screen the boosters held, and a heart bought after a lost level returns to the
+        // lost popup.
         if (isUpgrade)
         {
             isUpgrade = false;
             GameConstan.OnUpdateCoinGemUpgrade();
+        }
+        if (GameSetting.isBuyBosster)
+        {
+            GameSetting.isBuyBosster = false;
+            LevelScreen.instance.OnRefreshBoost();
         }
         if (isBuyHeart)
         {

@@ -114,13 +114,14 @@ public class ShopJobTests
 		Assert.Contains("PlayerGems1 = 2", bought);
 		Assert.Contains("BuyBosster.txtNumBosst = [You have 0, You have 0, You have 3, ", bought);
 		Assert.Contains("BuyBosster.PopupMoney = PopupMoney (inactive)", bought);
-		// From the level screen: one pack bought, the next short of gems opens the starter pack.
+		// From the level screen: one pack bought, the next short of gems opens the starter pack; the screen shows the count on the shop's close.
 		start.Save("UnlockNofire", 1);
 		start.Save("UnlockTimer", 1);
 		start.Save("PlayerGems1", 12);
-		string level = start.Run(LevelMap + "click LevelScreen.OnClickBoost 0; wait 1; click BuyBosster.ClickBuyBoost 0; click BuyBosster.ClickBuyBoost 1; wait 1; get IAPManagerStarterPack.countDown; click IAPManagerStarterPack.btnBuy; wait 1");
+		string level = start.Run(LevelMap + "click LevelScreen.OnClickBoost 0; wait 1; click BuyBosster.ClickBuyBoost 0; click BuyBosster.ClickBuyBoost 1; wait 1; get IAPManagerStarterPack.countDown; click IAPManagerStarterPack.btnBuy; wait 1; click ShopController.HideShop; wait 1; get LevelScreen.txtNumBoost");
 		Assert.Contains("IAPManagerStarterPack.countDown = countDown (active)", level);
 		Assert.Contains("purchase failed: com.belronex.tastykitchen.starterpacksale", level);
+		Assert.Contains("LevelScreen.txtNumBoost = [3, 0, 0]", level);
 	}
 
 	[Fact]
