@@ -18,14 +18,14 @@ public partial class GameHost
 	{
 		/* 0 boot */ new[] { "AudioManage", "NotificationCenter", "Map", "IAPControler", "LoadingController", "UserDataSyncBehavior", "OneSignalOnLoadScene" },
 		/* 1 menu */ new[] { "UnityEngine.Canvas", "GameInitSetting", "LoadData", "MenuController", "UILoadingHandle", "SetData", "-CheckNewVersion", "-ThanksUpdate", "-ProcessLoading" },
-		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading", "-SpinWheel", "-CustomerAds", "-PopupHeart", "-WatchAd", "-TutorialMap", "UserInfoUIController", "ShowFBAvatar", "AchievementData" },
+		/* 2 level map */ new[] { "UIMapHandle", "ResoureMapHandle", "MapController", "ManageLevel", "TopBarMap", "-LevelScreen", "-DailyBonus", "-ShopController", "-ProcessLoading", "-SpinWheel", "-CustomerAds", "-PopupHeart", "-WatchAd", "-TutorialMap", "UICupcakeBtnHandle", "UserInfoUIController", "ShowFBAvatar", "AchievementData" },
 		/* 3 burger */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GamePlay", "ManageFood", "TopBar", "TopBarMap", "ManageLike", "BoostGameplay", "UIGameplayCupcakeBtnHandle", "-ProcessLoading" },
 		/* 4 BBQ */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "BBQResources", "TopBar", "TopBarMap", "ManageLike", "BoostGameplay", "UIGameplayCupcakeBtnHandle", "-ProcessLoading" },
 		/* 5 seafood */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "LoadItemSeafood", "TopBar", "TopBarMap", "ManageLike", "-ProcessLoading" },
 		/* 6 steakhouse */ new[] { "UnityEngine.Canvas", "UIGamePlayHandle", "GameManage", "ManageItem", "TopBar", "TopBarMap", "ManageLike", "-ProcessLoading" },
 		/* 7-10 the iPad layouts of 3-6 */ null, null, null, null,
 		/* 11 data-sync choice */ new[] { "SceneSyncDataController", "-ProcessLoading", "UserProgressInfo", "UserProgressInfo" },
-		/* 12 world map */ new[] { "UIMapHandle", "ResoureMapHandle", "WorldmapControll", "UnlockController", "-OpenMap", "TopBarMap", "-DailyBonus", "DownloadBundleRes", "-ShopController", "-ProcessLoading", "-PopupHeart", "-WatchAd", "-UIComingSoonHandle" },
+		/* 12 world map */ new[] { "UIMapHandle", "ResoureMapHandle", "WorldmapControll", "-UnlockController", "-OpenMap", "TopBarMap", "-DailyBonus", "DownloadBundleRes", "-ShopController", "-ProcessLoading", "-PopupHeart", "-WatchAd", "-UIComingSoonHandle" },
 	};
 
 	// Build index -> what the editor would have set in that scene and its jobs need (host/Scenes/).

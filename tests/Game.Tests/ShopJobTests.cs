@@ -10,7 +10,7 @@ using Xunit;
 public class ShopJobTests
 {
 	const string WorldMap = "wait 2; click UILoadingHandle.btnPlay; wait 4; ";
-	const string LevelMap = WorldMap + "click UnlockController.btnPlay; wait 4; ";
+	const string LevelMap = WorldMap + "click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 4; ";
 	const string Level = WorldMap + "click WorldmapControll.PlayButton 1; wait 1; click UnlockController.btnPlay; wait 6; click LevelScreen.ClickButton; wait 6; ";
 
 	// A player who has been through the world map once, with these saved keys.
@@ -114,6 +114,14 @@ public class ShopJobTests
 		Assert.Contains("PlayerGems1 = 2", bought);
 		Assert.Contains("BuyBosster.txtNumBosst = [You have 0, You have 0, You have 3, ", bought);
 		Assert.Contains("BuyBosster.PopupMoney = PopupMoney (inactive)", bought);
+		// From the level screen: one pack bought, the next short of gems opens the starter pack; the screen shows the count on the shop's close.
+		start.Save("UnlockNofire", 1);
+		start.Save("UnlockTimer", 1);
+		start.Save("PlayerGems1", 12);
+		string level = start.Run(LevelMap + "click LevelScreen.OnClickBoost 0; wait 1; click BuyBosster.ClickBuyBoost 0; click BuyBosster.ClickBuyBoost 1; wait 1; get IAPManagerStarterPack.countDown; click IAPManagerStarterPack.btnBuy; wait 1; click ShopController.HideShop; wait 1; get LevelScreen.txtNumBoost");
+		Assert.Contains("IAPManagerStarterPack.countDown = countDown (active)", level);
+		Assert.Contains("purchase failed: com.belronex.tastykitchen.starterpacksale", level);
+		Assert.Contains("LevelScreen.txtNumBoost = [3, 0, 0]", level);
 	}
 
 	[Fact]
