@@ -248,8 +248,9 @@ public static class Common
 	#endregion
 
 	/// <summary>
-	/// Price of a finished BBQ dish by order id: 1 beer, 2 to 5 meat with corn, chili and sausage
-	/// added one by one, 6 to 8 shrimp with cucumber and lemon, 9 soup, 10 cheese.
+	/// Price of a finished BBQ dish by order id, as the waiter's chain builds it: 1 beer, 2 meat
+	/// with corn, 3 and 4 that with chili or sausage, 5 with both; 6 and 7 shrimp with cucumber or
+	/// lemon, 8 with both; 9 soup, 10 cheese.
 	/// </summary>
 	public static int GetPriceBBQ(int id)
 	{
@@ -258,17 +259,17 @@ public static class Common
 		case 1:
 			return BBQBeer_Price;
 		case 2:
-			return BBQMeat_Price;
-		case 3:
 			return BBQMeat_Price + BBQCorn_Price;
-		case 4:
+		case 3:
 			return BBQMeat_Price + BBQCorn_Price + BBQChili_Price;
+		case 4:
+			return BBQMeat_Price + BBQCorn_Price + BBQSuppose_Price;
 		case 5:
 			return BBQMeat_Price + BBQCorn_Price + BBQChili_Price + BBQSuppose_Price;
 		case 6:
-			return BBQShirmp_Price;
-		case 7:
 			return BBQShirmp_Price + BBQCucumer_Price;
+		case 7:
+			return BBQShirmp_Price + BBQLemon_Price;
 		case 8:
 			return BBQShirmp_Price + BBQCucumer_Price + BBQLemon_Price;
 		case 9:

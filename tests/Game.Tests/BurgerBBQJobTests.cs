@@ -43,7 +43,8 @@ public class BurgerBBQJobTests
 		Assert.Contains("GameSetting.Current_Dishes = 5", output);
 		Assert.Contains("GameSetting.Current_Likes = 2", output);
 		Assert.Contains("GameManage.gameWin = gameWin (active)", output);
-		Assert.Contains("PlayerCoins = 37", output);
+		// Five meat-and-corn dishes at 6 + 6 coins, and the tips.
+		Assert.Contains("PlayerCoins = 67", output);
 		Assert.Contains("numberStar_1_7 = 3", output);
 		Assert.Contains("Levels_1 = 8", output);
 		Assert.Contains("scene 2: ", output);
