@@ -250,9 +250,14 @@ public static class Common
 	/// <summary>
 	/// Price of a finished BBQ dish by order id, as the waiter's chain builds it: 1 beer, 2 meat
 	/// with corn, 3 and 4 that with chili or sausage, 5 with both; 6 and 7 shrimp with cucumber or
-	/// lemon, 8 with both; 9 soup, 10 cheese.
+	/// lemon, 8 with both; 9 soup, 10 cheese. The double-price booster doubles it.
 	/// </summary>
 	public static int GetPriceBBQ(int id)
+	{
+		return PriceBBQ(id) * (GameSetting.isNoPrice ? 2 : 1);
+	}
+
+	static int PriceBBQ(int id)
 	{
 		switch (id)
 		{
@@ -282,9 +287,15 @@ public static class Common
 
 	/// <summary>
 	/// Price of a finished seafood dish by order id: 1 drink, 2 to 4 fish with vegetables and
-	/// sauce, 5 to 7 lobster with lemon and salad, 8 soup, 9 cheese, 10 snack.
+	/// sauce, 5 to 7 lobster with lemon and salad, 8 soup, 9 cheese, 10 snack. The double-price
+	/// booster doubles it.
 	/// </summary>
 	public static int GetPriceSeafood(int id)
+	{
+		return PriceSeafood(id) * (GameSetting.isNoPrice ? 2 : 1);
+	}
+
+	static int PriceSeafood(int id)
 	{
 		switch (id)
 		{
@@ -315,9 +326,15 @@ public static class Common
 	/// <summary>
 	/// Price of a finished steakhouse dish by order id: 1 drink, 2 to 8 steak (Bittet1..7),
 	/// 9 to 15 chicken (Duiga1..7), 16 soup, 17 cake. The seven plates of a main are: plain, each
-	/// of its three sides alone, the first side with each of the others, and all three.
+	/// of its three sides alone, the first side with each of the others, and all three. The
+	/// double-price booster doubles it.
 	/// </summary>
 	public static int GetPriceSteakhouse(int id)
+	{
+		return PriceSteakhouse(id) * (GameSetting.isNoPrice ? 2 : 1);
+	}
+
+	static int PriceSteakhouse(int id)
 	{
 		if (id >= 2 && id <= 8)
 		{

@@ -95,6 +95,17 @@ public class BurgerBBQJobTests
 		Assert.Contains("TimeCook = 2.5", output);
 		Assert.Contains("GameSetting.isItemFire = False", output);
 		Assert.Contains("GameSetting.Current_Coins = 25", output);
+		// The double price in the other restaurants: one dish of 12 (BBQ meat and corn) or 6 (a fish, a steak) sells at twice that, with a tip of 3.
+		Start bbq = Level(1, 7);
+		bbq.Save("BossterPrice", 1);
+		Assert.Contains("GameSetting.Current_Coins = 27", bbq.Run(string.Format(ToLevel, 1) + "click LevelScreen.OnClickBoost 2; " + Play + ServeBBQ + "get GameSetting.Current_Coins"));
+		foreach ((int restaurant, string bundle, string[] serve) in new[] { (3, "BundleSeafood", new[] { "1", "wait 7", "2", "16" }), (4, "BundleSteakhouse", new[] { "11", "wait 7", "11", "11", "9" }) })
+		{
+			Start player = SeafoodSteakhouseJobTests.Player(restaurant, bundle);
+			player.Save("BossterPrice", 1);
+			string level = SeafoodSteakhouseJobTests.Level(restaurant, serve.Concat(new[] { "wait 4", "get GameSetting.Current_Coins" }).ToArray());
+			Assert.Contains("GameSetting.Current_Coins = 15", player.Run(level.Replace("click LevelScreen.ClickButton", "click LevelScreen.OnClickBoost 2; click LevelScreen.ClickButton")));
+		}
 	}
 
 	[Fact]

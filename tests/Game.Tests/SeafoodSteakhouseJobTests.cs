@@ -5,7 +5,7 @@ using Xunit;
 public class SeafoodSteakhouseJobTests
 {
 	// An earlier session unlocked the restaurant, holds its bundle and finished its first level's tutorial.
-	static Start Player(int restaurant, string bundle)
+	internal static Start Player(int restaurant, string bundle)
 	{
 		Start start = new Start();
 		start.FirstLaunch();
@@ -16,7 +16,7 @@ public class SeafoodSteakhouseJobTests
 	}
 
 	// To level 1 of that restaurant and its Play; then the taps, "N" a tap on station N (its button passes N).
-	static string Level(int restaurant, params string[] play)
+	internal static string Level(int restaurant, params string[] play)
 	{
 		return "wait 2; click UILoadingHandle.btnPlay; wait 4; click WorldmapControll.PlayButton " + restaurant + "; wait 1; click UnlockController.btnPlay; wait 4; "
 			+ "click DragSelectLevel.ClickButton; wait 1; click LevelScreen.ClickButton; wait 5; "
