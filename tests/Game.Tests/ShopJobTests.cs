@@ -164,9 +164,14 @@ public class ShopJobTests
 		string config = start.RemoteConfig("{\"SP_Num\":\"1\"}");
 		string outfit = "click UIDecorateHandle.listCharacterBurger.2.";
 		string output = start.Run(Level + "get CharacterObject.deltaSpeed; " + BurgerBBQJobTests.WinBBQ + "click GameWin.OnShowUpgrade; wait 2; click UIUpgradeBBQ.btnClose; wait 2; get UIGamePlayHandle.fashion; "
+			+ string.Concat(new[] { 2, 4, 5 }.Select(card => "get UIDecorateHandle.listCharacterBurger." + card + ".modelCharacter.txtDescription; "))
 			+ outfit + "btnOnClick; " + outfit + "OnClickBuyButton 15; wait 1; prefs PlayerCoins; prefs PlayerGems1; " + outfit + "btnOnClick; click UIDecorateHandle.btnSelect; wait 1; prefs TYPE_USE_BURGER", config);
 		Assert.Contains("CharacterObject.deltaSpeed = 0\n", output);
 		Assert.Contains("UIGamePlayHandle.fashion = fashion (active)", output);
+		// Each card names the bonus its outfit gives: 15 speed, 17 customer patience, 18 tips.
+		Assert.Contains("2.modelCharacter.txtDescription = Bonus speed:", output);
+		Assert.Contains("4.modelCharacter.txtDescription = Bonus patience:", output);
+		Assert.Contains("5.modelCharacter.txtDescription = Bonus tips:", output);
 		Assert.Contains("PlayerCoins = 567", output);
 		Assert.Contains("PlayerGems1 = 12", output);
 		Assert.Contains("TYPE_USE_BURGER = DELTA_SPEED_CHARACTER_BURGER", output);
