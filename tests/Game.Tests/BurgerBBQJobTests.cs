@@ -43,7 +43,8 @@ public class BurgerBBQJobTests
 		Assert.Contains("GameSetting.Current_Dishes = 5", output);
 		Assert.Contains("GameSetting.Current_Likes = 2", output);
 		Assert.Contains("GameManage.gameWin = gameWin (active)", output);
-		Assert.Contains("PlayerCoins = 37", output);
+		// Five meat-and-corn dishes at 6 + 6 coins, and the tips.
+		Assert.Contains("PlayerCoins = 67", output);
 		Assert.Contains("numberStar_1_7 = 3", output);
 		Assert.Contains("Levels_1 = 8", output);
 		Assert.Contains("scene 2: ", output);
@@ -98,6 +99,17 @@ public class BurgerBBQJobTests
 		Assert.Contains("TimeCook = 2.5", output);
 		Assert.Contains("GameSetting.isItemFire = False", output);
 		Assert.Contains("GameSetting.Current_Coins = 25", output);
+		// The double price in the other restaurants: one dish of 12 (BBQ meat and corn) or 6 (a fish, a steak) sells at twice that, with a tip of 3.
+		Start bbq = Level(1, 7);
+		bbq.Save("BossterPrice", 1);
+		Assert.Contains("GameSetting.Current_Coins = 27", bbq.Run(string.Format(ToLevel, 1) + "click LevelScreen.OnClickBoost 2; " + Play + ServeBBQ + "get GameSetting.Current_Coins"));
+		foreach ((int restaurant, string bundle, string[] serve) in new[] { (3, "BundleSeafood", new[] { "1", "wait 7", "2", "16" }), (4, "BundleSteakhouse", new[] { "11", "wait 7", "11", "11", "9" }) })
+		{
+			Start player = SeafoodSteakhouseJobTests.Player(restaurant, bundle);
+			player.Save("BossterPrice", 1);
+			string level = SeafoodSteakhouseJobTests.Level(restaurant, serve.Concat(new[] { "wait 4", "get GameSetting.Current_Coins" }).ToArray());
+			Assert.Contains("GameSetting.Current_Coins = 15", player.Run(level.Replace("click LevelScreen.ClickButton", "click LevelScreen.OnClickBoost 2; click LevelScreen.ClickButton")));
+		}
 	}
 
 	[Fact]
