@@ -35,10 +35,10 @@ public partial class GameHost
 		SetSerialized(resources, "LstUpgradeEffect", Elements<SelfDestroy>(resources, "UpgradeEffect", 12, (i, effect) => effect.gameObject.SetActive(false)));
 	}
 
-	// The in-level tutorial's panels, one a step (the code's steps go up to 61).
-	static void Tutorial(TutorialHC tutorial)
+	// The in-level tutorial's panels, one a step up to the last the restaurant's code sets (61 for the burger and BBQ).
+	static void Tutorial(TutorialHC tutorial, int steps = 62)
 	{
-		tutorial.Tutorial = Hidden(tutorial, "Step", 62);
+		tutorial.Tutorial = Hidden(tutorial, "Step", steps);
 	}
 
 	static GameObject[] Hidden(Component owner, string name, int count)

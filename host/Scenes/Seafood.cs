@@ -23,6 +23,8 @@ public partial class GameHost
 		Pan(manage.LstItemClick[6], ClockType.PAN_LOBSTER);
 		Gameplay(manage, roots);
 		LoadItemSeafood items = Root<LoadItemSeafood>(roots);
+		// The seafood code's steps go up to 14 (the soup's popup).
+		Tutorial(items.tutorial, 15);
 		// The soda machine, pouring from the start, serves the four cup places; the soup pot its pot and tray.
 		ClockManage soda = Machine(items, ClockType.SODA, true);
 		foreach (int cups in new[] { 11, 12, 19, 24 })

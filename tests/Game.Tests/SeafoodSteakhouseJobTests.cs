@@ -15,11 +15,16 @@ public class SeafoodSteakhouseJobTests
 		return start;
 	}
 
+	// From the menu to that restaurant's level map.
+	static string Map(int restaurant)
+	{
+		return "wait 2; click UILoadingHandle.btnPlay; wait 4; click WorldmapControll.PlayButton " + restaurant + "; wait 1; click UnlockController.btnPlay; wait 4; ";
+	}
+
 	// To level 1 of that restaurant and its Play; then the taps, "N" a tap on station N (its button passes N).
 	static string Level(int restaurant, params string[] play)
 	{
-		return "wait 2; click UILoadingHandle.btnPlay; wait 4; click WorldmapControll.PlayButton " + restaurant + "; wait 1; click UnlockController.btnPlay; wait 4; "
-			+ "click DragSelectLevel.ClickButton; wait 1; click LevelScreen.ClickButton; wait 5; "
+		return Map(restaurant) + "click DragSelectLevel.ClickButton; wait 1; click LevelScreen.ClickButton; wait 5; "
 			+ string.Join("; ", play.Select(step => char.IsDigit(step[0]) ? "click GameManage.LstItemClick." + step + ".StartMoveCharacter " + step : step));
 	}
 
@@ -40,6 +45,13 @@ public class SeafoodSteakhouseJobTests
 		Assert.Contains("UIGamePlayHandle.gameLost = gameLost (active)", lost);
 		Assert.Contains("PlayerHeart = 4", lost);
 		Assert.Contains("Levels_3 = 2", lost);
+		// J46: level 5 reached, its screen opens on the map; the cheese opens with its popup, and the customers come once it is read.
+		start.Save("Levels_3", 5);
+		string cheese = start.Run(Map(3) + "wait 2; click LevelScreen.ClickButton; wait 5; get TutorialHC.Tutorial.13; get GameSetting.LstCustomerCreate.Count; "
+			+ "click TutorialHC.OnClickTutorial; wait 6; prefs Tutorial_3_5; get GameSetting.LstCustomerCreate.Count");
+		Assert.Contains("TutorialHC.Tutorial.13 = Step13 (active)", cheese);
+		Assert.Contains("Tutorial_3_5 = Ok", cheese);
+		Assert.Contains("GameSetting.LstCustomerCreate.Count = 2", cheese);
 	}
 
 	[Fact]
