@@ -22,6 +22,8 @@ public partial class GameHost
 		Pan(manage.LstItemClick[12], ClockType.PANDUIGA);
 		Gameplay(manage, roots);
 		ManageItem items = Root<ManageItem>(roots);
+		// The steakhouse code's steps go up to 16 (food 8's popup).
+		Tutorial(items.tutorial, 17);
 		// The vodka machine pours from the start.
 		manage.LstItemClick[13]._clock = Machine(items, ClockType.SHPANVOTKA, true);
 		// The stations, their icons and effects start hidden until their level opens them; then the locks and backgrounds.

@@ -124,9 +124,10 @@ CREATE TABLE FOOD (IDRestaurant INTEGER PRIMARY KEY, Unlock1 INTEGER NOT NULL, U
   Unlock3 INTEGER NOT NULL, Unlock4 INTEGER NOT NULL, Unlock5 INTEGER NOT NULL, Unlock6 INTEGER NOT NULL,
   Unlock7 INTEGER NOT NULL, Unlock8 INTEGER NOT NULL, Unlock9 INTEGER NOT NULL);
 -- A dish whose reveal opens a tutorial popup unlocks at the level of the key the code gives that popup
--- (Tutorial_<restaurant>_<level>): seafood cheese 5 and soup 6.
-INSERT INTO FOOD VALUES (1, 1, 5, 9, 13, 17, 21, 25, 29, 33), (2, 1, 5, 9, 13, 17, 21, 25, 29, 33),
-  (3, 1, 5, 9, 13, 17, 21, 5, 29, 6), (4, 1, 5, 9, 13, 17, 21, 25, 29, 33);
+-- (Tutorial_<restaurant>_<level>): BBQ cheese 7 and soup 9, burger cupcake 7 and snack 9, seafood cheese 5
+-- and soup 6, steakhouse foods 7 and 8 at 5 and 6.
+INSERT INTO FOOD VALUES (1, 1, 5, 9, 13, 17, 9, 7, 29, 33), (2, 1, 5, 9, 13, 17, 21, 25, 7, 9),
+  (3, 1, 5, 9, 13, 17, 21, 5, 29, 6), (4, 1, 5, 9, 13, 17, 21, 5, 6, 33);
 
 CREATE TABLE UnlockRes (ID INTEGER PRIMARY KEY, Name TEXT NOT NULL, Coins INTEGER NOT NULL, Gems INTEGER NOT NULL);
 INSERT INTO UnlockRes VALUES (1, 'BBQ', 0, 0), (2, 'Burger', 5000, 50), (3, 'Seafood', 10000, 100),

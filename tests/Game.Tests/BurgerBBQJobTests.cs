@@ -7,6 +7,8 @@ public class BurgerBBQJobTests
 	// From the menu to the level screen of the restaurant's saved level, then its Play.
 	const string ToLevel = "wait 2; press Accept; wait 1; click UILoadingHandle.btnPlay; wait 4; click WorldmapControll.PlayButton {0}; wait 1; click UnlockController.btnPlay; wait 6; ";
 	const string Play = "click LevelScreen.ClickButton; wait 6; ";
+	// Play, and the popup of the dish the level opens (BBQ level 7: the cheese) read as soon as it shows.
+	const string PlayRead = "click LevelScreen.ClickButton; wait 1.5; click TutorialHC.OnClickTutorial; wait 4.5; ";
 
 	static string Tap(params int[] stations)
 	{
@@ -16,8 +18,8 @@ public class BurgerBBQJobTests
 	// The waiter grills a meat (6 the grill, 7 the pan), adds corn (8) and brings it to whoever waits at the bar or the chairs.
 	static readonly string ServeBBQ = Tap(6) + "wait 6.5; " + Tap(7, 8, 0, 1, 2, 3, 4, 5) + "wait 4; ";
 
-	// Level 7 of the BBQ won: five dishes served, then the win screen (other jobs' tests go on from it).
-	internal static readonly string WinBBQ = string.Concat(Enumerable.Repeat(ServeBBQ, 5)) + "wait 10; ";
+	// Level 7 of the BBQ won: the cheese's popup read, five dishes served, then the win screen (other jobs' tests go on from it).
+	internal static readonly string WinBBQ = "click TutorialHC.OnClickTutorial; " + string.Concat(Enumerable.Repeat(ServeBBQ, 5)) + "wait 10; ";
 
 	// The waiter cooks a burger (10 the pan), takes it and serves the bar (7, 8) or a chair.
 	static string ServeBurger(string seat)
@@ -37,13 +39,13 @@ public class BurgerBBQJobTests
 	[Fact]
 	public void J42_a_BBQ_level_is_played_to_a_win()
 	{
-		string output = Level(1, 7).Run(string.Format(ToLevel, 1) + Play + "get GameSetting.LstCustomerCreate.Count; " + string.Concat(Enumerable.Repeat(ServeBBQ, 5))
+		string output = Level(1, 7).Run(string.Format(ToLevel, 1) + PlayRead + "get GameSetting.LstCustomerCreate.Count; " + string.Concat(Enumerable.Repeat(ServeBBQ, 5))
 			+ "get GameSetting.Current_Dishes; get GameSetting.Current_Likes; wait 10; get GameManage.gameWin; prefs PlayerCoins; prefs PlayerGems1; prefs numberStar_1_7; prefs Levels_1; click GameWin.btnGameWin; wait 5; scene");
 		Assert.Contains("GameSetting.LstCustomerCreate.Count = 1", output);
 		Assert.Contains("GameSetting.Current_Dishes = 5", output);
 		Assert.Contains("GameSetting.Current_Likes = 2", output);
 		Assert.Contains("GameManage.gameWin = gameWin (active)", output);
-		Assert.Contains("PlayerCoins = 37", output);
+		Assert.Contains("PlayerCoins = 38", output);
 		Assert.Contains("numberStar_1_7 = 3", output);
 		Assert.Contains("Levels_1 = 8", output);
 		Assert.Contains("scene 2: ", output);
@@ -66,7 +68,10 @@ public class BurgerBBQJobTests
 	[Fact]
 	public void J46_the_soup_opens_at_its_level_with_its_popup()
 	{
-		string output = Level(1, 21).Run(string.Format(ToLevel, 1) + Play + "prefs UnlockBBQSoup; get BBQResources.LstItem.9; get TutorialHC.Tutorial.37; get GameSetting.LstCustomerCreate.Count; "
+		// Level 7 opened the cheese.
+		Start start = Level(1, 9);
+		start.Save("UnlockBBQCheese", "OK");
+		string output = start.Run(string.Format(ToLevel, 1) + Play + "prefs UnlockBBQSoup; get BBQResources.LstItem.9; get TutorialHC.Tutorial.37; get GameSetting.LstCustomerCreate.Count; "
 			+ "click TutorialHC.OnClickTutorial; wait 6; get GameSetting.LstCustomerCreate.Count");
 		Assert.Contains("UnlockBBQSoup = OK", output);
 		Assert.Contains("BBQResources.LstItem.9 = Station9 (active)", output);
@@ -103,7 +108,7 @@ public class BurgerBBQJobTests
 		start.Save("BossterShoeSpeed", 1);
 		start.Save("BossterPatience", 1);
 		start.Save("PlayerGems1", 50);
-		string output = start.Run(string.Format(ToLevel, 1) + Play + "click BoostGameplay.UsingBoost1; " + Tap(11) + "wait 0.7; get CharacterObject.Instance.IsMoving; wait 10; "
+		string output = start.Run(string.Format(ToLevel, 1) + PlayRead + "click BoostGameplay.UsingBoost1; " + Tap(11) + "wait 0.7; get CharacterObject.Instance.IsMoving; wait 10; "
 			+ "get GameSetting.LstCustomerCreate.0.StatusObj.TimeLest.timeTemp; click BoostGameplay.UsingBoost2; get GameSetting.LstCustomerCreate.0.StatusObj.TimeLest.timeTemp; "
 			+ Tap(6) + "wait 1.5; click BoostGameplay.UsingBoost3; get UIBoostInfo.txtPrice; click UIBoostInfo.BuyBoost; wait 1; get GameManage.LstItemClick.7._controPan.LstClock.0.TimeCook; "
 			+ "prefs BossterShoeSpeed; prefs BossterPatience; prefs BossterFastCook; prefs PlayerGems1");
@@ -126,7 +131,7 @@ public class BurgerBBQJobTests
 		Start start = Level(1, 7);
 		start.Save("cupcake_number", 3);
 		const string Patience = "get GameSetting.LstCustomerCreate.0.StatusObj.TimeLest.timeTemp; get GameSetting.LstCustomerCreate.1.StatusObj.TimeLest.timeTemp; ";
-		string output = start.Run(string.Format(ToLevel, 1) + "click LevelScreen.ClickButton; wait 20; " + Patience + "click UIGameplayCupcakeBtnHandle.OnUseCupcakeBtnClick; wait 2; " + Patience + "prefs cupcake_number");
+		string output = start.Run(string.Format(ToLevel, 1) + PlayRead + "wait 14; " + Patience + "click UIGameplayCupcakeBtnHandle.OnUseCupcakeBtnClick; wait 2; " + Patience + "prefs cupcake_number");
 		// The first customer, who has waited longest, is refilled; the second goes on waiting.
 		Assert.Contains("0.StatusObj.TimeLest.timeTemp = 17.", output);
 		Assert.Contains("1.StatusObj.TimeLest.timeTemp = 22.", output);

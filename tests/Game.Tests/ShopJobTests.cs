@@ -167,7 +167,7 @@ public class ShopJobTests
 			+ outfit + "btnOnClick; " + outfit + "OnClickBuyButton 15; wait 1; prefs PlayerCoins; prefs PlayerGems1; " + outfit + "btnOnClick; click UIDecorateHandle.btnSelect; wait 1; prefs TYPE_USE_BURGER", config);
 		Assert.Contains("CharacterObject.deltaSpeed = 0\n", output);
 		Assert.Contains("UIGamePlayHandle.fashion = fashion (active)", output);
-		Assert.Contains("PlayerCoins = 537", output);
+		Assert.Contains("PlayerCoins = 539", output);
 		Assert.Contains("PlayerGems1 = 12", output);
 		Assert.Contains("TYPE_USE_BURGER = DELTA_SPEED_CHARACTER_BURGER", output);
 		Assert.Contains("CharacterObject.deltaSpeed = 0.1", start.Run(Level + "get CharacterObject.deltaSpeed", config));
