@@ -194,10 +194,12 @@ public class MapJobTests
 	[Fact]
 	public void Spin_wheel_is_free_once_then_paid_in_coins_and_its_prize_is_saved()
 	{
-		string[] prizes = { "PlayerGems1 = 100", "PlayerGems1 = 5", "PlayerCoins = 200", "boostNoFire = 1", "boostPrice = 1", "boostFastCook = 1", "boostShoeSpeed = 500", "ImmortalHeart = \\d" };
-		string spin = LevelMap + "click UIMapHandle.OnShowSpinWheel; wait 2; click SpinWheel.btnSpin; wait 5; prefs PlayerCoins; get ShopController.gameObject; get SpinWheel.index; click SpinWheel.Clam; prefs FreeSpin; prefs PlayerCoins; prefs PlayerGems1; prefs ImmortalHeart; " + Boosts;
+		string[] prizes = { "PlayerGems1 = 100", "PlayerGems1 = 5", "PlayerCoins = 200", "boostNoFire = 1", "boostPrice = 1", "boostFastCook = 1", "boostShoeSpeed = 1", "ImmortalHeart = \\d" };
+		string spin = LevelMap + "click UIMapHandle.OnShowSpinWheel; wait 2; get SpinWheel.txtSpin7; click SpinWheel.btnSpin; wait 5; prefs PlayerCoins; get ShopController.gameObject; get SpinWheel.index; click SpinWheel.Clam; prefs FreeSpin; prefs PlayerCoins; prefs PlayerGems1; prefs ImmortalHeart; " + Boosts;
 		string free = Player().Run(spin);
 		Assert.Contains("PlayerCoins = 0", free);
+		// The running-shoes slot gives one, as the other booster slots do.
+		Assert.Contains("SpinWheel.txtSpin7 = 1\n", free);
 		Assert.Matches(prizes[int.Parse(Regex.Match(free, "SpinWheel.index = (\\d)").Groups[1].Value)], free);
 		Assert.Matches("FreeSpin = \\d", free);
 		Assert.Contains("ShopController.gameObject = ShopController (active)", Player("FreeSpin", "x", "PlayerCoins", 50).Run(spin));
