@@ -123,8 +123,11 @@ INSERT INTO Upgrade_4 SELECT IdProduct, Rank, Data1, CoinPrice, LevelUnlock, Nam
 CREATE TABLE FOOD (IDRestaurant INTEGER PRIMARY KEY, Unlock1 INTEGER NOT NULL, Unlock2 INTEGER NOT NULL,
   Unlock3 INTEGER NOT NULL, Unlock4 INTEGER NOT NULL, Unlock5 INTEGER NOT NULL, Unlock6 INTEGER NOT NULL,
   Unlock7 INTEGER NOT NULL, Unlock8 INTEGER NOT NULL, Unlock9 INTEGER NOT NULL);
-INSERT INTO FOOD VALUES (1, 1, 5, 9, 13, 17, 21, 25, 29, 33), (2, 1, 5, 9, 13, 17, 21, 25, 29, 33),
-  (3, 1, 5, 9, 13, 17, 21, 25, 29, 33), (4, 1, 5, 9, 13, 17, 21, 25, 29, 33);
+-- A dish whose reveal opens a tutorial popup unlocks at the level of the key the code gives that popup
+-- (Tutorial_<restaurant>_<level>): BBQ cheese 7 and soup 9, burger cupcake 7 and snack 9, seafood cheese 5
+-- and soup 6, steakhouse foods 7 and 8 at 5 and 6.
+INSERT INTO FOOD VALUES (1, 1, 5, 9, 13, 17, 9, 7, 29, 33), (2, 1, 5, 9, 13, 17, 21, 25, 7, 9),
+  (3, 1, 5, 9, 13, 17, 21, 5, 29, 6), (4, 1, 5, 9, 13, 17, 21, 5, 6, 33);
 
 CREATE TABLE UnlockRes (ID INTEGER PRIMARY KEY, Name TEXT NOT NULL, Coins INTEGER NOT NULL, Gems INTEGER NOT NULL);
 INSERT INTO UnlockRes VALUES (1, 'BBQ', 0, 0), (2, 'Burger', 5000, 50), (3, 'Seafood', 10000, 100),
@@ -201,7 +204,7 @@ INSERT INTO StarterPack VALUES (1, 'Starter pack: coins and gems at a special pr
 CREATE TABLE SpineWhell (ID INTEGER PRIMARY KEY, Pack1 INTEGER NOT NULL, Pack2 INTEGER NOT NULL,
   Pack3 INTEGER NOT NULL, Pack4 INTEGER NOT NULL, Pack5 INTEGER NOT NULL, Pack6 INTEGER NOT NULL,
   Pack7 INTEGER NOT NULL, Pack8 INTEGER NOT NULL, Unused9 INTEGER NOT NULL, Coins INTEGER NOT NULL);
-INSERT INTO SpineWhell VALUES (1, 100, 5, 200, 1, 1, 1, 500, 30, 0, 0), (2, 25, 20, 15, 10, 10, 10, 5, 5, 0, 100);
+INSERT INTO SpineWhell VALUES (1, 100, 5, 200, 1, 1, 1, 1, 30, 0, 0), (2, 25, 20, 15, 10, 10, 10, 5, 5, 0, 100);
 
 CREATE TABLE StateGame (ID INTEGER PRIMARY KEY, IsStartGame INTEGER NOT NULL);
 INSERT INTO StateGame VALUES (1, 0);

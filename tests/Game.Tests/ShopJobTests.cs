@@ -180,10 +180,10 @@ public class ShopJobTests
 		Assert.Contains("2.modelCharacter.txtDescription = Bonus speed:", output);
 		Assert.Contains("4.modelCharacter.txtDescription = Bonus patience:", output);
 		Assert.Contains("5.modelCharacter.txtDescription = Bonus tips:", output);
-		Assert.Contains("PlayerCoins = 567", output);
+		Assert.Contains("PlayerCoins = 569", output);
 		Assert.Contains("PlayerGems1 = 12", output);
 		// The level's top bar shows the new balance.
-		Assert.Contains("TopBarMap.txtCoins = 567", output);
+		Assert.Contains("TopBarMap.txtCoins = 569", output);
 		Assert.Contains("TopBarMap.txtGems = 12", output);
 		Assert.Contains("TYPE_USE_BURGER = DELTA_SPEED_CHARACTER_BURGER", output);
 		Assert.Contains("CharacterObject.deltaSpeed = 0.1", start.Run(Level + "get CharacterObject.deltaSpeed", config));
