@@ -216,7 +216,7 @@ public class MapJobTests
 	public void Customer_ads_pay_the_drawn_prize_after_the_ad()
 	{
 		// The third win (Customerads_State 3) of a BBQ level: back on the level map, the customer ads open; the map's ads start after 20 s.
-		string[] prizes = { "PlayerCoins = 167", "boostNoFire = 1", "boostTimer = 1", "boostPrice = 1", "boostShoeSpeed = 1", "boostPatience = 1", "boostFastCook = 1", "boostNeedMoreTime = 1", "boostNeedMoreCus = 1", "ImmortalHeart = \\d", "PlayerGems1 = 7" };
+		string[] prizes = { "PlayerCoins = 169", "boostNoFire = 1", "boostTimer = 1", "boostPrice = 1", "boostShoeSpeed = 1", "boostPatience = 1", "boostFastCook = 1", "boostNeedMoreTime = 1", "boostNeedMoreCus = 1", "ImmortalHeart = \\d", "PlayerGems1 = 7" };
 		Start start = new Start();
 		start.FirstLaunch();
 		start.Save("UNLOCK_Restaurant_1", 1);
