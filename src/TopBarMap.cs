@@ -196,7 +196,11 @@ public class TopBarMap : MonoBehaviour
         if (ShopController.Instance != null)
             return;
         GameSupportUI.OnGetNetworkStatus();
-        UIMapHandle.Instance.OnShowShop(GameSupport.TAB_IAP.COIN);
+        // The outfits are bought in a level too, where the level's shop opens.
+        if (UIMapHandle.Instance != null)
+            UIMapHandle.Instance.OnShowShop(GameSupport.TAB_IAP.COIN);
+        else
+            UIGamePlayHandle.Instance.OnShowShop(GameSupport.TAB_IAP.COIN);
     }
 
     public void BuyGems()
@@ -230,7 +234,11 @@ public class TopBarMap : MonoBehaviour
         if (ShopController.Instance != null)
             return;
         GameSupportUI.OnGetNetworkStatus();
-        UIMapHandle.Instance.OnShowShop(GameSupport.TAB_IAP.GEM);
+        // The outfits are bought in a level too, where the level's shop opens.
+        if (UIMapHandle.Instance != null)
+            UIMapHandle.Instance.OnShowShop(GameSupport.TAB_IAP.GEM);
+        else
+            UIGamePlayHandle.Instance.OnShowShop(GameSupport.TAB_IAP.GEM);
     }
 
     public void BuyBosster()

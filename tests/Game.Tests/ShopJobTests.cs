@@ -173,7 +173,9 @@ public class ShopJobTests
 		string outfit = "click UIDecorateHandle.listCharacterBurger.2.";
 		string output = start.Run(Level + "get CharacterObject.deltaSpeed; " + BurgerBBQJobTests.WinBBQ + "click GameWin.OnShowUpgrade; wait 2; click UIUpgradeBBQ.btnClose; wait 2; get UIGamePlayHandle.fashion; "
 			+ string.Concat(new[] { 2, 4, 5 }.Select(card => "get UIDecorateHandle.listCharacterBurger." + card + ".modelCharacter.txtDescription; "))
-			+ outfit + "btnOnClick; " + outfit + "OnClickBuyButton 15; wait 1; prefs PlayerCoins; prefs PlayerGems1; get TopBarMap.txtCoins; get TopBarMap.txtGems; " + outfit + "btnOnClick; click UIDecorateHandle.btnSelect; wait 1; prefs TYPE_USE_BURGER", config);
+			+ outfit + "btnOnClick; " + outfit + "OnClickBuyButton 15; wait 1; prefs PlayerCoins; prefs PlayerGems1; get TopBarMap.txtCoins; get TopBarMap.txtGems; "
+			+ "click UIDecorateHandle.listCharacterBurger.3.btnOnClick; click UIDecorateHandle.listCharacterBurger.3.OnClickBuyButton 16; wait 1; get ShopController.tabCoins; prefs PlayerCoins; click ShopController.HideShop; wait 1; "
+			+ outfit + "btnOnClick; click UIDecorateHandle.btnSelect; wait 1; prefs TYPE_USE_BURGER", config);
 		Assert.Contains("CharacterObject.deltaSpeed = 0\n", output);
 		Assert.Contains("UIGamePlayHandle.fashion = fashion (active)", output);
 		// Each card names the bonus its outfit gives: 15 speed, 17 customer patience, 18 tips.
@@ -186,6 +188,8 @@ public class ShopJobTests
 		Assert.Contains("TopBarMap.txtCoins = 569", output);
 		Assert.Contains("TopBarMap.txtGems = 12", output);
 		Assert.Contains("TYPE_USE_BURGER = DELTA_SPEED_CHARACTER_BURGER", output);
+		// Outfit 16 costs more coins than are left: the level's shop opens on its coins tab, and nothing is bought.
+		Assert.Contains("tabCoins (active)\n> prefs PlayerCoins\nPlayerCoins = 569", output);
 		Assert.Contains("CharacterObject.deltaSpeed = 0.1", start.Run(Level + "get CharacterObject.deltaSpeed", config));
 	}
 
