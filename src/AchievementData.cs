@@ -33,9 +33,9 @@ public class AchievementData : MonoBehaviour
     {
         for (int i = 1; i < 15; i++)
         {
-            LocalizationManager.GetTranslation("AchieName" + i);
+            string name = LocalizationManager.GetTranslation("AchieName" + i);
 
-            AchievementControl.listAchi[i - 1].name =  "???";
+            AchievementControl.listAchi[i - 1].name = name;
 
             string content = LocalizationManager.GetTranslation("AchieContent" + i);
 
