@@ -8,14 +8,19 @@ public class AnimationButtonScale : MonoBehaviour
         RunDotween();
     }
 
+    void OnDisable()
+    {
+        transform.DOKill();
+    }
+
     void Start()
     {
         
     }
 
     /// <summary>
-    /// Squashes and stretches in 0.6 s steps forever by restarting from the inner callback; nothing
-    /// here kills the chain when the object is disabled.
+    /// Squashes and stretches in 0.6 s steps forever by restarting from the inner callback; OnDisable
+    /// kills the chain when the object is disabled.
     /// </summary>
     void RunDotween()
     {

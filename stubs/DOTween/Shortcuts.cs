@@ -22,6 +22,11 @@ namespace DG.Tweening
 			return t;
 		}
 
+		public static int DOKill(this Component target, bool complete = false)
+		{
+			return DOTween.Kill(target, complete);
+		}
+
 		public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
 		{
 			return Vector3Tween(target, () => target.localScale, v => target.localScale = v, endValue, duration);
