@@ -363,12 +363,14 @@ public class BuyBosster : MonoBehaviour {
         txtLvUnlock[id].fontSize = 23;
     }
     /// <summary>
-    /// Sets the sprite, makes the button interactable and writes the price, but never shows the
-    /// button or its children again. It relies on the prefab's default state for packs that
-    /// ShowLockItem has not touched.
+    /// Sets the sprite, shows the icon children and the price button as ShowLockItem had them
+    /// before, makes the button interactable and writes the price.
     /// </summary>
     private void ShowOpenItem(int id, int price) {
         LstIconBoost[id].sprite = listIcon[id];
+        LstIconBoost[id].transform.GetChild(0).gameObject.SetActive(false);
+        LstIconBoost[id].transform.GetChild(1).gameObject.SetActive(true);
+        LstBtnPrice[id].gameObject.SetActive(true);
         LstBtnPrice[id].GetComponent<Button>().interactable = true;
         txtPrice[id].text = price + "";
     }
