@@ -111,7 +111,7 @@ public class CameraControl : MonoBehaviour
     }
 
     void DetermineNextShakePosition() {
-        // Random targets are offsets around zero, not around _baseX and _baseY.
-        _nextShakePosition = new Vector3(Random.Range(-_shakeIntensity, _shakeIntensity), Random.Range(-_shakeIntensity, _shakeIntensity), ShakeAxis.localPosition.z);
+        // Random targets are offsets around _baseX and _baseY.
+        _nextShakePosition = new Vector3(_baseX + Random.Range(-_shakeIntensity, _shakeIntensity), _baseY + Random.Range(-_shakeIntensity, _shakeIntensity), ShakeAxis.localPosition.z);
     }
 }
