@@ -36,7 +36,7 @@ public class CharItemClick : MonoBehaviour {
                 ObjCustomerCurrent = Singleton<GameManage>.Instance.ObjCustomerCurrentSelect;
                 AudioManage.instance.PlayButtonClick();
                 Singleton<GameManage>.Instance.MoveCustomer(index, Target.TAKEACHAIR, this.transform);
-            } else if (Singleton<GamePlay>.Instance.IsSelectedCustomer) {
+            } else if (Singleton<GameManage>.Instance.IsSelectedCustomer) {
                 for (int i = 0; i < GameSetting.LstCustomerCreate.Count; i++) {
                     if (GameSetting.LstCustomerCreate[i].isSelect) {
                         GameSetting.LstCustomerCreate[i].CheckStateAnim();
