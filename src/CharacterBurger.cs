@@ -126,6 +126,7 @@ public class CharacterBurger : MonoBehaviour
         }
         else
         {
+            modelCharacter.imgCoin.SetActive(true);
             modelCharacter.txtCoin.text = "" + modelCharacter.coinPrice;
         }
         if (modelCharacter.gemPrice <= 0)
@@ -135,9 +136,12 @@ public class CharacterBurger : MonoBehaviour
         }
         else
         {
+            modelCharacter.imgGem.SetActive(true);
             modelCharacter.txtGem.text = "" + modelCharacter.gemPrice;
 
         }
+        btnBuy.gameObject.SetActive(true);
+        modelCharacter.txtLock.gameObject.SetActive(false);
         modelCharacter.txtDescription.gameObject.SetActive(true);
         modelCharacter.txtDescription.text = string.Format(description, modelCharacter.data);
     }
