@@ -1501,8 +1501,8 @@ public partial class CharacterObject : MonoBehaviour
 								ServeCusSeafood(tableSeafood: false, _itemClick);
 							}
 						}
-						// Same tutorial flow as the tablet bar visit. The level numbers and event
-						// names written here differ from the tablet branch.
+						// Same tutorial flow as the tablet bar visit. Some event names written
+						// here differ from the tablet branch.
 						if ((bool)TutorialHC.Instance)
 						{
 							if (GameSetting.Num_Levels == 1)
@@ -1541,7 +1541,7 @@ public partial class CharacterObject : MonoBehaviour
 							{
 								TutorialHC.Instance.gameObject.SetActive(false);
 								TutorialHC.Instance = null;
-								if (GameSetting.Num_Levels == 12)
+								if (GameSetting.Num_Levels == 13)
 								{
 									UserDataUtils.SetString("Tutorial_1_13", "Ok");
 									MyFirebaseTracking.CompleteTutorial("Tutorial_1_13");
