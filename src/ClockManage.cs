@@ -108,11 +108,11 @@ public class ClockManage : MonoBehaviour
                 {
                     // The beer animation is moved only for upgrade levels 2 and 3. Any other level
                     // keeps its current position.
-                    if (GameSetting.Machine_Coffee_Up == 2)
+                    if (_itemBeer != null && GameSetting.Machine_Coffee_Up == 2)
                     {
                         _itemBeer.transform.localPosition = new Vector3(-15f, -46.5f, 0);
                     }
-                    else if (GameSetting.Machine_Coffee_Up == 3)
+                    else if (_itemBeer != null && GameSetting.Machine_Coffee_Up == 3)
                     {
                         _itemBeer.transform.localPosition = new Vector3(4.5f, -46.5f, 0);
                     }
@@ -384,7 +384,7 @@ public class ClockManage : MonoBehaviour
         }
         if (_itemBeer != null)
         {
-            _itemBeer.StopColaEffect();
+            _itemBeer.StopBeerEffect();
         }
     }
 
