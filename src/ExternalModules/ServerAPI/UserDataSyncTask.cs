@@ -112,12 +112,11 @@ namespace ExternalModules.ServerAPI
 
         public static void DeleteSyncKey(string key)
         {
-            // Once the key is removed the second check is always true, so the key always joins
-            // KeyNeedDelSync, even when it was never queued for upload. Calling this twice adds
-            // the key twice.
+            // The key always joins KeyNeedDelSync, even when it was never queued for upload, but
+            // only once however often this is called.
             if (DataNeedSync.ContainsKey(key))
                 DataNeedSync.Remove(key);
-            if (!DataNeedSync.ContainsKey(key))
+            if (!KeyNeedDelSync.Contains(key))
                 KeyNeedDelSync.Add(key);
         }
 
