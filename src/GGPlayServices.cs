@@ -51,7 +51,7 @@ public class GGPlayServices : Singleton<GGPlayServices>
         PlayGamesPlatform.Activate();
     }
 
-    public void SignInGGP()
+    public void SignInGGP(System.Action onSignedIn = null)
     {
         Social.localUser.Authenticate((bool success) =>
         {
@@ -80,6 +80,10 @@ public class GGPlayServices : Singleton<GGPlayServices>
                     Debug.Log(exp);
                     Debug.Log("SetParam For All Tracking is Error");
                 }
+                if (onSignedIn != null)
+                {
+                    onSignedIn();
+                }
             }
 
         });
@@ -103,10 +107,8 @@ public class GGPlayServices : Singleton<GGPlayServices>
         else
         {
             InitGGPlayServices();
-            SignInGGP();
-            // Sign-in is asynchronous, so this opens the achievements screen before the new
-            // sign-in has finished.
-            PlayGamesPlatform.Instance.ShowAchievementsUI();
+            // Sign-in is asynchronous, so the achievements screen opens once it has succeeded.
+            SignInGGP(() => PlayGamesPlatform.Instance.ShowAchievementsUI());
         }
     }
 }
