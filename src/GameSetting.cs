@@ -1802,7 +1802,7 @@ public class GameSetting : UnityEngine.MonoBehaviour
 		// Random.Range with int bounds excludes the maximum, so the ID falls in 0 to int.MaxValue
 		// - 1. Each call gets a fresh ID.
 		notificationParams.Id = UnityEngine.Random.Range(0, int.MaxValue);
-		notificationParams.Delay = System.TimeSpan.FromSeconds((double)numberMinutes);
+		notificationParams.Delay = System.TimeSpan.FromMinutes((double)numberMinutes);
 		notificationParams.Title = "Food Diary";
 		notificationParams.Message = content;
 		notificationParams.Sound = true;
