@@ -32,7 +32,7 @@ public class ImageUploader : MonoBehaviour
 		form.AddField("frameCount", Time.frameCount.ToString() );
 		form.AddBinaryData("fileUpload", bytes);
 				
-		WWW w = new WWW("http://localhost/cgi-bin/env.cgi?post", form);
+		WWW w = new WWW(API_URL, form);
 		yield return w;
 		if (w.error != null)
 		{
