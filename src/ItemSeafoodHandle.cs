@@ -15,6 +15,18 @@ public class ItemSeafoodHandle : MonoBehaviour
 	{
 		this.OnSetItemData(this.id, true);
 	}
+
+	private void OnDisable()
+	{
+		// The unlock key is already saved, so an unlock animation cut short by the panel closing
+		// is finished here at once.
+		if (this._itemScale != Vector3.zero && this.objUnlockItem.transform.localScale != this._itemScale)
+		{
+			this.objUnlockItem.transform.DOKill(false);
+			this.objUnlockItem.transform.localScale = this._itemScale;
+			this.ObjLockItem.SetActive(false);
+		}
+	}
 	
 	public void OnPlayEffectSpine()
 	{
