@@ -40,6 +40,12 @@ public class ItemUpgrage : MonoBehaviour
     {
         RunAnimation();
     }
+    private List<System.Action> pendingSwaps = new List<System.Action>();
+    void OnDisable()
+    {
+        foreach (System.Action swap in pendingSwaps) swap();
+        pendingSwaps.Clear();
+    }
     // Update is called once per frame
     void Update()
     {
@@ -100,8 +106,8 @@ public class ItemUpgrage : MonoBehaviour
         }
         if (GameSetting.isUpgradeBunHotdog)
         {
-            SetAnimation(ItemBunHotDog, BunburgerUpgrade, "sb" + GameSetting.Bun_Hotdog_Up);
-            StartCoroutine(Wait(ItemBunHotDog, BunburgerUpgrade, "H" + GameSetting.Bun_Hotdog_Up));
+            SetAnimation(ItemBunHotDog, BunHotDogUpgrade, "sb" + GameSetting.Bun_Hotdog_Up);
+            StartCoroutine(Wait(ItemBunHotDog, BunHotDogUpgrade, "H" + GameSetting.Bun_Hotdog_Up));
             GameSetting.isUpgradeBunHotdog = false;
         }
         if (GameSetting.isUpgradeKetchup)
@@ -124,11 +130,17 @@ public class ItemUpgrage : MonoBehaviour
     /// </summary>
     IEnumerator Wait(SkeletonGraphic Item, SkeletonGraphic ItemUpgrade, string Animation)
     {
+        System.Action swap = () =>
+        {
+            ItemUpgrade.gameObject.SetActive(false);
+            Item.gameObject.SetActive(true);
+            Item.startingAnimation = Animation;
+            Item.Initialize(true);
+        };
+        pendingSwaps.Add(swap);
         yield return new WaitForSeconds(2.4f);
-        ItemUpgrade.gameObject.SetActive(false);
-        Item.gameObject.SetActive(true);
-        Item.startingAnimation = Animation;
-        Item.Initialize(true);
+        pendingSwaps.Remove(swap);
+        swap();
 
     }
 }
