@@ -309,6 +309,10 @@ public class LoadData : MonoBehaviour
 
                     GameSetting._countDoubleCoin = GameSetting._maxDoubleCoin;
                 }
+                else
+                {
+                    GameSetting._countDoubleCoin = PlayerPrefs.GetInt("_countDoubleCoin", GameSetting._maxDoubleCoin);
+                }
             }
         }
 
