@@ -45,7 +45,7 @@ public class LoadingAnimation : MonoBehaviour
 	private void animSlider(string nameMethod, GameObject Object)
 	{
 		// Fills the bar from 0 to 97% over timeLoad seconds, so the label tops out at "97%".
-		iTween.ValueTo(base.gameObject, iTween.Hash("from", 0, "to", 0.97f, "time", timeLoad, "onupdate", "changeVals", "onupdatetarget", base.gameObject));
+		iTween.ValueTo(base.gameObject, iTween.Hash("from", 0, "to", 0.97f, "time", timeLoad, "onupdate", "changeVals", "onupdatetarget", base.gameObject, "oncomplete", nameMethod, "oncompletetarget", Object));
 	}
 
 	private void changeVals(float val)
@@ -57,9 +57,12 @@ public class LoadingAnimation : MonoBehaviour
 
 	private void Update()
 	{
-		// Runs every frame after changeVals and rewrites the same Text, so the percentage never
-		// stays visible; alpha ping-pongs between 0 and 1 each second.
-		loadingTxt = sliderText.GetComponent<Text>();
+		// Runs every frame on the separate loading label, leaving the percentage text alone;
+		// alpha ping-pongs between 0 and 1 each second.
+		if (loadingTxt == null || loadingTxt.gameObject == sliderText)
+		{
+			return;
+		}
 		loadingTxt.text = "Loading...";
 		loadingTxt.color = new Color(loadingTxt.color.r, loadingTxt.color.g, loadingTxt.color.b, Mathf.PingPong(Time.time, 1f));
 	}
