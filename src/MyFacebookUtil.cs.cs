@@ -52,6 +52,7 @@ public class FBUserUI : MonoBehaviour
     private void Start()
     {
         LoadFBUserInfoFromCache();
+        m_BtnLogin.onClick.AddListener(OnClickLogin);
         // The singleton survives scene loads, so OnDestroy must unsubscribe or the event would
         // call into a destroyed UI.
         MyFacebookUtil.getInstance().OnLoginSuccess += OnLoginSuccess;
