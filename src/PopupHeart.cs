@@ -53,8 +53,9 @@ public class PopupHeart : MonoBehaviour
         if (PlayerPrefs.HasKey("TimeHeartVideo"))
         {
             // The stored string comes from DateTime.Now.ToString() in WatchAdsHeart and is parsed
-            // with the same current-culture format.
-            dtEnd = System.DateTime.Parse(PlayerPrefs.GetString("TimeHeartVideo"));
+            // with the same current-culture format; a value that this culture can't read (saved
+            // under another language or region) yields MinValue, so the cooldown counts as ended.
+            System.DateTime.TryParse(PlayerPrefs.GetString("TimeHeartVideo"), out dtEnd);
             // The cooldown ends 1800 seconds (30 minutes) after the saved reward time, so a reward
             // at 10:00:00 re-enables the button at 10:30:00.
             dt = dtEnd.AddSeconds(1800);
