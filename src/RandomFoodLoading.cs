@@ -69,9 +69,9 @@ public class RandomFoodLoading : MonoBehaviour
 			}
 			if (PlayerPrefs.HasKey("key2"))
 			{
-				// This branch reads "Levels" without the restaurant suffix, unlike the other
+				// This branch reads "Levels_" with the restaurant suffix, like the other
 				// checks.
-				if (PlayerPrefs.GetInt("Levels") == 25 && MapController.instance)
+				if (PlayerPrefs.GetInt("Levels_" + GameSetting.IDRestaurant) == 25 && MapController.instance)
 				{
 					// Reaching the unlock level on the map shows the new set once and stores its
 					// key, so later loads draw randomly from the wider range.
