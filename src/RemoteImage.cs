@@ -50,18 +50,20 @@ public class RemoteImage : MonoBehaviour
     {
         if (m_URL == null || m_URL.Equals(""))
             yield break;
-        using (WWW www = new WWW(m_URL))
+        string url = m_URL;
+        using (WWW www = new WWW(url))
         {
             yield return www;
             // Images no wider than m_MinSize count as failures and are not cached.
             if (www.error == null && www.texture.width > m_MinSize)
             {
-                MyUtils.CacheImage(www.texture, m_URL);
-                OnDownloadFinish(www.texture);
+                MyUtils.CacheImage(www.texture, url);
+                if (url == m_URL)
+                    OnDownloadFinish(www.texture);
             }
             else
             {
-                Debug.Log("Remote image download fail: " + www.error + " URL: " + m_URL);
+                Debug.Log("Remote image download fail: " + www.error + " URL: " + url);
             }
         }
     }
