@@ -20,7 +20,7 @@ public class ScaleBoxGroupIAP : MonoBehaviour
             Vector3 scale1 = new Vector3(1.03f, 1.03f, 1.02f);
             transform.DOScale(scale1, 0.2f).SetUpdate(true).SetEase(Ease.OutQuad).OnComplete(() =>
             {
-                Vector3 scale2 = new Vector3(1f, 1f, 0f);
+                Vector3 scale2 = new Vector3(1f, 1f, 1f);
                 transform.DOScale(scale2, 0.15f).SetUpdate(true).SetEase(Ease.OutQuad);
             });
         });
