@@ -352,9 +352,8 @@ public class StatusObject : MonoBehaviour {
     }
 
     /// <summary>
-    /// Unlike the BBQ and seafood builders, this one never turns the disk image back on. Only case
-    /// 1 turns it off, so for cases 2 to 17 the disk shows in whatever state the previous order in
-    /// this slot left it.
+    /// Like the BBQ and seafood builders, this one first turns the disk image back on for the hand.
+    /// Only case 1 turns it off, so cases 2 to 17 always show the disk.
     /// </summary>
     void CheckInitPrefabFoodSteakhouse(int ID, Transform target, Vector3 pos, float scale, int IDHand)
     {
@@ -364,10 +363,12 @@ public class StatusObject : MonoBehaviour {
         if (IDHand == 1)
         {
             LstImgProduct2[0].gameObject.SetActive(false);
+            _disk1.GetComponent<Image>().enabled = true;
         }
         else if (IDHand == 2)
         {
             LstImgProduct2[1].gameObject.SetActive(false);
+            _disk2.GetComponent<Image>().enabled = true;
         }
         switch (ID)
         {
