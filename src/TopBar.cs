@@ -586,7 +586,12 @@ public class TopBar : MonoBehaviour
             }
             else if(isTypeLevelTimes && GameSetting.CUS_NUM <= 1)
             {// nếu level time và ko kịp combo thì add coins và thoát khỏi combo
+                foreach (var item in LstItemCombo)
+                    item.SetActive(false);
+                isCombo = false;
+                ClockCombo.gameObject.SetActive(false);
                 AddCoinsCombo(CountCombo);
+                CountCombo = 0;
                 isTypeLevelTimes = false;
             }
         }
