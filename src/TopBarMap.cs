@@ -450,15 +450,14 @@ public class TopBarMap : MonoBehaviour
                 btnHeart.raycastTarget = true;
                 try
                 {
-                    // A missing or unreadable saved time throws here; the fallback then saves a
-                    // time a full refill cycle ahead.
+                    // A missing or unreadable saved time throws here; the fallback then saves the
+                    // current time.
                     _timeLog = DateTime.Parse(PlayerPrefs.GetString("TimeHeartBar"));
                 }
                 catch (Exception)
                 {
                     _timeLog = DateTime.Now;
-                    DateTime heartTime = _timeLog.AddSeconds(1800 * (GameConstan.maxHeart - GameConstan.GetHeart()));
-                    UserDataUtils.SetString("TimeHeartBar", heartTime.ToString());
+                    UserDataUtils.SetString("TimeHeartBar", _timeLog.ToString());
                 }
 
                 _timespan = DateTime.Now - _timeLog;
@@ -477,8 +476,9 @@ public class TopBarMap : MonoBehaviour
                     if (totalTime < 1800)
                     {
                         countTime = 1800 - totalTime;
-                        if (_countTimeHeart == null)
-                            _countTimeHeart = StartCoroutine(CountDownTime());
+                        if (_countTimeHeart != null)
+                            StopCoroutine(_countTimeHeart);
+                        _countTimeHeart = StartCoroutine(CountDownTime());
                     }
                     else
                     {
@@ -540,10 +540,10 @@ public class TopBarMap : MonoBehaviour
                 }
                 else
                 {
-                    // Adds 1800 to _timeLog, which this loop never advances, so the saved time can
-                    // differ from the label after several refills.
-                    DateTime heartTime = _timeLog.AddSeconds(1800);
-                    UserDataUtils.SetString("TimeHeartBar", heartTime.ToString());
+                    // Advances _timeLog by 1800 and saves it, so the saved time stays in step with
+                    // the label after several refills.
+                    _timeLog = _timeLog.AddSeconds(1800);
+                    UserDataUtils.SetString("TimeHeartBar", _timeLog.ToString());
                     GameConstan.AddHeart();
                     txtHeart.text = GameConstan.GetHeart().ToString();
                     countTime = 1800;
