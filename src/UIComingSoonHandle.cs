@@ -179,8 +179,7 @@ public class UIComingSoonHandle : MonoBehaviour
     }
 
     /// <summary>
-    /// Amounts are added only while UIMapHandle.Instance exists, with the top bar refreshed;
-    /// otherwise they are subtracted.
+    /// Amounts are always added; the top bar is refreshed only while UIMapHandle.Instance exists.
     /// </summary>
     private void AddCoinsGem(int _coins, int _gems)
     {
@@ -192,8 +191,8 @@ public class UIComingSoonHandle : MonoBehaviour
             return;
         }
 
-        GameConstan.AddCoin(-_coins);
-        GameConstan.AddGem(-_gems);
+        GameConstan.AddCoin(_coins);
+        GameConstan.AddGem(_gems);
     }
 
     public void ShowReward()
