@@ -215,7 +215,7 @@ public class UIGiftCodeHandle : MonoBehaviour
                 }
                 if (modelGiftCode != null)
                 {
-                    if (modelGiftCode.state != 0)
+                    if (modelGiftCode.state != 0 || !modelGiftCode.deviceID.Equals(SystemInfo.deviceUniqueIdentifier))
                     {
                         if (Instance)
                         {
