@@ -371,19 +371,18 @@ public class UIRandomFoodHandle : MonoBehaviour
                 OnSetDataPanel0(new Sprite[] { spriteFoodBBQ[5], spriteFoodBBQ[6], spriteFoodBBQ[7] , spriteFoodCompleteBBQ[4] });
                 break;
             case 2:
-                // This array has five entries but goes to panel 0. The loop copies only
-                // imgBox0.Length entries, so the extra ingredient is not shown in a box, while the
-                // last entry still becomes the icon.
-                OnSetDataPanel0(new Sprite[] { spriteFoodBBQ[0], spriteFoodBBQ[1], spriteFoodBBQ[2], spriteFoodBBQ[3], spriteFoodCompleteBBQ[1] });
+                // This array has five entries and goes to panel 1, which has five boxes, so the
+                // last entry fills the dish box and also becomes the icon.
+                OnSetDataPanel1(new Sprite[] { spriteFoodBBQ[0], spriteFoodBBQ[1], spriteFoodBBQ[2], spriteFoodBBQ[3], spriteFoodCompleteBBQ[1] });
                 break;
             case 3:
-                OnSetDataPanel0(new Sprite[] { spriteFoodBBQ[0], spriteFoodBBQ[1], spriteFoodBBQ[2], spriteFoodBBQ[4], spriteFoodCompleteBBQ[2] });
+                OnSetDataPanel1(new Sprite[] { spriteFoodBBQ[0], spriteFoodBBQ[1], spriteFoodBBQ[2], spriteFoodBBQ[4], spriteFoodCompleteBBQ[2] });
                 break;
             case 4:
-                OnSetDataPanel1(new Sprite[] { spriteFoodBBQ[0], spriteFoodBBQ[1], spriteFoodBBQ[2], spriteFoodBBQ[3], spriteFoodBBQ[4], spriteFoodCompleteBBQ[3] });
+                OnSetDataPanel2(new Sprite[] { spriteFoodBBQ[0], spriteFoodBBQ[1], spriteFoodBBQ[2], spriteFoodBBQ[3], spriteFoodBBQ[4], spriteFoodCompleteBBQ[3] });
                 break;
             case 5:
-                OnSetDataPanel1(new Sprite[] { spriteFoodBBQ[5], spriteFoodBBQ[6], spriteFoodBBQ[8], spriteFoodCompleteBBQ[5] });
+                OnSetDataPanel0(new Sprite[] { spriteFoodBBQ[5], spriteFoodBBQ[6], spriteFoodBBQ[8], spriteFoodCompleteBBQ[5] });
                 break;
             case 6:
                 OnSetDataPanel1(new Sprite[] { spriteFoodBBQ[5], spriteFoodBBQ[6], spriteFoodBBQ[7], spriteFoodBBQ[8], spriteFoodCompleteBBQ[6] });
