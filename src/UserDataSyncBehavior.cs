@@ -614,14 +614,14 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
                             needRelogin = 0;
                         }
     
-                        // The server rejected the session. Periodic sync stops, the id is zeroed
+                        // The server rejected the session. Periodic sync stops, the id is removed
                         // and a relogin starts.
                         if (needRelogin == 1)
                         {
                             StopInvokeSyncData();
-                            // The id is set to 0 rather than deleted, so the key still exists and
-                            // CheckIsLogined stays true.
-                            PlayerPrefs.SetInt("SYNC_USER_ID", 0);
+                            // The id is deleted so the relogin reaches the server again, and
+                            // CheckIsLogined is false until that login stores a new id.
+                            PlayerPrefs.DeleteKey("SYNC_USER_ID");
                             DoReloginCloudAndServer((obj) =>
                             {
                                 // Sync restarts whatever the relogin result, because the callback
@@ -629,9 +629,9 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
                                 StartInvokeSyncData();
                             });
                         }
-                        else if (!IsInvoking("ForceSyncUserData"))
+                        else if (!IsInvoking("RetryForceSyncUserData"))
                         {
-                            this.Invoke("ForceSyncUserData", 10);
+                            this.Invoke("RetryForceSyncUserData", 10);
                         }
                     }
                     catch (Exception e)
@@ -654,6 +654,11 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
                 }
             }
         }
+    }
+
+    private void RetryForceSyncUserData()
+    {
+        DoForceSyncUserData(null);
     }
 
     /// <summary>
@@ -694,7 +699,7 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
     }
     
     /// <summary>
-    /// Uploads the pending changes, or everything when the previous attempt hit a network error.
+    /// Uploads the pending changes, or everything when the previous attempt failed.
     /// </summary>
     IEnumerator SyncUserData()
     { 
@@ -706,7 +711,7 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
         form.AddField("login_type", UserDataSyncTask.GetLoginType());
         form.AddField("os", GameSetting.GetOSType());
         form.AddField("language", Application.systemLanguage.ToString());
-        // After a network failure the last delta was already cleared, so the whole data set is
+        // After a failed request the last delta was already cleared, so the whole data set is
         // sent instead to cover it.
         if (PlayerPrefs.HasKey("SYNC_ALL_AFTER_ERROR"))
         {
@@ -742,6 +747,10 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
             try
             {
                 var jsonResult = SimpleJSON.JSON.Parse(rs);
+                if (!jsonResult["status"].Value.Equals("0"))
+                {
+                    PlayerPrefs.SetInt("SYNC_ALL_AFTER_ERROR", 1);
+                }
                 if (jsonResult["status"].Value.Equals("0"))
                 {
                     //Success
@@ -778,7 +787,7 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
                         if (needRelogin == 1)
                         {
                             StopInvokeSyncData();
-                            PlayerPrefs.SetInt("SYNC_USER_ID", 0);
+                            PlayerPrefs.DeleteKey("SYNC_USER_ID");
                             DoReloginCloudAndServer((obj) =>
                             {
                                 StartInvokeSyncData();
@@ -860,6 +869,7 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
             }
             catch (Exception e)
             {
+                PlayerPrefs.SetInt("SYNC_ALL_AFTER_ERROR", 1);
                 Debug.LogError(e);
             }
         }
