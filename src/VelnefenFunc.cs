@@ -114,9 +114,9 @@ public class VelnefenFunc : MonoBehaviour {
 
 	public string subStringOjya(string value, int start, int end){ 
 		if (value.Length > end)
-			value = value.Substring (start, value.Length);
+			value = value.Substring (start, end - start);
 		else
-			value = value.Substring (start, value.Length);
+			value = value.Substring (start, value.Length - start);
 		return value;
 	}
 
