@@ -178,9 +178,8 @@ public class WatchAd : MonoBehaviour
             }
 
 
-            // The reset fires only on a tick that lands exactly on zero; after 23:59 the span is
-            // negative, the fields are negative, and this test does not pass.
-            if (tpNew.Hours == 0 && tpNew.Minutes == 0 && tpNew.Seconds == 0)
+            // The reset fires once the span reaches zero or goes negative, including after 23:59.
+            if (tpNew <= TimeSpan.Zero)
             {
                 UserDataUtils.DeleteKey("WatchAds");
                 GameSetting.WatchAds = 0;
