@@ -8,6 +8,8 @@ public class WatchVideoBubble : MonoBehaviour
     /// </summary>
     void OnEnable()
     {
+        CancelInvoke("RunDotween");
+        transform.DOKill();
         RunDotween();
     }
 
