@@ -735,13 +735,13 @@ public class WorldmapControll : MonoBehaviour
              DateTime today = DateTime.Now;
 
              // This first value is always replaced below. When the year has changed, the gap
-             // counts only the days since the start of the new year. For example, a last login on
+             // counts the calendar days between the two dates. For example, a last login on
              // Dec 31 and today on Jan 2 gives 2.
              var day = today.Day - target.Day;
              
              if (today.Year > target.Year)
              {
-                 day = today.DayOfYear;
+                 day = (today.Date - target.Date).Days;
              }
              else
              {
