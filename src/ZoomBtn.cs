@@ -7,6 +7,7 @@ public class ZoomBtn : MonoBehaviour
 
 	private void OnEnable()
 	{
+		tween.Kill();
 		playBtn();
 	}
 
@@ -16,7 +17,7 @@ public class ZoomBtn : MonoBehaviour
 		// keeps it pulsing while the game is paused.
 		tween = base.gameObject.transform.DOScale(new Vector3(1.05f, 1.05f, 1f), 0.5f).SetUpdate(isIndependentUpdate: true).OnComplete(delegate
 		{
-			base.gameObject.transform.DOScale(new Vector3(1f, 1f, 1f), 0.5f).SetUpdate(isIndependentUpdate: true).OnComplete(delegate
+			tween = base.gameObject.transform.DOScale(new Vector3(1f, 1f, 1f), 0.5f).SetUpdate(isIndependentUpdate: true).OnComplete(delegate
 			{
 				playBtn();
 			});
@@ -25,8 +26,7 @@ public class ZoomBtn : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		// Only the outward tween is stored, so a kill during the shrink half leaves the loop
-		// running.
+		// Whichever half of the pulse is playing is stored, so killing it stops the loop.
 		tween.Kill();
 	}
 
