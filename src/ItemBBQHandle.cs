@@ -38,6 +38,18 @@ public class ItemBBQHandle : MonoBehaviour
         OnSetItemData(id, true);
     }
 
+    private void OnDisable()
+    {
+        // The unlock key is already saved, so an unlock animation cut short by the panel closing
+        // is finished here at once.
+        if (_itemScale != Vector3.zero && objUnlockItem.transform.localScale != _itemScale)
+        {
+            objUnlockItem.transform.DOKill(false);
+            objUnlockItem.transform.localScale = _itemScale;
+            ObjLockItem.SetActive(false);
+        }
+    }
+
     public void OnPlayEffectSpine()
     {
         _spineEffect.gameObject.SetActive(true);

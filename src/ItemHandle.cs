@@ -52,6 +52,18 @@ public class ItemHandle : MonoBehaviour
         OnSetItemData(id, true);
     }
 
+    private void OnDisable()
+    {
+        // The unlock key is already saved, so an unlock animation cut short by the panel closing
+        // is finished here at once.
+        if (_itemScale != Vector3.zero && objUnlockItem.transform.localScale != _itemScale)
+        {
+            objUnlockItem.transform.DOKill(false);
+            objUnlockItem.transform.localScale = _itemScale;
+            ObjLockItem.SetActive(false);
+        }
+    }
+
     /// <summary>
     /// Initialize(true) rebuilds the skeleton, so the looping "animation" starts from the beginning
     /// each time the item is tapped.

@@ -77,6 +77,18 @@ public class ItemSteakHouse : MonoBehaviour {
         OnSetItemData(this.id, true);
     }
 
+    private void OnDisable()
+    {
+        // The unlock key is already saved, so an unlock animation cut short by the panel closing
+        // is finished here at once.
+        if (_itemScale != Vector3.zero && objUnlockItem.transform.localScale != _itemScale)
+        {
+            objUnlockItem.transform.DOKill(false);
+            objUnlockItem.transform.localScale = _itemScale;
+            ObjLockItem.SetActive(false);
+        }
+    }
+
 
     public void OnPlayEffectSpine()
     {
