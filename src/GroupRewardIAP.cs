@@ -239,7 +239,7 @@ public class GroupRewardIAP : MonoBehaviour
 				ClaimBtn.transform.DOScale(new Vector3(1.02f, 1.02f, 1.02f), 0.2f).SetUpdate(isIndependentUpdate: true).SetEase(Ease.OutQuad)
 					.OnComplete(delegate
 					{
-						ClaimBtn.transform.DOScale(new Vector3(1f, 1f, 0f), 0.15f).SetUpdate(isIndependentUpdate: true).SetEase(Ease.OutQuad);
+						ClaimBtn.transform.DOScale(new Vector3(1f, 1f, 1f), 0.15f).SetUpdate(isIndependentUpdate: true).SetEase(Ease.OutQuad);
 					});
 			});
 	}
