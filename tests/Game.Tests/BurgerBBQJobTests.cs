@@ -84,6 +84,9 @@ public class BurgerBBQJobTests
 		// The level waits for the popup to be read.
 		Assert.Contains("GameSetting.LstCustomerCreate.Count = 0", output);
 		Assert.Contains("GameSetting.LstCustomerCreate.Count = 2", output);
+		// Level 13's tutorial, walked through on a phone, is saved as read, so it doesn't come back.
+		string bar = Level(1, 13).Run(string.Format(ToLevel, 1) + Play + "wait 4; " + Tap(6) + "wait 6.5; " + Tap(7, 8, 0, 1) + "wait 5; prefs Tutorial_1_13");
+		Assert.Contains("Tutorial_1_13 = Ok", bar);
 	}
 
 	[Fact]

@@ -56,6 +56,13 @@ public class CloudJobTests
 			Saved(new Start()).Run("wait 3", server, "GAME_DEVICE_ID=saved-phone");
 			Assert.Equal(640, (int)Cloud(start)["users"][1]["data"]["PlayerCoins"]);
 			Assert.Equal(25, (int)Cloud(start)["users"][1]["data"]["PlayerGems1"]);
+			// A cloud login whose session the server no longer knows logs in again, and its data still reaches the cloud.
+			Start stale = new Start();
+			stale.Save("SYNC_LOGIN_TYPE", 1);
+			stale.Save("SYNC_USERNAME", "cloudy");
+			stale.Save("SYNC_USER_ID", 999);
+			Assert.Contains("SYNC_USER_ID = 3", stale.Run(ToWorldMap + "wait 6; click TopBarMap.ShowSetting; click SettingControler.SettingSound; wait 6; prefs SYNC_USER_ID", server));
+			Assert.Equal(0, (int)Cloud(start)["users"][2]["data"]["PlayerCoins"]);
 		}
 		finally
 		{
@@ -165,9 +172,10 @@ public class CloudJobTests
 		try
 		{
 			string output = start.Run(ToWorldMap + "click TopBarMap.ShowSetting; wait 1; click SettingControler.btnGiftCode; wait 1; type UIGiftCodeHandle.inputField WELCOME; click UIGiftCodeHandle.OnClickClaimButton; get UIGiftCodeHandle.imgX; "
-				+ "type UIGiftCodeHandle.inputField FRIEND1000; click UIGiftCodeHandle.OnClickClaimButton; wait 3; prefs PlayerCoins", server);
+				+ "type UIGiftCodeHandle.inputField FRIEND1000; click UIGiftCodeHandle.OnClickClaimButton; wait 3; prefs PlayerCoins; get UIGiftCodeHandle.imgBGLoading", server);
 			Assert.Contains("UIGiftCodeHandle.imgX = imgX (active)", output);
 			Assert.Contains("PlayerCoins = 0", output);
+			Assert.Contains("UIGiftCodeHandle.imgBGLoading = imgBGLoading (inactive)", output);
 			Assert.False(Cloud(start)["gift_code_states"].Any());
 		}
 		finally

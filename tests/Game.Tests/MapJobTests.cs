@@ -182,6 +182,10 @@ public class MapJobTests
 		Assert.Matches("txtTimeHeart = 2[89]:\\d\\d", refill);
 		string unlimited = Player("PlayerHeart", 0, "ImmortalHeart", DateTime.Now.AddMinutes(-10).ToString()).Run(bar);
 		Assert.Matches("txtTimeHeart = 19:\\d\\d", unlimited);
+		// Lives short with no refill time saved: the wait starts now, and no life comes at once.
+		string unsaved = Player("PlayerHeart", 2).Run(bar);
+		Assert.Contains("TopBarMap.txtHeart = 2", unsaved);
+		Assert.Matches("txtTimeHeart = 29:\\d\\d", unsaved);
 	}
 
 	[Fact]
@@ -195,6 +199,9 @@ public class MapJobTests
 		Assert.Contains("PlayerHeart = 4", output);
 		Assert.Contains("PopupHeart.txtTime = 29:5", output);
 		Assert.Contains("PopupHeart.btnWatch cannot be tapped", output);
+		// An ad's time saved under another language or region doesn't stop the popup: the wait counts as over.
+		string foreign = Player("PlayerHeart", 2, "TimeHeartBar", DateTime.Now.ToString(), "TimeHeartVideo", "14.12.2026 09:00:00").Run(LevelMap + "click TopBarMap.BuyHeart; wait 2; prefs TimeHeartVideo");
+		Assert.Contains("TimeHeartVideo = (none)", foreign);
 	}
 
 	[Fact]

@@ -122,6 +122,11 @@ public class ShopJobTests
 		Assert.Contains("IAPManagerStarterPack.countDown = countDown (active)", level);
 		Assert.Contains("purchase failed: com.belronex.tastykitchen.starterpacksale", level);
 		Assert.Contains("LevelScreen.txtNumBoost = [3, 0, 0]", level);
+		// A pack locked when the level's shop first opened can be bought once its tutorial is read and the shop opens again.
+		string unlocked = Player(("Levels_1", 4)).Run(Level + "click UIGamePlayHandle.OnShowShop BOOST; wait 1; get BuyBosster.LstBtnPrice; click ShopController.HideShop; wait 1; "
+			+ "click TutorialHC.OnClickTutorial; click UIGamePlayHandle.OnShowShop BOOST; wait 1; get BuyBosster.LstBtnPrice");
+		Assert.Contains("btnPrice2 (inactive), btnPrice3 (inactive), ", unlocked);
+		Assert.Contains("btnPrice2 (inactive), btnPrice3 (active), ", unlocked);
 	}
 
 	[Fact]
