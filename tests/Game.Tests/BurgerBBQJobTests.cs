@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// J42, J43, J46-J50: a level of the BBQ (restaurant 1) or the burger restaurant (2), from the start through the level map.
+// A level of the BBQ (restaurant 1) or the burger restaurant (2), from the start through the level map.
 public class BurgerBBQJobTests
 {
 	// From the menu to the level screen of the restaurant's saved level, then its Play.
@@ -37,7 +37,7 @@ public class BurgerBBQJobTests
 	}
 
 	[Fact]
-	public void J42_a_BBQ_level_is_played_to_a_win()
+	public void A_BBQ_level_is_played_to_a_win()
 	{
 		string output = Level(1, 7).Run(string.Format(ToLevel, 1) + PlayRead + "get GameSetting.LstCustomerCreate.Count; " + string.Concat(Enumerable.Repeat(ServeBBQ, 5))
 			+ "get GameSetting.Current_Dishes; get GameSetting.Current_Likes; wait 10; get GameManage.gameWin; prefs PlayerCoins; prefs PlayerGems1; prefs numberStar_1_7; prefs Levels_1; click GameWin.btnGameWin; wait 5; scene");
@@ -53,7 +53,7 @@ public class BurgerBBQJobTests
 	}
 
 	[Fact]
-	public void J43_a_burger_level_is_played_to_a_win()
+	public void A_burger_level_is_played_to_a_win()
 	{
 		string output = Level(2, 5).Run(string.Format(ToLevel, 2) + Play + "click TutorialHC.OnClickTutorial; "
 			+ string.Concat(new[] { "ListProductObj.7", "ListProductObj.8", "ListChairObj.0", "ListProductObj.7", "ListProductObj.8" }.Select(ServeBurger))
@@ -71,7 +71,7 @@ public class BurgerBBQJobTests
 	}
 
 	[Fact]
-	public void J46_the_soup_opens_at_its_level_with_its_popup()
+	public void The_soup_opens_at_its_level_with_its_popup()
 	{
 		// Level 7 opened the cheese.
 		Start start = Level(1, 9);
@@ -90,7 +90,7 @@ public class BurgerBBQJobTests
 	}
 
 	[Fact]
-	public void J47_the_boosters_chosen_on_the_level_screen_are_spent_and_change_the_level()
+	public void The_boosters_chosen_on_the_level_screen_are_spent_and_change_the_level()
 	{
 		Start start = Level(2, 5);
 		foreach (string boost in new[] { "BossterNofire", "BossterTimer", "BossterPrice" })
@@ -121,7 +121,7 @@ public class BurgerBBQJobTests
 	}
 
 	[Fact]
-	public void J48_the_in_level_boosters_are_used_and_one_is_bought_with_gems()
+	public void The_in_level_boosters_are_used_and_one_is_bought_with_gems()
 	{
 		Start start = Level(1, 7);
 		start.Save("BossterShoeSpeed", 1);
@@ -145,7 +145,7 @@ public class BurgerBBQJobTests
 	}
 
 	[Fact]
-	public void J49_a_cupcake_calms_the_most_impatient_customer()
+	public void A_cupcake_calms_the_most_impatient_customer()
 	{
 		Start start = Level(1, 7);
 		start.Save("cupcake_number", 3);
@@ -160,7 +160,7 @@ public class BurgerBBQJobTests
 	}
 
 	[Fact]
-	public void J50_pause_resume_restart_a_lost_level_with_its_second_chance_its_replay_and_quit_for_a_heart()
+	public void Pause_resume_restart_a_lost_level_with_its_second_chance_its_replay_and_quit_for_a_heart()
 	{
 		Start start = Level(1, 7);
 		start.Save("PlayerGems1", 50);

@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
-// J06, J07, J09, J10, J39 and J38's refusals: the cloud save, Facebook and the newsletter, with the server stand-in.
+// The cloud save, Facebook, the newsletter and the refused gift codes, with the server stand-in.
 public class CloudJobTests
 {
 	const string ToWorldMap = "wait 2; press Accept; wait 1; click UILoadingHandle.btnPlay; wait 4; ";

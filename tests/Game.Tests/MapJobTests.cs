@@ -2,7 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// J11-J14, J16-J22, J24: the world map (12) and the level map (2), each from scene 0.
+// The world map (12) and the level map (2), each from scene 0.
 public class MapJobTests
 {
 	const string WorldMap = "wait 2; click UILoadingHandle.btnPlay; wait 4; ";

@@ -1,6 +1,6 @@
 using Xunit;
 
-// J01-J05: boot and menu, each from scene 0.
+// Boot and menu, each from scene 0.
 public class MenuJobTests
 {
 	[Fact]

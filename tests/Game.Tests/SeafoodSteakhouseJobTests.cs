@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// J44, J45: a seafood and a steakhouse level, each from the start through the world map, the level map and the level's Play.
+// A seafood and a steakhouse level, each from the start through the world map, the level map and the level's Play.
 public class SeafoodSteakhouseJobTests
 {
 	// An earlier session unlocked the restaurant, holds its bundle and finished its first level's tutorial.
@@ -45,7 +45,7 @@ public class SeafoodSteakhouseJobTests
 		Assert.Contains("UIGamePlayHandle.gameLost = gameLost (active)", lost);
 		Assert.Contains("PlayerHeart = 4", lost);
 		Assert.Contains("Levels_3 = 2", lost);
-		// J46: level 5 reached, its screen opens on the map; the cheese opens with its popup, and the customers come once it is read.
+		// Level 5 reached, its screen opens on the map; the cheese opens with its popup, and the customers come once it is read.
 		start.Save("Levels_3", 5);
 		string cheese = start.Run(Map(3) + "wait 2; click LevelScreen.ClickButton; wait 5; get TutorialHC.Tutorial.13; get GameSetting.LstCustomerCreate.Count; "
 			+ "click TutorialHC.OnClickTutorial; wait 6; prefs Tutorial_3_5; get GameSetting.LstCustomerCreate.Count");

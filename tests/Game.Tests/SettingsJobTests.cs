@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// J23, J29, J34-J37, J40, J41: settings, ads, push, rate, feedback and more games, each from scene 0.
+// Settings, ads, push, rate, feedback and more games, each from scene 0.
 public class SettingsJobTests
 {
 	const string ToMap = "wait 2; press Accept; wait 1; click UILoadingHandle.btnPlay; wait 4; ";

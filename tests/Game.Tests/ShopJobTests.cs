@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
 
-// J25-J33: shops, purchases, boosters, upgrades and achievements, each from scene 0.
+// Shops, purchases, boosters, upgrades and achievements, each from scene 0.
 public class ShopJobTests
 {
 	const string WorldMap = "wait 2; click UILoadingHandle.btnPlay; wait 4; ";
