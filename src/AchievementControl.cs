@@ -116,7 +116,7 @@ public class AchievementControl : MonoBehaviour
         // the popup. SetUpdate(true) lets them run while timeScale is 0.
         transform.DOScale(GameSupport.GameSupportUI.startScale, GameSupport.GameSupportUI.timeClose3).SetUpdate(true).OnComplete(delegate
         {
-            transform.DOScale(GameSupport.GameSupportUI.zezoScale, GameSupport.GameSupportUI.timeClose15).SetUpdate(true).OnComplete(delegate
+            transform.DOScale(GameSupport.GameSupportUI.zeroScale, GameSupport.GameSupportUI.timeClose15).SetUpdate(true).OnComplete(delegate
             {
 
             });
@@ -160,36 +160,36 @@ public class AchievementControl : MonoBehaviour
     {
         for (int i = 0; i < listAchi.Length; i++)
         {
-            AchievementItem itemGird = listAchievementItem[i];
-            itemGird.CheckData();
+            AchievementItem item = listAchievementItem[i];
+            item.CheckData();
             // Keys are 1-based ("AchieContent1" onward) while the arrays are 0-based.
-            string copy = I2.Loc.LocalizationManager.GetTranslation("AchieContent" + (i + 1), true, 0, true, false, null, null);
+            string template = I2.Loc.LocalizationManager.GetTranslation("AchieContent" + (i + 1), true, 0, true, false, null, null);
 
             // The translated text carries a {0} placeholder for the level target, e.g. level1 = 10
             // gives content[0] with 10 in it.
-            itemGird.content[0] = string.Format(copy, listAchi[i].level1);
-            itemGird.content[1] = string.Format(copy, listAchi[i].level2);
-            itemGird.content[2] = string.Format(copy, listAchi[i].level3);
+            item.content[0] = string.Format(template, listAchi[i].level1);
+            item.content[1] = string.Format(template, listAchi[i].level2);
+            item.content[2] = string.Format(template, listAchi[i].level3);
 
-            if (itemGird.levelDone == 0)
+            if (item.levelDone == 0)
             {
-                itemGird.txtContent.text = string.Format(copy, listAchi[i].level1);
+                item.txtContent.text = string.Format(template, listAchi[i].level1);
             }
-            else if (itemGird.levelDone == 1)
+            else if (item.levelDone == 1)
             {
-                itemGird.txtContent.text = string.Format(copy, listAchi[i].level2);
+                item.txtContent.text = string.Format(template, listAchi[i].level2);
             }
-            else if (itemGird.levelDone == 2)
+            else if (item.levelDone == 2)
             {
-                itemGird.txtContent.text = string.Format(copy, listAchi[i].level3);
+                item.txtContent.text = string.Format(template, listAchi[i].level3);
             }
-            else if (itemGird.levelDone == 3)
+            else if (item.levelDone == 3)
             {
-                itemGird.txtContent.text = string.Format(copy, listAchi[i].level3);
+                item.txtContent.text = string.Format(template, listAchi[i].level3);
             }
 
-            itemGird.txtName.text = I2.Loc.LocalizationManager.GetTranslation("AchieName" + (i + 1), true, 0, true, false, null, null);
-            itemGird.name = I2.Loc.LocalizationManager.GetTranslation("AchieName" + (i + 1), true, 0, true, false, null, null);
+            item.txtName.text = I2.Loc.LocalizationManager.GetTranslation("AchieName" + (i + 1), true, 0, true, false, null, null);
+            item.name = I2.Loc.LocalizationManager.GetTranslation("AchieName" + (i + 1), true, 0, true, false, null, null);
         }
     }
 

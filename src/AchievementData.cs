@@ -98,7 +98,7 @@ public class AchievementData : MonoBehaviour
                 {
                     case 1:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type1;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type1;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type1);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type1);
 
@@ -106,168 +106,168 @@ public class AchievementData : MonoBehaviour
                         }
                     case 2:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type2;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type2;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type2);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type2);
                             break;
                         }
                     case 3:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type3;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type3;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type3);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type3);
                             break;
                         }
                     case 4:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type4;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type4;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type4);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type4);
                             break;
                         }
                     case 5:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type5;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type5;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type5);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type5);
                             break;
                         }
                     case 6:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type6;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type6;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type6);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type6);
                             break;
                         }
                     case 7:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type7;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type7;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type7);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type7);
                             break;
                         }
                     case 8:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type8;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type8;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type8);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type8);
                             break;
                         }
                     case 9:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type9;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type9;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type9);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type9);
                             break;
                         }
                     case 10:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type10;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type10;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type10);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type10);
                             break;
                         }
                     case 11:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type11;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type11;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type11);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type11);
                             break;
                         }
                     case 12:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type12;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type12;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type12);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type12);
                             break;
                         }
                     case 13:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type13;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type13;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type13);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type13);
                             break;
                         }
                     case 14:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type14;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type14;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type14);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type14);
                             break;
                         }
                     case 15:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type15;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type15;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type15);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type15);
                             break;
                         }
                     case 16:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type16;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type16;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type16);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type16);
                             break;
                         }
                     case 17:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type17;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type17;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type17);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type17);
                             break;
                         }
                     case 18:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type18;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type18;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type18);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type18);
                             break;
                         }
                     case 19:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type19;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type19;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type19);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type19);
                             break;
                         }
                     case 20:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type20;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type20;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type20);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type20);
                             break;
                         }
                     case 21:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type21;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type21;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type21);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type21);
                             break;
                         }
                     case 22:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type22;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type22;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type22);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type22);
                             break;
                         }
                     case 23:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type23;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type23;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type23);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type23);
                             break;
                         }
                     case 24:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type24;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type24;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type24);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type24);
                             break;
                         }
                     case 25:
                         {
-                            AchievementControl.listAchi[i - 1].archivnetType = AchievementType.Type25;
+                            AchievementControl.listAchi[i - 1].achievementType = AchievementType.Type25;
                             AchievementControl.listAchi[i - 1].scoreCurrent = AchievementControl.GetScoreAchiment(AchievementType.Type25);
                             AchievementControl.listAchi[i - 1].levelDone = AchievementControl.GetLevelDoneAchiment(AchievementType.Type25);
                             break;

@@ -57,8 +57,8 @@ public class AchievementItem : MonoBehaviour
     {
         if (data == null)
             return;
-        scoreCurrent = AchievementControl.GetScoreAchiment(data.archivnetType);
-        levelDone = AchievementControl.GetLevelDoneAchiment(data.archivnetType);
+        scoreCurrent = AchievementControl.GetScoreAchiment(data.achievementType);
+        levelDone = AchievementControl.GetLevelDoneAchiment(data.achievementType);
         data.scoreCurrent = scoreCurrent;
         data.levelDone = levelDone;
         level1 = data.level1;
@@ -94,7 +94,7 @@ public class AchievementItem : MonoBehaviour
             return;
         AudioManage.instance.PlayButtonClick();
         GameConstan.AddGem(GetReward(levelDone));
-        AchievementControl.SetLevelDoneAchiment(data.archivnetType, levelDone + 1);
+        AchievementControl.SetLevelDoneAchiment(data.achievementType, levelDone + 1);
         CheckData();
         if (AchievementControl.intance)
         {

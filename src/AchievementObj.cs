@@ -4,7 +4,7 @@
 /// </summary>
 public class AchievementObj
 {
-    public AchievementType archivnetType;
+    public AchievementType achievementType;
     public string name;
     public string ggid;
     public int scoreCurrent;

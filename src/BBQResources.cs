@@ -47,9 +47,9 @@ public class BBQResources : MonoBehaviour
 	/// </summary>
 	public void OnCreateEffect(Transform parent, Vector3 startPos = default(Vector3))
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.prefabEffectUpgrade, parent);
-		gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-		gameObject.transform.localPosition = new Vector3(0f, 6f, 0f);
+		GameObject effect = UnityEngine.Object.Instantiate<GameObject>(this.prefabEffectUpgrade, parent);
+		effect.transform.localScale = new Vector3(1f, 1f, 1f);
+		effect.transform.localPosition = new Vector3(0f, 6f, 0f);
 	}
 
 	/// <summary>

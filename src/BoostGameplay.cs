@@ -203,7 +203,7 @@ public class BoostGameplay : MonoBehaviour
     /// Set when at least one ordering customer got extra time. It is cleared only after a boost is
     /// spent, and stays false on the early-return path.
     /// </summary>
-    private bool CheckUser;
+    private bool anyCustomerBoosted;
 
     public void UsingBoost2()
     {
@@ -225,12 +225,12 @@ public class BoostGameplay : MonoBehaviour
                     {
                         cus.StatusObj.TimeLest.AddTimesBoost(GameSetting.TIME_CUS + GameSupport.GameData.OnGetDeltaSpeed());
 
-                        CheckUser = true;
+                        anyCustomerBoosted = true;
                     }
                 }
 
                 // If no customer is ordering, nothing is spent and nothing is logged.
-                if (!CheckUser)return;
+                if (!anyCustomerBoosted)return;
 
                 GameSupport.GameData.boostPatience -= 1;
                 // Count text is refreshed here because this slot stays visible after use.
@@ -246,7 +246,7 @@ public class BoostGameplay : MonoBehaviour
                 paramsValues["Use_Boost_5_v" + GameSetting.strVersion] = GameSetting.Num_Levels;
                 FB.LogAppEvent("Use_Boost_5_v" + GameSetting.strVersion, 1, paramsValues);
                 MyFirebaseTracking.UseBoost(5);
-                CheckUser = false;
+                anyCustomerBoosted = false;
                 GameSetting.Count_Pacitence += 1;
             }
             else

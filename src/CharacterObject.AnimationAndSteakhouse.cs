@@ -25,10 +25,10 @@ public partial class CharacterObject : MonoBehaviour
     public void CharHappy()
     {
         isHandLeft = isHandRight = false;
-        if (_croutineIdle != null)
+        if (_coroutineIdle != null)
         {
-            StopCoroutine(_croutineIdle);
-            _croutineIdle = null;
+            StopCoroutine(_coroutineIdle);
+            _coroutineIdle = null;
         }
         if (IsInvoking("StopWaiting"))
             CancelInvoke("StopWaiting");
@@ -60,9 +60,9 @@ public partial class CharacterObject : MonoBehaviour
     {
         // Also reached by the Invoke from CharIdle, where the coroutine has already finished.
         // Stopping a finished coroutine is harmless.
-        if (_croutineIdle != null)
+        if (_coroutineIdle != null)
         {
-            StopCoroutine(_croutineIdle);
+            StopCoroutine(_coroutineIdle);
         }
         StateIdleAnimation();
     }
@@ -87,7 +87,7 @@ public partial class CharacterObject : MonoBehaviour
     {
         // Clears the handle before returning to idle, so later code does not stop a coroutine that
         // has already ended.
-        _croutineIdle = null;
+        _coroutineIdle = null;
         StateIdleAnimation();
     }
 
@@ -99,7 +99,7 @@ public partial class CharacterObject : MonoBehaviour
         {
             AnimationPlayOld(LstSkeletonAsset[0], "sad", true, 1f, false);
         }
-        _croutineHide = StartCoroutine(HideChar(2.3f));
+        _coroutineHide = StartCoroutine(HideChar(2.3f));
     }
     IEnumerator HideChar(float timewaits)
     {

@@ -17,7 +17,7 @@ public partial class CharacterObject : MonoBehaviour
                 // below is a node number on the current layout, and IndexPos records which of six
                 // areas (1 to 6) he now stands in. LstPositionMove must not be empty, or the index
                 // -1 throws.
-                var temp = LstPositionMove[LstPositionMove.Length - 1];
+                var endNode = LstPositionMove[LstPositionMove.Length - 1];
                 // ListTypePos[0] is the station chosen for this arrival. Several stations share
                 // one node, so the node selects the area and curPos selects the station within it.
                 var curPos = Singleton<GameManage>.Instance.ListTypePos[0];
@@ -27,7 +27,7 @@ public partial class CharacterObject : MonoBehaviour
                 // in the other with that layout's node number.
                 if (GameSetting.isSceneIPAD)
                 {
-                    switch (temp)
+                    switch (endNode)
                     {
                         case 39:
                             IndexPos = 1;
@@ -1243,7 +1243,7 @@ public partial class CharacterObject : MonoBehaviour
                 }
                 else
                 {
-                    switch (temp)
+                    switch (endNode)
                     {
                         case 38:
                             IndexPos = 1;

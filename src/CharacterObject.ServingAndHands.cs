@@ -393,9 +393,9 @@ public partial class CharacterObject : MonoBehaviour
 			AnimationPlayOld(LstSkeletonAsset[0], "idle", true, 1f, false);
 			// The idle coroutine is started only when none is stored, so repeated calls do not
 			// stack coroutines.
-			if (_croutineIdle == null)
+			if (_coroutineIdle == null)
 			{
-				_croutineIdle = StartCoroutine(CharIdle());
+				_coroutineIdle = StartCoroutine(CharIdle());
 			}
 		}
 		else if (!isHandRight)

@@ -14,15 +14,15 @@ public partial class CharacterObject : MonoBehaviour
         {
             // The last entry of LstPositionMove is the final position; an empty array makes this
             // index -1 and throws.
-            int temp = LstPositionMove[LstPositionMove.Length - 1];
-            TypeMovePos tt = GameManage.Instance.ListTypePos[0];
+            int node = LstPositionMove[LstPositionMove.Length - 1];
+            TypeMovePos typePos = GameManage.Instance.ListTypePos[0];
             if (GameSetting.isSceneIPAD)
             {
-                ActionRes4_Ipad(temp, tt);
+                ActionRes4_Ipad(node, typePos);
             }
             else
             {
-                ActionRes4_Iphone(temp, tt);
+                ActionRes4_Iphone(node, typePos);
 
             }
             // Runs after either layout's payment action, so the step always ends once payment is

@@ -76,8 +76,8 @@ public partial class CharacterObject : MonoBehaviour
     public int idfoodR; //ID phai
     public int CurrentIndexTemp;
 
-    private Coroutine _croutineIdle;
-    private Coroutine _croutineHide;
+    private Coroutine _coroutineIdle;
+    private Coroutine _coroutineHide;
     private float SpeedChar;
     /// <summary>
     /// Static, so the value from GameData is shared by every CharacterObject.
@@ -184,15 +184,15 @@ public partial class CharacterObject : MonoBehaviour
     {
         Instance = null;
 
-        if (_croutineIdle != null)
+        if (_coroutineIdle != null)
         {
-            StopCoroutine(_croutineIdle);
-            _croutineIdle = null;
+            StopCoroutine(_coroutineIdle);
+            _coroutineIdle = null;
         }
-        if (_croutineHide != null)
+        if (_coroutineHide != null)
         {
-            StopCoroutine(_croutineHide);
-            _croutineHide = null;
+            StopCoroutine(_coroutineHide);
+            _coroutineHide = null;
         }
     }
 
@@ -314,10 +314,10 @@ public partial class CharacterObject : MonoBehaviour
 
         // Stops the idle coroutine first so it cannot switch back to an idle animation while the
         // character walks.
-        if (_croutineIdle != null)
+        if (_coroutineIdle != null)
         {
-            StopCoroutine(_croutineIdle);
-            _croutineIdle = null;
+            StopCoroutine(_coroutineIdle);
+            _coroutineIdle = null;
         }
         isIdle = false;
         isDisableAnimation = false;

@@ -84,12 +84,12 @@ public class CheckNewVersion : MonoBehaviour {
             // This finds the object named "Canvas" and does not check that it exists.
             GameObject canvas = GameObject.Find("Canvas");
 
-            GameObject _popupPrefab = (GameObject)Instantiate(Resources.Load("Prefabs/UI/UINoInternetWarning"));
-            _popupPrefab.transform.parent = canvas.transform;
+            GameObject popup = (GameObject)Instantiate(Resources.Load("Prefabs/UI/UINoInternetWarning"));
+            popup.transform.parent = canvas.transform;
 
-            _popupPrefab.transform.localScale = Vector3.one;
-            _popupPrefab.transform.localPosition = Vector3.zero;
-            _popupPrefab.SetActive(true);
+            popup.transform.localScale = Vector3.one;
+            popup.transform.localPosition = Vector3.zero;
+            popup.SetActive(true);
         }
     }
 

@@ -90,10 +90,10 @@ public class CustomerAds : MonoBehaviour
     {
         this.imgBG.transform.DOScale(GameSupportUI.endScale, GameSupportUI.timeClose).SetUpdate(true).OnComplete(delegate ()
         {
-            this.HidenComplete();
+            this.HideComplete();
         });
     }
-    void HidenComplete()
+    void HideComplete()
     {
         this.gameObject.SetActive(false);
         if(ManageLevel.Instance) {

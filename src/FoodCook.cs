@@ -7,7 +7,7 @@ using Spine.Unity;
 public class FoodCook : MonoBehaviour
 {
     public SkeletonGraphic Objkelton;
-    public enum Foodstye
+    public enum FoodKind
     {
         MEAT,
         HOTDOG,
@@ -17,7 +17,7 @@ public class FoodCook : MonoBehaviour
         CHICKEN
     }
     public static string name;
-    public Foodstye Type;
+    public FoodKind Type;
     void Awake()
     {
         // Fetched in Awake because OnEnable runs after it and needs the skeleton.
@@ -45,27 +45,27 @@ public class FoodCook : MonoBehaviour
         // data.
         switch (Type)
         {
-            case Foodstye.MEAT:
+            case FoodKind.MEAT:
                 Objkelton.AnimationState.SetAnimation(0, "b-done", false);
                 Objkelton.AnimationState.TimeScale = 1;
                 break;
-            case Foodstye.HOTDOG:
+            case FoodKind.HOTDOG:
                 Objkelton.AnimationState.SetAnimation(0, "s-done", false);
                 Objkelton.AnimationState.TimeScale = 1;
                 break;
-            case Foodstye.FISH:
+            case FoodKind.FISH:
                 Objkelton.AnimationState.SetAnimation(0, "f-done", false);
                 Objkelton.AnimationState.TimeScale = 1;
                 break;
-            case Foodstye.LOBSTER:
+            case FoodKind.LOBSTER:
                 Objkelton.AnimationState.SetAnimation(0, "l-done", false);
                 Objkelton.AnimationState.TimeScale = 1;
                 break;
-            case Foodstye.BITET:
+            case FoodKind.BITET:
                 Objkelton.AnimationState.SetAnimation(0, "bit-tet-done", false);
                 Objkelton.AnimationState.TimeScale = 1;
                 break;
-            case Foodstye.CHICKEN:
+            case FoodKind.CHICKEN:
                 Objkelton.AnimationState.SetAnimation(0, "duiga-done", false);
                 Objkelton.AnimationState.TimeScale = 1;
                 break;

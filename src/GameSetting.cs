@@ -1227,15 +1227,15 @@ public class GameSetting : UnityEngine.MonoBehaviour
 	{
 		// The default is shown whenever the lookup fails. text must not be null, because the
 		// assignment below is outside the try.
-		string text2 = default_value;
+		string priceText = default_value;
 		try
 		{
-			text2 = GameSetting.localPriceDictionary[key];
+			priceText = GameSetting.localPriceDictionary[key];
 		}
 		catch (System.Exception)
 		{
 		}
-		text.text = text2;
+		text.text = priceText;
 	}
 
 	public static void OnPauseGame()
@@ -1682,14 +1682,14 @@ public class GameSetting : UnityEngine.MonoBehaviour
 		// This needs a Resources prefab at "Prefab/LoadAds" and an active object named "Canvas".
 		// GameObject.Find skips inactive objects, so without both this line or the next SetParent
 		// throws.
-		UnityEngine.GameObject gameObject = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(UnityEngine.Resources.Load("Prefab/LoadAds") as UnityEngine.GameObject);
-		gameObject.SetActive(true);
+		UnityEngine.GameObject loadAdsPopup = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(UnityEngine.Resources.Load("Prefab/LoadAds") as UnityEngine.GameObject);
+		loadAdsPopup.SetActive(true);
 		// Passing false keeps the prefab's local layout under the canvas instead of its world
 		// position.
-		gameObject.transform.SetParent(UnityEngine.GameObject.Find("Canvas").transform, false);
-		gameObject.transform.localPosition = new UnityEngine.Vector3(0f, 0f, 0f);
-		gameObject.transform.localScale = UnityEngine.Vector3.one;
-		GameSetting.popupLoadAds = gameObject.GetComponent<LoadAds>();
+		loadAdsPopup.transform.SetParent(UnityEngine.GameObject.Find("Canvas").transform, false);
+		loadAdsPopup.transform.localPosition = new UnityEngine.Vector3(0f, 0f, 0f);
+		loadAdsPopup.transform.localScale = UnityEngine.Vector3.one;
+		GameSetting.popupLoadAds = loadAdsPopup.GetComponent<LoadAds>();
 		GameSetting.popupLoadAds.SefDestroyLoad(time);
 	}
 

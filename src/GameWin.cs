@@ -338,12 +338,12 @@ public class GameWin : MonoBehaviour
     {
         txtGems.text = "";
 
-        int counNum = 0;
+        int shownCount = 0;
         // SetUpdate(true) lets the tweens run on unscaled time, so they still move if the game is
         // paused with timeScale at 0.
-        DOTween.To(() => counNum, x => counNum = x, GameSetting.Bonus3Star, 0.5f).SetUpdate(true).OnUpdate(() =>
+        DOTween.To(() => shownCount, x => shownCount = x, GameSetting.Bonus3Star, 0.5f).SetUpdate(true).OnUpdate(() =>
         {
-            txtGems.text = "+" + counNum.ToString();
+            txtGems.text = "+" + shownCount.ToString();
         }).OnComplete(() =>
         {
             GameConstan.AddGem(GameSetting.Bonus3Star, true);
@@ -355,10 +355,10 @@ public class GameWin : MonoBehaviour
     {
         txtTotal.text = "";
 
-        int counNum = 0;
-        DOTween.To(() => counNum, x => counNum = x, GameSetting.Current_Coins, 0.5f).SetUpdate(true).OnUpdate(() =>
+        int shownCount = 0;
+        DOTween.To(() => shownCount, x => shownCount = x, GameSetting.Current_Coins, 0.5f).SetUpdate(true).OnUpdate(() =>
         {
-            txtTotal.text = "+" + counNum.ToString();
+            txtTotal.text = "+" + shownCount.ToString();
         }).OnComplete(() =>
         {
             GameConstan.AddCoin(GameSetting.Current_Coins, true);
@@ -376,12 +376,12 @@ public class GameWin : MonoBehaviour
     {
         // int.Parse on the text left by PlayTextCoins; a leading plus sign is accepted by
         // int.Parse, but an empty or non-numeric text throws here.
-        int counNum = int.Parse(txtTotal.text);
+        int shownCount = int.Parse(txtTotal.text);
         // Counts up to twice the level's coins, e.g. 120 earned shows 120 rising to 240 while only
         // another 120 is added to the balance.
-        DOTween.To(() => counNum, x => counNum = x, GameSetting.Current_Coins * 2, 0.5f).SetUpdate(true).OnUpdate(() =>
+        DOTween.To(() => shownCount, x => shownCount = x, GameSetting.Current_Coins * 2, 0.5f).SetUpdate(true).OnUpdate(() =>
         {
-            txtTotal.text = "+" + counNum.ToString();
+            txtTotal.text = "+" + shownCount.ToString();
         }).OnComplete(() =>
         {
             GameConstan.AddCoin(GameSetting.Current_Coins, true);
@@ -393,10 +393,10 @@ public class GameWin : MonoBehaviour
     {
         txtCombo.text = "";
 
-        int counNum = 0;
-        DOTween.To(() => counNum, x => counNum = x, GameSetting.Coins_Combo, 0.5f).SetUpdate(true).OnUpdate(() =>
+        int shownCount = 0;
+        DOTween.To(() => shownCount, x => shownCount = x, GameSetting.Coins_Combo, 0.5f).SetUpdate(true).OnUpdate(() =>
         {
-            txtCombo.text = "+" + counNum.ToString();
+            txtCombo.text = "+" + shownCount.ToString();
         }).OnComplete(() =>
         {
             onCompletedAnim3();

@@ -445,8 +445,8 @@ public class ItemBBQHandle : MonoBehaviour
         else
         {
             ConnectDB.Connect();
-            string _quety = "select * from Upgrade_1 where IdProduct=@id and Rank=@rank";
-            _cmd = new SqliteCommand(_quety, ConnectDB._conn);
+            string query = "select * from Upgrade_1 where IdProduct=@id and Rank=@rank";
+            _cmd = new SqliteCommand(query, ConnectDB._conn);
             _cmd.Parameters.AddWithValue("@id", id.ToString());
             _cmd.Parameters.AddWithValue("@rank", rank.ToString());
             _reader = _cmd.ExecuteReader();
@@ -464,7 +464,7 @@ public class ItemBBQHandle : MonoBehaviour
     void OnLoadItemData(int id,int index)
     {
         ConnectDB.Connect();
-        var _quety = "SELECT * from Upgrade_1 WHERE IdProduct=@id and Rank=@rank";
+        var query = "SELECT * from Upgrade_1 WHERE IdProduct=@id and Rank=@rank";
         string _queryUpgrade = "";
         int rankUpgrade = index;
         if (index < 3)
@@ -477,7 +477,7 @@ public class ItemBBQHandle : MonoBehaviour
         {
             _queryUpgrade = "select * from Upgrade_1 where IdProduct=@id and Rank=@rank";
         }
-        _cmd = new SqliteCommand(_quety, ConnectDB._conn);
+        _cmd = new SqliteCommand(query, ConnectDB._conn);
         _cmd.Parameters.AddWithValue("@id", id.ToString());
         _cmd.Parameters.AddWithValue("@rank", index.ToString());
         _reader = _cmd.ExecuteReader();

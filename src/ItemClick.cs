@@ -40,9 +40,9 @@ public class ItemClick : MonoBehaviour
         }
 
         // Play animation for all spines
-        foreach (ItemSpine fsc in itemSpines)
+        foreach (ItemSpine itemSpine in itemSpines)
         {
-            fsc.PlayItemClickEffect();
+            itemSpine.PlayItemClickEffect();
         }
     }
     public void OnPlayEffect()
@@ -259,11 +259,11 @@ public class ItemClick : MonoBehaviour
     /// </summary>
     public void EffectMinusCoin()
     {
-        GameObject game = Instantiate(CoinsMinus);
-        game.transform.SetParent(transform, false);
-        game.transform.localPosition = Vector3.zero;
-        game.transform.localScale = Vector3.one;
-        game.GetComponent<BonusController>().textCoin.text = "-3";
+        GameObject coinEffect = Instantiate(CoinsMinus);
+        coinEffect.transform.SetParent(transform, false);
+        coinEffect.transform.localPosition = Vector3.zero;
+        coinEffect.transform.localScale = Vector3.one;
+        coinEffect.GetComponent<BonusController>().textCoin.text = "-3";
     }
     /// <summary>
     /// Destroy only takes effect at the end of the frame, so childCount does not shrink while this

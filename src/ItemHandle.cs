@@ -572,16 +572,16 @@ public class ItemHandle : MonoBehaviour
     {
         ConnectDB.Connect();
         string str = "select * from Upgrade_2 where IdProduct=@idProduct and Rank=@rank";
-        // rank1 is the rank bought next. Level 0 reads rank 1, level 2 reads rank 3, and level 3
+        // nextRank is the rank bought next. Level 0 reads rank 1, level 2 reads rank 3, and level 3
         // stays on rank 3.
-        int rank1 = 0;
+        int nextRank = 0;
         if (index < 3)
         {
-            rank1 = index + 1;
+            nextRank = index + 1;
         }
         else
         {
-            rank1 = index;
+            nextRank = index;
         }
 
         _cmd = new SqliteCommand(str, ConnectDB._conn);
@@ -590,7 +590,7 @@ public class ItemHandle : MonoBehaviour
         _reader = _cmd.ExecuteReader();
         _cmd1 = new SqliteCommand(str, ConnectDB._conn);
         _cmd1.Parameters.AddWithValue("@idProduct", id.ToString());
-        _cmd1.Parameters.AddWithValue("@rank", rank1.ToString());
+        _cmd1.Parameters.AddWithValue("@rank", nextRank.ToString());
         _reader1 = _cmd1.ExecuteReader();
 
         // Column layout: 2, 8 and 9 are the three stats, 4 the unlock level and 5 the name. Prices

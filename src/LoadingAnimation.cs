@@ -28,10 +28,10 @@ public class LoadingAnimation : MonoBehaviour
 
 	private void OnEnable()
 	{
-		GameObject gameObject = GameObject.Find("Canvas/Firework");
-		if (gameObject)
+		GameObject firework = GameObject.Find("Canvas/Firework");
+		if (firework)
 		{
-			gameObject.SetActive(value: false);
+			firework.SetActive(value: false);
 		}
 	}
 

@@ -99,9 +99,9 @@ public class ManageItem : MonoBehaviour
 	/// </summary>
 	public void OnCreateEffect(Transform parent, Vector3 startPos = default)
 	{
-		GameObject tmp = Instantiate(prefabEffectUpgrade, parent);
-		tmp.transform.localScale = new Vector3(1f, 1f, 1f);
-		tmp.transform.localPosition = new Vector3(0f, 6f, 0f);
+		GameObject effect = Instantiate(prefabEffectUpgrade, parent);
+		effect.transform.localScale = new Vector3(1f, 1f, 1f);
+		effect.transform.localPosition = new Vector3(0f, 6f, 0f);
 	}
 
 

@@ -8,14 +8,14 @@ public class MoveOrder : MonoBehaviour
     // Use this for initialization
     private void Start()
     {
-        GameObject abc = new GameObject("Parent");
-        abc.transform.SetParent(transform.parent);
-        abc.transform.position = transform.position;
-        transform.SetParent(abc.transform);
+        GameObject parent = new GameObject("Parent");
+        parent.transform.SetParent(transform.parent);
+        parent.transform.position = transform.position;
+        transform.SetParent(parent.transform);
 
         float x = 0.5f;
         //1. Đẩy Parent
-        iTween.MoveTo(abc,
+        iTween.MoveTo(parent,
             iTween.Hash("position", _target.transform.position, "islocal", false, "time", x, "easetype", iTween.EaseType.linear,
             "oncomplete", "onComplete", "oncompletetarget", gameObject));
         //2. Chạy lên trên

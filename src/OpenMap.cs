@@ -25,11 +25,11 @@ public class OpenMap : MonoBehaviour {
     /// missing download still leaves the restaurant bought.
     /// </summary>
     public void BtnBuy() {
-        var coint = GameConstan.GetCoin();
+        var coins = GameConstan.GetCoin();
         var gem = GameConstan.GetGem();
         // Both prices must be covered at once; otherwise the shop opens on whichever currency
         // falls short, coins checked first.
-        if (coint >= GameSetting.coinsUnlockRes && gem >= GameSetting.gemsUnlockRes) {
+        if (coins >= GameSetting.coinsUnlockRes && gem >= GameSetting.gemsUnlockRes) {
             PlayerPrefs.SetInt("UNLOCK_Restaurant_" + GameSetting.IDRestaurant, 1);
             GameConstan.AddGem(-GameSetting.gemsUnlockRes, true);
             GameConstan.AddCoin(-GameSetting.coinsUnlockRes, true);
@@ -86,7 +86,7 @@ public class OpenMap : MonoBehaviour {
             this.Close();
         } else {
             if (SkeletonIRVExample.HasInternet()) {
-                if (coint < GameSetting.coinsUnlockRes) {
+                if (coins < GameSetting.coinsUnlockRes) {
                     UIMapHandle.Instance.OnShowShop(GameSupport.TAB_IAP.COIN);
                 } else {
                     UIMapHandle.Instance.OnShowShop(GameSupport.TAB_IAP.GEM);

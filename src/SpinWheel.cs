@@ -320,7 +320,7 @@ public class SpinWheel : MonoBehaviour
         // which fires OnDisable.
         transform.DOScale(GameSupportUI.startScale, GameSupportUI.timeClose3).SetUpdate(true).OnComplete(() =>
         {
-            transform.DOScale(GameSupportUI.zezoScale, GameSupportUI.timeClose15).SetUpdate(true).OnComplete(() =>
+            transform.DOScale(GameSupportUI.zeroScale, GameSupportUI.timeClose15).SetUpdate(true).OnComplete(() =>
             {
                 gameObject.SetActive(false);
             });

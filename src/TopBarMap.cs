@@ -45,7 +45,7 @@ public class TopBarMap : MonoBehaviour
     private int countMinutes;
     private int countSeconds;
     private int countTime;
-    private int heartTem;
+    private int refilledHearts;
     private int countTimeHeart;
     private bool isCountTime;
     private DateTime _timeLog;
@@ -372,7 +372,7 @@ public class TopBarMap : MonoBehaviour
             UserDataUtils.DeleteKey("TimeHeartBar");
             UserDataUtils.DeleteKey("heartTem");
             txtTimeHeart.text = "5/5";
-            heartTem = 0;
+            refilledHearts = 0;
             btnAddHeart.SetActive(false);
         }
     }
@@ -442,7 +442,7 @@ public class TopBarMap : MonoBehaviour
                 UserDataUtils.DeleteKey("TimeHeartBar");
                 UserDataUtils.DeleteKey("heartTem");
                 txtTimeHeart.text = "5/5";
-                heartTem = 0;
+                refilledHearts = 0;
             }
             else
             {
@@ -484,10 +484,10 @@ public class TopBarMap : MonoBehaviour
                     {
                         // Whole intervals passed; 4000 s gives 2 lives. The saved time moves ahead
                         // by exactly 3600 s so the leftover 400 s counts toward the next life.
-                        heartTem = totalTime / 1800;
-                        DateTime heartTime = _timeLog.AddSeconds(1800 * heartTem);
+                        refilledHearts = totalTime / 1800;
+                        DateTime heartTime = _timeLog.AddSeconds(1800 * refilledHearts);
                         UserDataUtils.SetString("TimeHeartBar", heartTime.ToString());
-                        GameConstan.AddHeart(heartTem);
+                        GameConstan.AddHeart(refilledHearts);
                         // Recursion stops once fewer than 1800 s remain or lives are full.
                         updateHeart();
                     }

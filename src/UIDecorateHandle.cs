@@ -28,16 +28,16 @@ public class UIDecorateHandle : MonoBehaviour
 
     private void OnEnable()
     {
-        int temp = GameData.OnGetUseCharacter();
+        int usedCharacter = GameData.OnGetUseCharacter();
         for (int i = 0; i < listCharacterBurger.Count; i++)
         {
             // Stored character ids are offset by 12 from the model ids, so a stored 1 matches
             // model 13.
-            if ((temp + 12) == listCharacterBurger[i].modelCharacter.id)
+            if ((usedCharacter + 12) == listCharacterBurger[i].modelCharacter.id)
             {
                 // Each model id maps to its own idle animation name, and the names do not follow
                 // the id order. An id outside 13 to 18 plays nothing.
-                switch (temp + 12)
+                switch (usedCharacter + 12)
                 {
                     case 13:
                         listCharacterBurger[i].modelCharacter.OnPlayAnim("fashion4", true);
@@ -217,9 +217,9 @@ public class UIDecorateHandle : MonoBehaviour
 
     public void OnCreateEffect(Transform parent, Vector3 startPos = default(Vector3))
     {
-        GameObject temp = Instantiate(prefabEffect, parent);
-        temp.transform.localScale = new Vector3(1, 1, 1);
-        temp.transform.localPosition = startPos;
+        GameObject effect = Instantiate(prefabEffect, parent);
+        effect.transform.localScale = new Vector3(1, 1, 1);
+        effect.transform.localPosition = startPos;
     }
 
     public void OnLockRaycast()

@@ -21,22 +21,22 @@ public class UIDefaultMask3 : MonoBehaviour
         var canvas = GameObject.Find("Canvas").GetComponent<Canvas>();
         target.rectTransform.GetWorldCorners(corners);
         //计算内圆直径(使用左下，右上两个点)
-        diameter = Vector2.Distance(WordToCanvasPos(canvas, corners[0]), WordToCanvasPos(canvas, corners[2])) / 2;
+        diameter = Vector2.Distance(WorldToCanvasPos(canvas, corners[0]), WorldToCanvasPos(canvas, corners[2])) / 2;
         //计算圆在画布中的位置
-        float ccx = corners[0].x + (corners[3].x - corners[0].x) / 2;
-        float ccy = corners[0].y + (corners[1].y - corners[0].y) / 2;
-        Vector3 cc = new Vector3(ccx, ccy, 0);
-        Vector2 _ccl = Vector2.zero;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(canvas.transform as RectTransform, cc, canvas.GetComponent<Camera>(), out _ccl);
-        cc = new Vector4(_ccl.x, _ccl.y * 13f / 5f, 0, 0);
+        float centerX = corners[0].x + (corners[3].x - corners[0].x) / 2;
+        float centerY = corners[0].y + (corners[1].y - corners[0].y) / 2;
+        Vector3 canvasCenter = new Vector3(centerX, centerY, 0);
+        Vector2 localCenter = Vector2.zero;
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(canvas.transform as RectTransform, canvasCenter, canvas.GetComponent<Camera>(), out localCenter);
+        canvasCenter = new Vector4(localCenter.x, localCenter.y * 13f / 5f, 0, 0);
 
         _material = GetComponent<Image>().material;
-        _material.SetVector("_Center",cc);
+        _material.SetVector("_Center",canvasCenter);
         var _rt = canvas.transform as RectTransform;
         _rt.GetWorldCorners(corners);
         for (int i = 0; i < corners.Length; i++)
         {
-            current = Mathf.Max(Vector3.Distance(WordToCanvasPos(canvas, corners[i]), cc), current);
+            current = Mathf.Max(Vector3.Distance(WorldToCanvasPos(canvas, corners[i]), canvasCenter), current);
         }
         // The radius passed to the shader is three quarters of diameter. A diameter of 200 gives
         // 150.
@@ -53,11 +53,11 @@ public class UIDefaultMask3 : MonoBehaviour
     /// <summary>
     /// 世界坐标转化为画布坐标
     /// </summary>
-    Vector2 WordToCanvasPos(Canvas canvas, Vector3 world)
+    Vector2 WorldToCanvasPos(Canvas canvas, Vector3 world)
     {
-        Vector2 _temp = Vector2.zero;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(canvas.transform as RectTransform, world, canvas.GetComponent<Camera>(), out _temp);
-        return _temp;
+        Vector2 localPoint = Vector2.zero;
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(canvas.transform as RectTransform, world, canvas.GetComponent<Camera>(), out localPoint);
+        return localPoint;
     }
 
 

@@ -90,12 +90,12 @@ public class UIEffectItem : MonoBehaviour
 	{
 		// The Y is captured at call time. This lets PlayEffect work on objects whose position
 		// changed since they were enabled.
-		float tdy = base.transform.localPosition.y;
+		float startY = base.transform.localPosition.y;
 		LeanTween.scale(base.gameObject, new Vector3(1.1f, 0.95f, 1f), 0.1f).setOnComplete((Action)delegate
 		{
-			LeanTween.moveLocalY(base.gameObject, tdy + 5f, 0.1f).setOnComplete((Action)delegate
+			LeanTween.moveLocalY(base.gameObject, startY + 5f, 0.1f).setOnComplete((Action)delegate
 			{
-				LeanTween.moveLocalY(base.gameObject, tdy, 0.1f);
+				LeanTween.moveLocalY(base.gameObject, startY, 0.1f);
 			});
 			LeanTween.scale(base.gameObject, new Vector3(1f, 1.2f, 0f), 0.1f).setOnComplete((Action)delegate
 			{

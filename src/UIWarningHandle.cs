@@ -10,13 +10,13 @@ public class UIWarningHandle : MonoBehaviour
 
     public Button btnClose;
     public Button btnOK;
-    private float tdy;
+    private float startY;
 
     private void OnEnable()
     {
         // Saved so the gameplay exit can slide up one unit from here and put the popup back
         // afterwards.
-        tdy = this.transform.position.y;
+        startY = this.transform.position.y;
 
         this.transform.localScale = Vector3.zero;
 
@@ -49,12 +49,12 @@ public class UIWarningHandle : MonoBehaviour
     }public void UIDisableGP()
     {
         txtContent.DOFade(GameSupportUI.fadeAmount0, 0.3f).SetUpdate(true);
-        this.transform.DOMoveY(tdy + 1, 0.3f).SetUpdate(true).OnComplete(()
+        this.transform.DOMoveY(startY + 1, 0.3f).SetUpdate(true).OnComplete(()
             =>{ 
             this.gameObject.SetActive(false); 
             // Position restored after deactivation so the next OnEnable records the original
             // height again.
-            this.transform.position = new Vector3(this.transform.position.x, tdy, 0f); 
+            this.transform.position = new Vector3(this.transform.position.x, startY, 0f); 
             });
     }
 

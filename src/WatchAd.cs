@@ -277,8 +277,8 @@ public class WatchAd : MonoBehaviour
     /// </summary>
     public static double GetDouble(string key, double defaultValue)
     {
-        string defatultResult = DoubleToString(defaultValue);
-        return StringToDouble(PlayerPrefs.GetString(key, defatultResult));
+        string defaultStringValue = DoubleToString(defaultValue);
+        return StringToDouble(PlayerPrefs.GetString(key, defaultStringValue));
     }
     public static void SetDouble(string key, double value)
     {

@@ -50,9 +50,9 @@ public class WorldmapControll : MonoBehaviour
 
     public OpenMap PopupBuyRes;
 
-    private int gtriTemp;
+    private int upgradeValue;
 
-    private float[] gtriTempF = new float[2];
+    private float[] upgradeTimes = new float[2];
 
     public GameObject comingSoon;
 
@@ -543,7 +543,7 @@ public class WorldmapControll : MonoBehaviour
 
  
     /// <summary>
-    /// Loads column 2 of the row for (IdProduct, Rank) into gtriTemp. Opens and closes the shared
+    /// Loads column 2 of the row for (IdProduct, Rank) into upgradeValue. Opens and closes the shared
     /// connection on every call, so each price costs one connection round trip.
     /// </summary>
     public void LoadIntDataUpgrade(int id, int rank, string tableName)
@@ -559,9 +559,9 @@ public class WorldmapControll : MonoBehaviour
         _reader = _cmd.ExecuteReader();
         while (_reader.Read())
         {
-            // The last matching row wins. With no match, gtriTemp keeps the value from the
+            // The last matching row wins. With no match, upgradeValue keeps the value from the
             // previous query instead of resetting.
-            gtriTemp = _reader.GetInt32(2);
+            upgradeValue = _reader.GetInt32(2);
         }
 
         _reader.Close();
@@ -590,11 +590,11 @@ public class WorldmapControll : MonoBehaviour
                 break;
         }
 
-        return gtriTemp;
+        return upgradeValue;
     }
 
     /// <summary>
-    /// Returns the shared gtriTempF array, not a copy, so the caller must read index 0 or 1 before
+    /// Returns the shared upgradeTimes array, not a copy, so the caller must read index 0 or 1 before
     /// the next lookup overwrites it. The table comes from the current GameSetting.IDRestaurant, so
     /// it must be set before this is called.
     /// </summary>
@@ -616,7 +616,7 @@ public class WorldmapControll : MonoBehaviour
                 break;
         }
 
-        return gtriTempF;
+        return upgradeTimes;
     }
 
     public void LoadFloatDataUpgrade(int id, int rank, string tableName)
@@ -629,11 +629,11 @@ public class WorldmapControll : MonoBehaviour
         _reader = _cmd.ExecuteReader();
         while (_reader.Read())
         {
-            // Only the last matching row survives; with no match, gtriTempF keeps whatever the
+            // Only the last matching row survives; with no match, upgradeTimes keeps whatever the
             // previous lookup left in it. Column 2 is the cook time and column 8 the burn time,
             // both read as integers and turned into floats.
-            gtriTempF[0] = (float.Parse(_reader.GetInt32(2).ToString()));
-            gtriTempF[1] = (float.Parse(_reader.GetInt32(8).ToString()));
+            upgradeTimes[0] = (float.Parse(_reader.GetInt32(2).ToString()));
+            upgradeTimes[1] = (float.Parse(_reader.GetInt32(8).ToString()));
         }
 
         _reader.Close();

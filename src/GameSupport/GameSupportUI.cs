@@ -13,7 +13,7 @@ namespace GameSupport
     /// </summary>
     public static class GameSupportUI
     {
-        public static Vector3 zezoScale = Vector3.zero;
+        public static Vector3 zeroScale = Vector3.zero;
         public static Vector3 startScale = new Vector3(1.1f, 1.1f, 1f);
         public static Vector3 realScale = Vector3.one;
         public static Vector3 endScale = Vector3.zero;

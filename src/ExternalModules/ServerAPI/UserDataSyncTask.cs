@@ -147,16 +147,16 @@ namespace ExternalModules.ServerAPI
         }
         public static string CreateNewDeviceID()
         {
-            string temp = UnityEngine.SystemInfo.deviceUniqueIdentifier;
+            string deviceId = UnityEngine.SystemInfo.deviceUniqueIdentifier;
             // Some devices report an empty or placeholder unique identifier, so a random GUID
             // prefixed with the OS type is used and saved. A real identifier is returned without
             // being saved, so each call reads it again.
-            if (string.IsNullOrWhiteSpace(temp) || temp == "Default" || temp == "=" || temp == "AndroidDefault")
+            if (string.IsNullOrWhiteSpace(deviceId) || deviceId == "Default" || deviceId == "=" || deviceId == "AndroidDefault")
             {
-                temp = GameSetting.GetOSType() + System.Guid.NewGuid().ToString();
-                UserDataUtils.SetString("SYNC_DEVICE_ID", temp);
+                deviceId = GameSetting.GetOSType() + System.Guid.NewGuid().ToString();
+                UserDataUtils.SetString("SYNC_DEVICE_ID", deviceId);
             }
-            return temp;
+            return deviceId;
         }
 
         public static string GetUserID()
