@@ -68,7 +68,7 @@ public class BBQResources : MonoBehaviour
 			});
 			return;
 		}
-		this.imgNofireMeat.sprite = (this.imgNofireMeat.sprite = Resources.Load<Sprite>("BBQ/chogchay3"));
+		this.imgNofireMeat.sprite = Resources.Load<Sprite>("BBQ/chogchay3");
 		LeanTween.moveLocal(this.imgNofireMeat.gameObject, new Vector3(2.1f, -3.8f, 0f), 0.5f).setOnComplete(delegate
 		{
 			this.OnCreateEffect(this.imgNofireMeat.transform, default(Vector3));

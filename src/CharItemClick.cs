@@ -94,7 +94,7 @@ public class CharItemClick : MonoBehaviour {
         }
     }
     public void InitException() {
-        GameObject ItemOrder = (GameObject)Instantiate(ObjException);
+        GameObject ItemOrder = Instantiate(ObjException);
         ItemOrder.transform.SetParent(transform, false);
         // Placed 120 local units above the slot.
         ItemOrder.transform.localPosition = new Vector3(0, 120, 0);

@@ -62,7 +62,7 @@ public partial class CharacterObject : MonoBehaviour
 							_itemClick._controPan.LstClock[1].isNull = true;
 							BBQOpenPanShirmp();
 						}
-						if ((bool)TutorialHC.Instance)
+						if (TutorialHC.Instance)
 						{
 							TutorialHC.Instance.SetStep(30);
 						}
@@ -179,7 +179,7 @@ public partial class CharacterObject : MonoBehaviour
 								CheckFullHand();
 							}
 						}
-						if ((bool)TutorialHC.Instance)
+						if (TutorialHC.Instance)
 						{
 							// The tutorial step advances even if nothing was picked up.
 							TutorialHC.Instance.SetStep(29);
@@ -220,7 +220,7 @@ public partial class CharacterObject : MonoBehaviour
 						}
 						// In restaurant 1, tutorial level 3 continues at step 31 and every other
 						// level at step 34.
-						if ((bool)TutorialHC.Instance && GameSetting.IDRestaurant == 1)
+						if (TutorialHC.Instance && GameSetting.IDRestaurant == 1)
 						{
 							if (GameSetting.Num_Levels == 3)
 							{
@@ -263,7 +263,7 @@ public partial class CharacterObject : MonoBehaviour
 							}
 							_handFood.InitFoodRightBBQ(idfoodR);
 						}
-						if ((bool)TutorialHC.Instance)
+						if (TutorialHC.Instance)
 						{
 							TutorialHC.Instance.SetStep(6);
 						}
@@ -283,7 +283,7 @@ public partial class CharacterObject : MonoBehaviour
 							}
 							// This tutorial step fires as soon as a ready slot is found, before
 							// the hand check. It therefore advances even when both hands are full.
-							if ((bool)TutorialHC.Instance && GameSetting.IDRestaurant == 1)
+							if (TutorialHC.Instance && GameSetting.IDRestaurant == 1)
 							{
 								if (GameSetting.Num_Levels == 1)
 								{
@@ -430,11 +430,11 @@ public partial class CharacterObject : MonoBehaviour
 					case TypeMovePos.BAR1:
 						_itemClick = LstItemClick[0];
 						_itemClick.CheckClick.SetActive(false);
-						if (_itemClick.IsLock && (bool)_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
+						if (_itemClick.IsLock && _itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
 						{
 							ServeCusSeafood(tableSeafood: false, _itemClick);
 						}
-						if ((bool)TutorialHC.Instance)
+						if (TutorialHC.Instance)
 						{
 							if (GameSetting.Num_Levels == 1)
 							{
@@ -465,7 +465,7 @@ public partial class CharacterObject : MonoBehaviour
 							{
 								// In level 2 the tutorial guest is served without the IsLock check
 								// above, so an unlocked seat still gets served.
-								if ((bool)_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
+								if (_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
 								{
 									ServeCusSeafood(tableSeafood: false, _itemClick);
 								}
@@ -502,7 +502,7 @@ public partial class CharacterObject : MonoBehaviour
 						_itemClick.CheckClick.SetActive(false);
 						if (!_itemClick.IsLock)
 						{
-							if ((bool)TutorialHC.Instance && GameSetting.Num_Levels == 2 && GameSetting.IDRestaurant == 1 && (bool)_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
+							if (TutorialHC.Instance && GameSetting.Num_Levels == 2 && GameSetting.IDRestaurant == 1 && _itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
 							{
 								ServeCusSeafood(tableSeafood: false, _itemClick);
 							}
@@ -510,7 +510,7 @@ public partial class CharacterObject : MonoBehaviour
 						else
 						{
 							UnityEngine.Debug.LogError("Bar 2 Service");
-							if ((bool)_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
+							if (_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
 							{
 								ServeCusSeafood(tableSeafood: false, _itemClick);
 							}
@@ -566,7 +566,7 @@ public partial class CharacterObject : MonoBehaviour
 								StateChangeHandAnimation();
 								_itemClick.isFull = true;
 							}
-							if ((bool)TutorialHC.Instance && GameSetting.Num_Levels == 3 && GameSetting.IDRestaurant == 1)
+							if (TutorialHC.Instance && GameSetting.Num_Levels == 3 && GameSetting.IDRestaurant == 1)
 							{
 								TutorialHC.Instance.SetStep(58);
 							}
@@ -659,7 +659,7 @@ public partial class CharacterObject : MonoBehaviour
 							{
 								CheckFullHand();
 							}
-							if ((bool)TutorialHC.Instance && GameSetting.Num_Levels == 3)
+							if (TutorialHC.Instance && GameSetting.Num_Levels == 3)
 							{
 								TutorialHC.Instance.SetStep(31);
 							}
@@ -742,7 +742,7 @@ public partial class CharacterObject : MonoBehaviour
 							BBQOpenPanMeat();
 						}
 						// Tutorial level 1 moves to step 4 and every other level to step 53.
-						if ((bool)TutorialHC.Instance)
+						if (TutorialHC.Instance)
 						{
 							if (GameSetting.Num_Levels == 1)
 							{
@@ -867,7 +867,7 @@ public partial class CharacterObject : MonoBehaviour
 								CheckFullHand();
 							}
 						}
-						if ((bool)TutorialHC.Instance)
+						if (TutorialHC.Instance)
 						{
 							TutorialHC.Instance.SetStep(5);
 						}
@@ -888,7 +888,7 @@ public partial class CharacterObject : MonoBehaviour
 							idfoodR = 2;
 							_handFood.InitFoodRightBBQ(idfoodR);
 						}
-						if ((bool)TutorialHC.Instance && GameSetting.IDRestaurant == 1)
+						if (TutorialHC.Instance && GameSetting.IDRestaurant == 1)
 						{
 							if (GameSetting.Num_Levels == 1)
 							{
@@ -931,7 +931,7 @@ public partial class CharacterObject : MonoBehaviour
 							}
 							_handFood.InitFoodRightBBQ(idfoodR);
 						}
-						if ((bool)TutorialHC.Instance && GameSetting.IDRestaurant == 1)
+						if (TutorialHC.Instance && GameSetting.IDRestaurant == 1)
 						{
 							// Level 6 joins level 3's step 31 here, and every other level uses
 							// step 33.
@@ -973,7 +973,7 @@ public partial class CharacterObject : MonoBehaviour
 							}
 							_handFood.InitFoodRightBBQ(idfoodR);
 						}
-						if ((bool)TutorialHC.Instance)
+						if (TutorialHC.Instance)
 						{
 							TutorialHC.Instance.SetStep(6);
 						}
@@ -989,7 +989,7 @@ public partial class CharacterObject : MonoBehaviour
 					case TypeMovePos.CHAIR1:
 						_itemClick = LstItemClick[2];
 						_itemClick.CheckClick.SetActive(false);
-						if (_itemClick.IsLock && (bool)_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
+						if (_itemClick.IsLock && _itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
 						{
 							ServeCusSeafood(tableSeafood: true, _itemClick);
 						}
@@ -997,7 +997,7 @@ public partial class CharacterObject : MonoBehaviour
 					case TypeMovePos.CHAIR2:
 						_itemClick = LstItemClick[3];
 						_itemClick.CheckClick.SetActive(false);
-						if (_itemClick.IsLock && (bool)_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
+						if (_itemClick.IsLock && _itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
 						{
 							ServeCusSeafood(tableSeafood: true, _itemClick);
 						}
@@ -1011,7 +1011,7 @@ public partial class CharacterObject : MonoBehaviour
 						}
 						if (LstItemClick[2].IsLock && LstItemClick[3].IsLock)
 						{
-							if ((bool)LstItemClick[2].ObjCustomerCurrent && (bool)LstItemClick[3].ObjCustomerCurrent)
+							if (LstItemClick[2].ObjCustomerCurrent && LstItemClick[3].ObjCustomerCurrent)
 							{
 								// With both guests seated, the guest with the smaller timeTemp is
 								// served first, and the other is passed as the second target. On a
@@ -1063,7 +1063,7 @@ public partial class CharacterObject : MonoBehaviour
 					case TypeMovePos.CHAIR3:
 						_itemClick = LstItemClick[4];
 						_itemClick.CheckClick.SetActive(false);
-						if (_itemClick.IsLock && (bool)_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
+						if (_itemClick.IsLock && _itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
 						{
 							ServeCusSeafood(tableSeafood: true, _itemClick);
 						}
@@ -1071,7 +1071,7 @@ public partial class CharacterObject : MonoBehaviour
 					case TypeMovePos.CHAIR4:
 						_itemClick = LstItemClick[5];
 						_itemClick.CheckClick.SetActive(false);
-						if (_itemClick.IsLock && (bool)_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
+						if (_itemClick.IsLock && _itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
 						{
 							ServeCusSeafood(tableSeafood: true, _itemClick);
 						}
@@ -1083,7 +1083,7 @@ public partial class CharacterObject : MonoBehaviour
 						}
 						if (LstItemClick[4].IsLock && LstItemClick[5].IsLock)
 						{
-							if ((bool)LstItemClick[4].ObjCustomerCurrent && (bool)LstItemClick[5].ObjCustomerCurrent)
+							if (LstItemClick[4].ObjCustomerCurrent && LstItemClick[5].ObjCustomerCurrent)
 							{
 								if (LstItemClick[4].ObjCustomerCurrent.StatusObj.TimeLest.timeTemp > LstItemClick[5].ObjCustomerCurrent.StatusObj.TimeLest.timeTemp)
 								{
@@ -1159,7 +1159,7 @@ public partial class CharacterObject : MonoBehaviour
 							_itemClick._controPan.LstClock[1].isNull = true;
 							BBQOpenPanShirmp();
 						}
-						if ((bool)TutorialHC.Instance)
+						if (TutorialHC.Instance)
 						{
 							TutorialHC.Instance.SetStep(30);
 						}
@@ -1267,7 +1267,7 @@ public partial class CharacterObject : MonoBehaviour
 								CheckFullHand();
 							}
 						}
-						if ((bool)TutorialHC.Instance)
+						if (TutorialHC.Instance)
 						{
 							TutorialHC.Instance.SetStep(29);
 						}
@@ -1300,7 +1300,7 @@ public partial class CharacterObject : MonoBehaviour
 							}
 							_handFood.InitFoodRightBBQ(idfoodR);
 						}
-						if ((bool)TutorialHC.Instance && GameSetting.IDRestaurant == 1)
+						if (TutorialHC.Instance && GameSetting.IDRestaurant == 1)
 						{
 							if (GameSetting.Num_Levels == 3)
 							{
@@ -1340,7 +1340,7 @@ public partial class CharacterObject : MonoBehaviour
 							}
 							_handFood.InitFoodRightBBQ(idfoodR);
 						}
-						if ((bool)TutorialHC.Instance)
+						if (TutorialHC.Instance)
 						{
 							TutorialHC.Instance.SetStep(6);
 						}
@@ -1355,7 +1355,7 @@ public partial class CharacterObject : MonoBehaviour
 							{
 								continue;
 							}
-							if ((bool)TutorialHC.Instance && GameSetting.IDRestaurant == 1)
+							if (TutorialHC.Instance && GameSetting.IDRestaurant == 1)
 							{
 								if (GameSetting.Num_Levels == 1)
 								{
@@ -1492,7 +1492,7 @@ public partial class CharacterObject : MonoBehaviour
 						_itemClick = LstItemClick[0];
 						_itemClick.CheckClick.SetActive(false);
 						UnityEngine.Debug.LogError("Item click: " + _itemClick.IsLock);
-						if (_itemClick.IsLock && (bool)_itemClick.ObjCustomerCurrent)
+						if (_itemClick.IsLock && _itemClick.ObjCustomerCurrent)
 						{
 							UnityEngine.Debug.LogError("Cus in Bar");
 							if (_itemClick.ObjCustomerCurrent.ProductID.Count > 0)
@@ -1503,7 +1503,7 @@ public partial class CharacterObject : MonoBehaviour
 						}
 						// Same tutorial flow as the tablet bar visit. Some event names written
 						// here differ from the tablet branch.
-						if ((bool)TutorialHC.Instance)
+						if (TutorialHC.Instance)
 						{
 							if (GameSetting.Num_Levels == 1)
 							{
@@ -1526,7 +1526,7 @@ public partial class CharacterObject : MonoBehaviour
 							}
 							else if (GameSetting.Num_Levels == 2)
 							{
-								if ((bool)_itemClick.ObjCustomerCurrent)
+								if (_itemClick.ObjCustomerCurrent)
 								{
 									UnityEngine.Debug.LogError("Cus in Bar");
 									if (_itemClick.ObjCustomerCurrent.ProductID.Count > 0)
@@ -1564,12 +1564,12 @@ public partial class CharacterObject : MonoBehaviour
 						_itemClick.CheckClick.SetActive(false);
 						if (!_itemClick.IsLock)
 						{
-							if ((bool)TutorialHC.Instance && GameSetting.Num_Levels == 2 && GameSetting.IDRestaurant == 1 && (bool)_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
+							if (TutorialHC.Instance && GameSetting.Num_Levels == 2 && GameSetting.IDRestaurant == 1 && _itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
 							{
 								ServeCusSeafood(tableSeafood: false, _itemClick);
 							}
 						}
-						else if ((bool)_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
+						else if (_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
 						{
 							ServeCusSeafood(tableSeafood: false, _itemClick);
 						}
@@ -1617,7 +1617,7 @@ public partial class CharacterObject : MonoBehaviour
 								StateChangeHandAnimation();
 								_itemClick.isFull = true;
 							}
-							if ((bool)TutorialHC.Instance && GameSetting.Num_Levels == 3 && GameSetting.IDRestaurant == 1)
+							if (TutorialHC.Instance && GameSetting.Num_Levels == 3 && GameSetting.IDRestaurant == 1)
 							{
 								TutorialHC.Instance.SetStep(58);
 							}
@@ -1700,7 +1700,7 @@ public partial class CharacterObject : MonoBehaviour
 							{
 								CheckFullHand();
 							}
-							if ((bool)TutorialHC.Instance && GameSetting.Num_Levels == 3)
+							if (TutorialHC.Instance && GameSetting.Num_Levels == 3)
 							{
 								TutorialHC.Instance.SetStep(31);
 							}
@@ -1771,7 +1771,7 @@ public partial class CharacterObject : MonoBehaviour
 							_itemClick._controPan.LstClock[1].isNull = true;
 							BBQOpenPanMeat();
 						}
-						if ((bool)TutorialHC.Instance)
+						if (TutorialHC.Instance)
 						{
 							if (GameSetting.Num_Levels == 1)
 							{
@@ -1894,7 +1894,7 @@ public partial class CharacterObject : MonoBehaviour
 								CheckFullHand();
 							}
 						}
-						if ((bool)TutorialHC.Instance)
+						if (TutorialHC.Instance)
 						{
 							TutorialHC.Instance.SetStep(5);
 						}
@@ -1913,7 +1913,7 @@ public partial class CharacterObject : MonoBehaviour
 							idfoodR = 2;
 							_handFood.InitFoodRightBBQ(idfoodR);
 						}
-						if ((bool)TutorialHC.Instance && GameSetting.IDRestaurant == 1)
+						if (TutorialHC.Instance && GameSetting.IDRestaurant == 1)
 						{
 							if (GameSetting.Num_Levels == 1)
 							{
@@ -1953,7 +1953,7 @@ public partial class CharacterObject : MonoBehaviour
 							}
 							_handFood.InitFoodRightBBQ(idfoodR);
 						}
-						if ((bool)TutorialHC.Instance && GameSetting.IDRestaurant == 1)
+						if (TutorialHC.Instance && GameSetting.IDRestaurant == 1)
 						{
 							if (GameSetting.Num_Levels == 6)
 							{
@@ -1993,7 +1993,7 @@ public partial class CharacterObject : MonoBehaviour
 							}
 							_handFood.InitFoodRightBBQ(idfoodR);
 						}
-						if ((bool)TutorialHC.Instance)
+						if (TutorialHC.Instance)
 						{
 							TutorialHC.Instance.SetStep(6);
 						}
@@ -2015,7 +2015,7 @@ public partial class CharacterObject : MonoBehaviour
 					case TypeMovePos.CHAIR1:
 						_itemClick = LstItemClick[2];
 						_itemClick.CheckClick.SetActive(false);
-						if (_itemClick.IsLock && (bool)_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
+						if (_itemClick.IsLock && _itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
 						{
 							ServeCusSeafood(tableSeafood: true, _itemClick);
 						}
@@ -2023,7 +2023,7 @@ public partial class CharacterObject : MonoBehaviour
 					case TypeMovePos.CHAIR2:
 						_itemClick = LstItemClick[3];
 						_itemClick.CheckClick.SetActive(false);
-						if (_itemClick.IsLock && (bool)_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
+						if (_itemClick.IsLock && _itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
 						{
 							ServeCusSeafood(tableSeafood: true, _itemClick);
 						}
@@ -2037,7 +2037,7 @@ public partial class CharacterObject : MonoBehaviour
 						}
 						if (LstItemClick[2].IsLock && LstItemClick[3].IsLock)
 						{
-							if ((bool)LstItemClick[2].ObjCustomerCurrent && (bool)LstItemClick[3].ObjCustomerCurrent)
+							if (LstItemClick[2].ObjCustomerCurrent && LstItemClick[3].ObjCustomerCurrent)
 							{
 								if (LstItemClick[2].ObjCustomerCurrent.StatusObj.TimeLest.timeTemp > LstItemClick[3].ObjCustomerCurrent.StatusObj.TimeLest.timeTemp)
 								{
@@ -2086,7 +2086,7 @@ public partial class CharacterObject : MonoBehaviour
 					case TypeMovePos.CHAIR3:
 						_itemClick = LstItemClick[4];
 						_itemClick.CheckClick.SetActive(false);
-						if (_itemClick.IsLock && (bool)_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
+						if (_itemClick.IsLock && _itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
 						{
 							ServeCusSeafood(tableSeafood: true, _itemClick);
 						}
@@ -2094,7 +2094,7 @@ public partial class CharacterObject : MonoBehaviour
 					case TypeMovePos.CHAIR4:
 						_itemClick = LstItemClick[5];
 						_itemClick.CheckClick.SetActive(false);
-						if (_itemClick.IsLock && (bool)_itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
+						if (_itemClick.IsLock && _itemClick.ObjCustomerCurrent && _itemClick.ObjCustomerCurrent.ProductID.Count > 0)
 						{
 							ServeCusSeafood(tableSeafood: true, _itemClick);
 						}
@@ -2106,7 +2106,7 @@ public partial class CharacterObject : MonoBehaviour
 						}
 						if (LstItemClick[4].IsLock && LstItemClick[5].IsLock)
 						{
-							if ((bool)LstItemClick[4].ObjCustomerCurrent && (bool)LstItemClick[5].ObjCustomerCurrent)
+							if (LstItemClick[4].ObjCustomerCurrent && LstItemClick[5].ObjCustomerCurrent)
 							{
 								if (LstItemClick[4].ObjCustomerCurrent.StatusObj.TimeLest.timeTemp > LstItemClick[5].ObjCustomerCurrent.StatusObj.TimeLest.timeTemp)
 								{

@@ -165,7 +165,7 @@ public class ControlHandFood : MonoBehaviour
         {
             // Instantiate with a parent takes a world position, so the local position is reset
             // below to sit the dish at the parent's origin.
-            GameObject go1 = Instantiate(go, Vector3.zero, Quaternion.identity, LstFoodLeft) as GameObject;
+            GameObject go1 = Instantiate(go, Vector3.zero, Quaternion.identity, LstFoodLeft);
             go1.transform.localPosition = Vector3.zero;
         }
     }
@@ -230,7 +230,7 @@ public class ControlHandFood : MonoBehaviour
         }
         if (go != null)
         {
-            GameObject go1 = Instantiate(go, Vector3.zero, Quaternion.identity, LstFoodRight) as GameObject;
+            GameObject go1 = Instantiate(go, Vector3.zero, Quaternion.identity, LstFoodRight);
             go1.transform.localPosition = Vector3.zero;
         }
     }
@@ -407,7 +407,7 @@ public class ControlHandFood : MonoBehaviour
         // uniform scale 1.2.
         if (go != null)
         {
-            GameObject go1 = Instantiate(go, Vector3.zero, Quaternion.identity, LstFoodLeft) as GameObject;
+            GameObject go1 = Instantiate(go, Vector3.zero, Quaternion.identity, LstFoodLeft);
             go1.transform.localPosition = pos;
             go1.transform.localScale = Vector3.one * _scaleFood;
         }
@@ -516,7 +516,7 @@ public class ControlHandFood : MonoBehaviour
         }
         if (go != null)
         {
-            GameObject go1 = Instantiate(go, Vector3.zero, Quaternion.identity, LstFoodRight) as GameObject;
+            GameObject go1 = Instantiate(go, Vector3.zero, Quaternion.identity, LstFoodRight);
             go1.transform.localPosition = pos;
             go1.transform.localScale = Vector3.one * _scaleFood;
         }
@@ -608,7 +608,7 @@ public class ControlHandFood : MonoBehaviour
         }
         if (go != null)
         {
-            GameObject go1 = Instantiate(go, Vector3.zero, Quaternion.identity, LstFoodLeft) as GameObject;
+            GameObject go1 = Instantiate(go, Vector3.zero, Quaternion.identity, LstFoodLeft);
             go1.transform.localPosition = pos;
             go1.transform.localScale = Vector3.one * _scaleFood;
         }
@@ -693,7 +693,7 @@ public class ControlHandFood : MonoBehaviour
         }
         if (go != null)
         {
-            GameObject go1 = Instantiate(go, Vector3.zero, Quaternion.identity, LstFoodRight) as GameObject;
+            GameObject go1 = Instantiate(go, Vector3.zero, Quaternion.identity, LstFoodRight);
             go1.transform.localPosition = pos;
             go1.transform.localScale = Vector3.one * _scaleFood;
         }

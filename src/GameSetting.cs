@@ -1442,7 +1442,7 @@ public class GameSetting : UnityEngine.MonoBehaviour
 			// example, 30 gives a 1800-second window. Exactly 1800 seconds still counts as active.
 			// A negative span, where the device clock is now earlier than the stored time, ends it
 			// at once.
-			if (timeSpan.TotalSeconds > (double)(Common.SpinRewardPack8 * 60) || timeSpan.TotalSeconds < 0.0)
+			if (timeSpan.TotalSeconds > Common.SpinRewardPack8 * 60 || timeSpan.TotalSeconds < 0.0)
 			{
 				result = false;
 			}
@@ -1802,7 +1802,7 @@ public class GameSetting : UnityEngine.MonoBehaviour
 		// Random.Range with int bounds excludes the maximum, so the ID falls in 0 to int.MaxValue
 		// - 1. Each call gets a fresh ID.
 		notificationParams.Id = UnityEngine.Random.Range(0, int.MaxValue);
-		notificationParams.Delay = System.TimeSpan.FromMinutes((double)numberMinutes);
+		notificationParams.Delay = System.TimeSpan.FromMinutes(numberMinutes);
 		notificationParams.Title = "Food Diary";
 		notificationParams.Message = content;
 		notificationParams.Sound = true;

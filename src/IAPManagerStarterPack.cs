@@ -169,7 +169,7 @@ public class IAPManagerStarterPack : MonoBehaviour
         int sale = 100 - (int)((float)saleCost / mainCost * 100);
         if (sale % 5 != 0)
         {
-            sale = (int)(sale / 5) * 5 + 5;
+            sale = sale / 5 * 5 + 5;
         }
         txtSale.text = sale + "% Off";
         CheckSalecode = true;

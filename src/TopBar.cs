@@ -646,7 +646,7 @@ public class TopBar : MonoBehaviour
                     // Between the first and second star the bar fills 0.79 to 0.89. Example:
                     // STAR1=100, STAR2=200, 150 coins gives 0.79 + 0.5*0.1 = 0.84. Equal STAR1 and
                     // STAR2 make this branch unreachable, so it never divides by zero.
-                    imgCoin.fillAmount = 0.79f + (((float)GameSetting.Current_Coins - GameSetting.STAR1) * 1f / (GameSetting.STAR2 - GameSetting.STAR1) * 0.1f);
+                    imgCoin.fillAmount = 0.79f + (((float)GameSetting.Current_Coins - GameSetting.STAR1) / (GameSetting.STAR2 - GameSetting.STAR1) * 0.1f);
                     iTween.ShakeRotation(instance.imgStar1.gameObject, iTween.Hash("z", 25, "time", 0.75f));
                 }
                 else if (GameSetting.Current_Coins >= GameSetting.STAR2 && GameSetting.Current_Coins < GameSetting.STAR3)
@@ -656,7 +656,7 @@ public class TopBar : MonoBehaviour
                     imgStar3.sprite = SprStar_Empty;
                     // Between the second and third star the bar fills 0.89 to 0.99, in the same
                     // way as the first band.
-                    imgCoin.fillAmount = 0.89f + (((float)GameSetting.Current_Coins - GameSetting.STAR2) * 1f / (GameSetting.STAR3 - GameSetting.STAR2) * 0.1f);
+                    imgCoin.fillAmount = 0.89f + (((float)GameSetting.Current_Coins - GameSetting.STAR2) / (GameSetting.STAR3 - GameSetting.STAR2) * 0.1f);
                     iTween.ShakeRotation(imgStar2.gameObject, iTween.Hash("z", 25, "time", 0.75f));
                 }
                 else if (GameSetting.Current_Coins >= GameSetting.STAR3 )
@@ -667,7 +667,7 @@ public class TopBar : MonoBehaviour
                     // At or past the third star the fill is count/STAR3, which is 1 at STAR3 and
                     // above 1 beyond it. Image.fillAmount clamps values above 1, so the bar jumps
                     // from about 0.99 to full.
-                    imgCoin.fillAmount = (float)GameSetting.Current_Coins * 1f / GameSetting.STAR3;
+                    imgCoin.fillAmount = (float)GameSetting.Current_Coins / GameSetting.STAR3;
                     iTween.ShakeRotation(imgStar3.gameObject, iTween.Hash("z", 25, "time", 0.75f));
                 }
                 else
@@ -707,21 +707,21 @@ public class TopBar : MonoBehaviour
                     imgStar1.sprite = SprStar_Full;
                     imgStar2.sprite = SprStar_Empty;
                     imgStar3.sprite = SprStar_Empty;
-                    imgCoin.fillAmount = 0.79f + (((float)GameSetting.Current_Dishes - GameSetting.STAR1) * 1f / (GameSetting.STAR2 - GameSetting.STAR1) * 0.1f);
+                    imgCoin.fillAmount = 0.79f + (((float)GameSetting.Current_Dishes - GameSetting.STAR1) / (GameSetting.STAR2 - GameSetting.STAR1) * 0.1f);
                 }
                 else if (GameSetting.Current_Dishes >= GameSetting.STAR2 && GameSetting.Current_Dishes < GameSetting.STAR3)
                 {
                     imgStar1.sprite = SprStar_Full;
                     imgStar2.sprite = SprStar_Full;
                     imgStar3.sprite = SprStar_Empty;
-                    imgCoin.fillAmount = 0.89f + (((float)GameSetting.Current_Dishes - GameSetting.STAR2) * 1f / (GameSetting.STAR3 - GameSetting.STAR2) * 0.1f);
+                    imgCoin.fillAmount = 0.89f + (((float)GameSetting.Current_Dishes - GameSetting.STAR2) / (GameSetting.STAR3 - GameSetting.STAR2) * 0.1f);
                 }
                 else if(GameSetting.Current_Dishes >= GameSetting.STAR3)
                 {
                     imgStar1.sprite = SprStar_Full;
                     imgStar2.sprite = SprStar_Full;
                     imgStar3.sprite = SprStar_Full;
-                    imgCoin.fillAmount = (float)GameSetting.Current_Dishes * 1f / GameSetting.STAR3;
+                    imgCoin.fillAmount = (float)GameSetting.Current_Dishes / GameSetting.STAR3;
                 }    
                 else
                 {
@@ -751,21 +751,21 @@ public class TopBar : MonoBehaviour
                     imgStar1.sprite = SprStar_Full;
                     imgStar2.sprite = SprStar_Empty;
                     imgStar3.sprite = SprStar_Empty;
-                    imgCoin.fillAmount = 0.79f + (((float)GameSetting.Current_Likes - GameSetting.STAR1) * 1f / (GameSetting.STAR2 - GameSetting.STAR1) * 0.1f);
+                    imgCoin.fillAmount = 0.79f + (((float)GameSetting.Current_Likes - GameSetting.STAR1) / (GameSetting.STAR2 - GameSetting.STAR1) * 0.1f);
                 }
                 else if (GameSetting.Current_Likes >= GameSetting.STAR2 && GameSetting.Current_Likes < GameSetting.STAR3)
                 {
                     imgStar1.sprite = SprStar_Full;
                     imgStar2.sprite = SprStar_Full;
                     imgStar3.sprite = SprStar_Empty;
-                    imgCoin.fillAmount = 0.89f + (((float)GameSetting.Current_Likes - GameSetting.STAR2) * 1f / (GameSetting.STAR3 - GameSetting.STAR2) * 0.1f);
+                    imgCoin.fillAmount = 0.89f + (((float)GameSetting.Current_Likes - GameSetting.STAR2) / (GameSetting.STAR3 - GameSetting.STAR2) * 0.1f);
                 }
                 else if(GameSetting.Current_Likes >= GameSetting.STAR3)
                 {
                     imgStar1.sprite = SprStar_Full;
                     imgStar2.sprite = SprStar_Full;
                     imgStar3.sprite = SprStar_Full;
-                    imgCoin.fillAmount = (float)GameSetting.Current_Likes * 1f / GameSetting.STAR3;
+                    imgCoin.fillAmount = (float)GameSetting.Current_Likes / GameSetting.STAR3;
                 }
                 else
                 {

@@ -46,7 +46,7 @@ public class UIDefaultMask3 : MonoBehaviour
     void Update()
     {
         // Rewritten every frame with the same value that Awake set.
-        _material.SetFloat("_Silder", diameter * 3 / 4*1f);
+        _material.SetFloat("_Silder", diameter * 3 / 4);
     }
 
 

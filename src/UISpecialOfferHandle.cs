@@ -80,7 +80,7 @@ public class UISpecialOfferHandle : MonoBehaviour
         int sale = 100 - (int)((float)saleCost / mainCost * 100);
         if (sale % 5 != 0)
         {
-            sale = (int)(sale / 5) * 5 + 5;
+            sale = sale / 5 * 5 + 5;
         }
         txtSale.text = sale + "% Off";
         CheckSalecode = true;

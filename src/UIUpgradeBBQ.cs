@@ -334,7 +334,7 @@ public class UIUpgradeBBQ : MonoBehaviour {
     public void OnUpdateProgress(bool isPlayAnimation) {
         // Progress is scaled against 26, for example 13 gives 0.5.
         int progress = PlayerPrefs.GetInt("BBQ_UPGRADE_PROGRESS", 0);
-        float multi = (progress * 1f) / 26f;
+        float multi = progress / 26f;
     }
 
     public void OnCreateEffect(Transform parent ,Vector3 startPos = default(Vector3)){

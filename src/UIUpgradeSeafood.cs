@@ -424,7 +424,7 @@ public class UIUpgradeSeafood : MonoBehaviour
     {
         var totalUpgrade = PlayerPrefs.GetInt("SEAFOOD_UPGRADE_PROGRESS",0);
         // A full bar is 24 upgrades, e.g. 6 saved upgrades give 0.25.
-        var percent = (float)totalUpgrade / 24f;
+        var percent = totalUpgrade / 24f;
     }
 
     public void OnCreateEffect(Transform parent, Vector3 startPos = default)

@@ -96,7 +96,7 @@ public class VVClickEffect : MonoBehaviour {
             }
             else {
                 // Create new
-                go = (GameObject)Instantiate(clickEffectPrefab);
+                go = Instantiate(clickEffectPrefab);
             }
          
             // The click point is converted with the dedicated effect camera, so the effect lines

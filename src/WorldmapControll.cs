@@ -632,8 +632,8 @@ public class WorldmapControll : MonoBehaviour
             // Only the last matching row survives; with no match, upgradeTimes keeps whatever the
             // previous lookup left in it. Column 2 is the cook time and column 8 the burn time,
             // both read as integers and turned into floats.
-            upgradeTimes[0] = (float.Parse(_reader.GetInt32(2).ToString()));
-            upgradeTimes[1] = (float.Parse(_reader.GetInt32(8).ToString()));
+            upgradeTimes[0] = _reader.GetInt32(2);
+            upgradeTimes[1] = _reader.GetInt32(8);
         }
 
         _reader.Close();
