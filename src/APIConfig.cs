@@ -430,8 +430,7 @@ public class APIConfig : MonoBehaviour
         {
             try
             {
-                DateTime tempDateTime = DateTime.Parse(PlayerPrefs.GetString("TimeHeartVideo"));
-                form.AddField("heart_time_bar", tempDateTime.ToString("yyyy-MM-dd HH:mm:ss"));
+                form.AddField("heart_time_bar", DateTime.Parse(PlayerPrefs.GetString("TimeHeartVideo")).ToString("yyyy-MM-dd HH:mm:ss"));
             }
             catch (Exception exception)
             {
@@ -539,8 +538,7 @@ public class APIConfig : MonoBehaviour
         {
             try
             {
-                DateTime tempDateTime = DateTime.Parse(PlayerPrefs.GetString("TimeHeartVideo"));
-                form.AddField("heart_time_bar", tempDateTime.ToString("yyyy-MM-dd HH:mm:ss"));
+                form.AddField("heart_time_bar", DateTime.Parse(PlayerPrefs.GetString("TimeHeartVideo")).ToString("yyyy-MM-dd HH:mm:ss"));
             }
             catch (Exception exception)
             {
@@ -828,8 +826,7 @@ public class APIUserDataModel
 
                 for (int i = 0; i < dataParse.Count; i++)
                 {
-                    int leveStarDescendant = dataParse[i].AsInt;
-                    listLevelStarPassed.Add(leveStarDescendant);
+                    listLevelStarPassed.Add(dataParse[i].AsInt);
                 }
 
             }

@@ -55,8 +55,7 @@ public class AchievementControl : MonoBehaviour
     public void FixScrollView()
     {
         // Stored count is zeroed here and recomputed only by UpdateNumberClaim.
-        int numClai = 0;
-        UserDataUtils.SetInt("numberClaimAchi", numClai);
+        UserDataUtils.SetInt("numberClaimAchi", 0);
         var _listCount = listAchievementItem.Count;
         // Later items override earlier ones, so ordering depends on list order. Claimable items go
         // first and completed items go last. Untouched and in-progress items get fixed slots near

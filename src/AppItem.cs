@@ -21,10 +21,8 @@ public class AppItem : MonoBehaviour
         yield return www;
         if (string.IsNullOrEmpty(www.error))
         {
-            Sprite a;
             // Pivot at the centre; the rect covers the whole texture.
-            a = Sprite.Create(www.texture, new Rect(0f, 0f, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
-            Logo.sprite = a;
+            Logo.sprite = Sprite.Create(www.texture, new Rect(0f, 0f, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
         }
     }
 

@@ -499,13 +499,10 @@ public class BBQResources : MonoBehaviour
 			AudioManage.instance.Music.clip = AudioManage.instance.LstSounds[18];
 			AudioManage.instance.Music.Play();
 		}
-		bool flag;
-		// The chained assignment sets win, lose, need-timer and need-customer all to false.
-		bool isGamewin = flag = false;
-		GameSetting.isGamewin = flag;
-		GameSetting.isGameLose = flag;
-		GameSetting.isNeedTimer = isGamewin;
-		GameSetting.isNeedCus = isGamewin;
+		GameSetting.isGamewin = false;
+		GameSetting.isGameLose = false;
+		GameSetting.isNeedTimer = false;
+		GameSetting.isNeedCus = false;
 		// Cook times are read as floats; when no float key exists, an int saved under the same key
 		// is used as the default, and 0 when neither exists.
 		Common.BBQTimeCookMeat = PlayerPrefs.GetFloat("BBQTimeCookMeat", (float)PlayerPrefs.GetInt("BBQTimeCookMeat", 0));

@@ -426,8 +426,7 @@ public partial class CharacterObject : MonoBehaviour
         obj.transform.localPosition = Vector3.zero;
         obj.transform.localScale = Vector3.one;
 
-        var script = obj.GetComponent<FoodEffect>();
-        script.pathName = pathName;
+        obj.GetComponent<FoodEffect>().pathName = pathName;
     }
 
     /// <summary>

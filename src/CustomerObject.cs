@@ -130,9 +130,7 @@ public class CustomerObject : MonoBehaviour
     public void LoadInfoOrder(int idLevels, int idCus)
     {
         ConnectDB.Connect();
-        string sql = string.Empty;
-
-        sql = "select * from Cus_Order" + GameSetting.IDRestaurant + " where ID_Level=@idLevel and ID_Cus=@idCus ";
+        string sql = "select * from Cus_Order" + GameSetting.IDRestaurant + " where ID_Level=@idLevel and ID_Cus=@idCus ";
         _cmd = new SqliteCommand(sql, ConnectDB._conn);
         _cmd.Parameters.AddWithValue("@idLevel", idLevels);
         _cmd.Parameters.AddWithValue("@idCus", idCus);
@@ -382,9 +380,7 @@ public class CustomerObject : MonoBehaviour
     private void InitOrderState(int idLevels, int idCus)
     {
         ConnectDB.Connect();
-        string sql = string.Empty;
-
-        sql = "select * from Cus_Order" + GameSetting.IDRestaurant + " where ID_Level=@idLevel and ID_Cus=@idCus ";
+        string sql = "select * from Cus_Order" + GameSetting.IDRestaurant + " where ID_Level=@idLevel and ID_Cus=@idCus ";
         _cmd = new SqliteCommand(sql, ConnectDB._conn);
         _cmd.Parameters.AddWithValue("@idLevel", idLevels);
         _cmd.Parameters.AddWithValue("@idCus", idCus);
@@ -693,8 +689,7 @@ public class CustomerObject : MonoBehaviour
             }
             else
             {
-                int n = UnityEngine.Random.Range(7, 11);
-                _audio.PlayOneShot(_audioClip[n]);
+                _audio.PlayOneShot(_audioClip[UnityEngine.Random.Range(7, 11)]);
             }
         }
     }

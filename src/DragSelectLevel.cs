@@ -181,8 +181,7 @@ public class DragSelectLevel : MonoBehaviour
     {
         GameSetting.Max_Cus = 0;
         ConnectDB.Connect();
-        string query = string.Empty;
-        query = "select * from Cus_Order" + GameSetting.IDRestaurant + " where ID_Level=@level";
+        string query = "select * from Cus_Order" + GameSetting.IDRestaurant + " where ID_Level=@level";
 
         _cmd = new SqliteCommand(query, ConnectDB._conn);
         _cmd.Parameters.AddWithValue("@level", idLevel.ToString());

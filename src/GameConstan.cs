@@ -587,8 +587,7 @@ public class GameConstan
     {
         int total = GetCoin();
         // No clamp here, so a negative number can take the balance below zero.
-        int tmp = total + number;
-        UserDataUtils.SetInt("PlayerCoins", tmp);
+        UserDataUtils.SetInt("PlayerCoins", total + number);
         MyFirebaseTracking.SetUserProperties("PlayerCoins", GetCoin()+"");
         // Upgrade panels refresh even when refresh is false; only the top bar is skipped.
         OnUpdateCoinGemUpgrade();
@@ -602,8 +601,7 @@ public class GameConstan
     public static void AddGem(int number, bool isPlus = true)
     {
         int total = GetGem();
-        int tmp = total + number; 
-        UserDataUtils.SetInt("PlayerGems1", tmp);
+        UserDataUtils.SetInt("PlayerGems1", total + number);
         MyFirebaseTracking.SetUserProperties("PlayerGems1", GetGem()+"");
         OnUpdateCoinGemUpgrade();
         // Runs before the isPlus check, so it happens even when isPlus is false.

@@ -1707,11 +1707,10 @@ public class GameSetting : UnityEngine.MonoBehaviour
 
 	public static void UsingBoostCook()
 	{
-		int idRestaurant = GameSetting.IDRestaurant;
 		// The cook times are replaced with TimeBoostCook, not scaled. Each restaurant ID has its
 		// own set of Common timers. Any other ID changes no timer but still notifies the clocks
 		// below.
-		switch (idRestaurant)
+		switch (GameSetting.IDRestaurant)
 		{
 		case 2:
 			Common.TimeCookBurger = GameSetting.TimeBoostCook;
@@ -1741,8 +1740,7 @@ public class GameSetting : UnityEngine.MonoBehaviour
 		// Clocks already running are told separately, because changing the Common values does not
 		// affect a timer that has already started. Only objects that are active themselves are
 		// notified.
-		ClockManage[] array = UnityEngine.Object.FindObjectsOfType<ClockManage>();
-		foreach (ClockManage clockManage in array)
+		foreach (ClockManage clockManage in UnityEngine.Object.FindObjectsOfType<ClockManage>())
 		{
 			if (clockManage.gameObject.activeSelf)
 			{

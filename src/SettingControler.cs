@@ -356,8 +356,7 @@ public class SettingControler : MonoBehaviour
         AudioManage.instance.PlayButtonClick();
 		// The value moves 1 to 2, reset to 0, or 0 to 1, so the stored preference is always 0 or
 		// 1.
-		var n = 1;
-        isOpenNotifi += n;
+        isOpenNotifi += 1;
         if (isOpenNotifi > 1)
         {
             isOpenNotifi = 0;

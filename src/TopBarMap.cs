@@ -575,14 +575,12 @@ public class TopBarMap : MonoBehaviour
     public void HideTopBar()
     {
         // Moves up to local y 570 over 0.2 s; ShowTopBar moves back to y 360.
-        Hashtable value = iTween.Hash("position", new Vector3(0f, 570f, 0f), "islocal", true, "time", 0.2f, "easetype", iTween.EaseType.linear);
-        iTween.MoveTo(this.gameObject, value);
+        iTween.MoveTo(this.gameObject, iTween.Hash("position", new Vector3(0f, 570f, 0f), "islocal", true, "time", 0.2f, "easetype", iTween.EaseType.linear));
     }
 
     public void ShowTopBar()
     {
-        Hashtable value = iTween.Hash("position", new Vector3(0f, 360f, 0f), "islocal", true, "time", 0.2f, "easetype", iTween.EaseType.linear);
-        iTween.MoveTo(this.gameObject, value);
+        iTween.MoveTo(this.gameObject, iTween.Hash("position", new Vector3(0f, 360f, 0f), "islocal", true, "time", 0.2f, "easetype", iTween.EaseType.linear));
     }
 
     public void updateCoinGem()

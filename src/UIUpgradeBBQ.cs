@@ -270,8 +270,7 @@ public class UIUpgradeBBQ : MonoBehaviour {
     /// </summary>
     IEnumerator ShowRewardUpgrade(int id) {
         yield return new WaitForSecondsRealtime(2.5f);
-        int type = id;
-        switch (type) {
+        switch (id) {
             case 1:
                 OnClickGiftButton(1);
                 break;

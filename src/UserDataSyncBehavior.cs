@@ -103,8 +103,7 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
             this.Invoke("DoReloginCloudAndServerNoCallback", 15);
             if (callback != null)
             {
-                var result2 = new RequestResult(false, "No internet");
-                callback(result2);
+                callback(new RequestResult(false, "No internet"));
             }
             yield break;
         }
@@ -131,8 +130,7 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
             this.Invoke("DoReloginCloudAndServerNoCallback", 15);
             if (callback != null)
             {
-                var result2 = new RequestResult(false, "No internet");
-                callback(result2);
+                callback(new RequestResult(false, "No internet"));
             }
         }
         else
@@ -323,8 +321,7 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
             this.Invoke("DoReloginCloudAndServerNoCallback", 15);
             if (callback != null)
             {
-                var result2 = new RequestResult(false, "No internet");
-                callback(result2);
+                callback(new RequestResult(false, "No internet"));
             }
             yield break;
         }
@@ -348,8 +345,7 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
             this.Invoke("DoReloginCloudAndServerNoCallback", 15);
             if (callback != null)
             {
-                var result2 = new RequestResult(false, "No internet");
-                callback(result2);
+                callback(new RequestResult(false, "No internet"));
             }
         }
         else

@@ -228,16 +228,13 @@ namespace ExternalModules.ServerAPI
                 switch (type)
                 {
                     case DATA_TYPE.INT:
-                        int valueInt = PlayerPrefs.GetInt(key);
-                        dicData.Add(key, valueInt);
+                        dicData.Add(key, PlayerPrefs.GetInt(key));
                         break;
                     case DATA_TYPE.FLOAT:
-                        float valueFloat = PlayerPrefs.GetFloat(key);
-                        dicData.Add(key, valueFloat);
+                        dicData.Add(key, PlayerPrefs.GetFloat(key));
                         break;
                     case DATA_TYPE.STRING:
-                        string valueString = PlayerPrefs.GetString(key);
-                        dicData.Add(key, valueString);
+                        dicData.Add(key, PlayerPrefs.GetString(key));
                         break;
                 }
             }
