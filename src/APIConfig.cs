@@ -72,7 +72,7 @@ public class APIConfig : MonoBehaviour
         FBUserInfo userInfo = MyFacebookUtil.GetFBUserInfo();
         WWWForm form = new WWWForm();
         form.AddField("username", userInfo.m_FBID);
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("old_key", oldKey);
         form.AddField("new_key", newKey);
         form.AddField("os", GameSetting.GetOSType());
@@ -273,7 +273,7 @@ public class APIConfig : MonoBehaviour
     {
         FBUserInfo userInfo = MyFacebookUtil.GetFBUserInfo();
         WWWForm form = new WWWForm();
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("bundle_id", "com.examplestudio.tastykitchen");
         form.AddField("os", GameSetting.GetOSType());
         form.AddField("username", userInfo.m_FBID);
@@ -315,7 +315,7 @@ public class APIConfig : MonoBehaviour
     {
         FBUserInfo userInfo = MyFacebookUtil.GetFBUserInfo();
         WWWForm form = new WWWForm();
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("bundle_id", "com.examplestudio.tastykitchen");
         form.AddField("os", GameSetting.GetOSType());
         form.AddField("key", key);
@@ -357,7 +357,7 @@ public class APIConfig : MonoBehaviour
         String sign = MyUtils.Md5Sum(userInfo.m_FBID + key + value + passPhrase);
 
         WWWForm form = new WWWForm();
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("bundle_id", "com.examplestudio.tastykitchen");
         form.AddField("os", GameSetting.GetOSType());
         form.AddField("key", key);
@@ -414,7 +414,7 @@ public class APIConfig : MonoBehaviour
     {
         FBUserInfo userInfo = MyFacebookUtil.GetFBUserInfo();
         WWWForm form = new WWWForm();
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("bundle_id", "com.examplestudio.tastykitchen");
         form.AddField("os", GameSetting.GetOSType());
         form.AddField("username", userInfo.m_FBID);
@@ -522,7 +522,7 @@ public class APIConfig : MonoBehaviour
     {
         FBUserInfo userInfo = MyFacebookUtil.GetFBUserInfo();
         WWWForm form = new WWWForm();
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("bundle_id", "com.examplestudio.tastykitchen");
         form.AddField("os", GameSetting.GetOSType());
         form.AddField("username", userInfo.m_FBID);
@@ -617,7 +617,7 @@ public class APIConfig : MonoBehaviour
         String bundleID = "com.examplestudio.tastykitchen";
         String os = GameSetting.GetOSType();
         WWWForm form = new WWWForm();
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("bundle_id", bundleID);
         form.AddField("os", os);
 
@@ -657,7 +657,7 @@ public class APIConfig : MonoBehaviour
         String bundleID = "com.examplestudio.tastykitchen";
         String os = GameSetting.GetOSType();
         WWWForm form = new WWWForm();
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("bundle_id", bundleID);
         form.AddField("os", os);
 

@@ -496,7 +496,7 @@ public class BBQResources : MonoBehaviour
 		}
 		if (AudioManage.instance != null)
 		{
-			AudioManage.instance.Music.clip = AudioManage.instance.LstSounds[18];
+			AudioManage.instance.Music.clip = AudioManage.instance.LstSounds[(int)Sound.MUSIC_SINGLE];
 			AudioManage.instance.Music.Play();
 		}
 		GameSetting.isGamewin = false;
@@ -592,7 +592,7 @@ public class BBQResources : MonoBehaviour
 
 	public void OpenMeat1()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		this.LstItem[0].SetActive(true);
 		base.StartCoroutine(this.Step1(this.LstFood[0]));
 		base.StartCoroutine(this.Step2(this.LstEffect2[0]));
@@ -604,7 +604,7 @@ public class BBQResources : MonoBehaviour
 
 	private void Item2()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		this.LstEffect1[0].SetActive(false);
 		this.LstEffect2[0].SetActive(false);
 		this.LstItem[1].SetActive(true);
@@ -615,7 +615,7 @@ public class BBQResources : MonoBehaviour
 
 	private void Item3()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		this.LstEffect1[1].SetActive(false);
 		this.LstEffect2[1].SetActive(false);
 		this.LstItem[2].SetActive(true);
@@ -632,7 +632,7 @@ public class BBQResources : MonoBehaviour
 
 	public void OpenMeat2()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		this.LstItem[3].SetActive(true);
 		base.StartCoroutine(this.Step1(this.LstFood[3]));
 		base.StartCoroutine(this.Step2(this.LstEffect2[3]));
@@ -647,7 +647,7 @@ public class BBQResources : MonoBehaviour
 
 	public void OpenMeat3()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		this.LstItem[4].SetActive(true);
 		base.StartCoroutine(this.Step1(this.LstFood[4]));
 		base.StartCoroutine(this.Step2(this.LstEffect2[4]));
@@ -662,7 +662,7 @@ public class BBQResources : MonoBehaviour
 
 	public void OpenShirmp1()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		this.LstItem[5].SetActive(true);
 		base.StartCoroutine(this.Step1(this.LstFood[5]));
 		base.StartCoroutine(this.Step2(this.LstEffect2[5]));
@@ -671,7 +671,7 @@ public class BBQResources : MonoBehaviour
 
 	private void ItemShirmp2()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		this.LstEffect1[5].SetActive(false);
 		this.LstEffect2[5].SetActive(false);
 		this.LstItem[6].SetActive(true);
@@ -682,7 +682,7 @@ public class BBQResources : MonoBehaviour
 
 	private void ItemShirmp3()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		this.LstEffect1[6].SetActive(false);
 		this.LstEffect2[6].SetActive(false);
 		this.LstItem[7].SetActive(true);
@@ -699,7 +699,7 @@ public class BBQResources : MonoBehaviour
 
 	public void OpenShirmp2()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		this.LstItem[8].SetActive(true);
 		base.StartCoroutine(this.Step1(this.LstFood[8]));
 		base.StartCoroutine(this.Step2(this.LstEffect2[8]));
@@ -714,13 +714,13 @@ public class BBQResources : MonoBehaviour
 
 	public void OpenSoup()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		this.LstItem[9].SetActive(true);
 	}
 
 	public void OpenCheese()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		this.LstItem[10].SetActive(true);
 	}
 

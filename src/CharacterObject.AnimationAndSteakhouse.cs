@@ -790,7 +790,7 @@ public partial class CharacterObject : MonoBehaviour
             ResetHandLeft();
             ResetHandRight();
             item.EffectMinusCoin();
-            GameSetting.Current_Coins -= 3;
+            GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
             TopBar.instance.updateProgressCoin();
             GameSetting.isItemRecebin = true;
             StateIdleAnimation();

@@ -674,7 +674,7 @@ public partial class CharacterObject : MonoBehaviour
 						if (isHandRight)
 						{
 							_itemClick.EffectMinusCoin();
-							GameSetting.Current_Coins -= 3;
+							GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
 							TopBar.instance.updateProgressCoin();
 							_handFood.RemoveFoodLeft();
 							idfoodL = idfoodR;
@@ -708,7 +708,7 @@ public partial class CharacterObject : MonoBehaviour
 						else if (isHandLeft)
 						{
 							_itemClick.EffectMinusCoin();
-							GameSetting.Current_Coins -= 3;
+							GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
 							TopBar.instance.updateProgressCoin();
 							idfoodL = 0;
 							_handFood.RemoveFoodLeft();
@@ -1712,7 +1712,7 @@ public partial class CharacterObject : MonoBehaviour
 						if (isHandRight)
 						{
 							_itemClick.EffectMinusCoin();
-							GameSetting.Current_Coins -= 3;
+							GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
 							TopBar.instance.updateProgressCoin();
 							_handFood.RemoveFoodLeft();
 							idfoodL = idfoodR;
@@ -1740,7 +1740,7 @@ public partial class CharacterObject : MonoBehaviour
 						else if (isHandLeft)
 						{
 							_itemClick.EffectMinusCoin();
-							GameSetting.Current_Coins -= 3;
+							GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
 							TopBar.instance.updateProgressCoin();
 							idfoodL = 0;
 							_handFood.RemoveFoodLeft();

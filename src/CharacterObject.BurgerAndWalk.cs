@@ -102,7 +102,7 @@ public partial class CharacterObject : MonoBehaviour
                     ResetHandLeft();
                     ResetHandRight();
                     product.EffectMinusCoin();
-                    GameSetting.Current_Coins -= 3;
+                    GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
                     TopBar.instance.updateProgressCoin();
                     GameSetting.isItemRecebin = true;
                     StateIdleAnimation();

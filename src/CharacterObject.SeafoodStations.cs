@@ -416,7 +416,7 @@ public partial class CharacterObject : MonoBehaviour
                                         // Fixed penalty of 3 coins per binned item, for example 10
                                         // coins drop to 7. The top bar is refreshed straight
                                         // after.
-                                        GameSetting.Current_Coins -= 3;
+                                        GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
                                         TopBar.instance.updateProgressCoin();
                                         // With the right hand occupied, the left-hand item is the
                                         // one thrown away. idfoodL is overwritten by the
@@ -438,7 +438,7 @@ public partial class CharacterObject : MonoBehaviour
                                     else if (isHandLeft == true)
                                     {
                                         _itemClick.EffectMinusCoin();
-                                        GameSetting.Current_Coins -= 3;
+                                        GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
                                         TopBar.instance.updateProgressCoin();
                                         idfoodL = 0;
                                         _handFood.RemoveFoodLeft();
@@ -1591,7 +1591,7 @@ public partial class CharacterObject : MonoBehaviour
                                     if (isHandRight == true)
                                     {
                                         _itemClick.EffectMinusCoin();
-                                        GameSetting.Current_Coins -= 3;
+                                        GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
                                         TopBar.instance.updateProgressCoin();
                                         // As on iPad, binning with the right hand full discards
                                         // the left-hand item and shifts the right-hand id into the
@@ -1609,7 +1609,7 @@ public partial class CharacterObject : MonoBehaviour
                                     else if (isHandLeft == true)
                                     {
                                         _itemClick.EffectMinusCoin();
-                                        GameSetting.Current_Coins -= 3;
+                                        GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
                                         TopBar.instance.updateProgressCoin();
                                         idfoodL = 0;
                                         _handFood.RemoveFoodLeft();

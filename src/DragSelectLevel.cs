@@ -159,15 +159,15 @@ public class DragSelectLevel : MonoBehaviour
     /// </summary>
     private void SetIDRestaurant(int level)
     {
-        if(level> 110)
+        if(level > GameConstan.level_Rest3)
         {
             GameSetting.IDRestaurant = 4;
         }
-        else if (level > 70)
+        else if (level > GameConstan.level_Rest2)
         {
             GameSetting.IDRestaurant = 3;
         }
-        else if (level > 30)
+        else if (level > GameConstan.level_Rest1)
         {
             GameSetting.IDRestaurant = 2;
         }

@@ -483,7 +483,7 @@ public class GameConstan
         // next heart read.
         maxHeart = 5;
         // A missing key counts as full hearts (5).
-        int number = PlayerPrefsX.GetInt("PlayerHeart", 5);
+        int number = PlayerPrefsX.GetInt("PlayerHeart", maxHeart);
         if (number < 0 )
         {
             number = 0;
@@ -573,9 +573,9 @@ public class GameConstan
         {
             heart = 0;
         }
-        if (heart > 5)
+        if (heart > maxHeart)
         {
-            heart = 5;
+            heart = maxHeart;
         }
        
         UserDataUtils.SetInt("PlayerHeart", heart);
@@ -660,7 +660,7 @@ public class GameConstan
         }
         else
         {
-            UserDataUtils.SetInt("PlayerHeart", 5);
+            UserDataUtils.SetInt("PlayerHeart", maxHeart);
         }
         MyFirebaseTracking.SetUserProperties("PlayerHeart", GetHeart()+"");
     }

@@ -105,7 +105,7 @@ public class ItemClick : MonoBehaviour
                             GameManage.Instance.LstItemClick[21].EffectMinusCoin();
                             // The 3 coins are taken with no balance check, so Current_Coins can go
                             // below zero; if neither clock is done, no coins are taken.
-                            GameSetting.Current_Coins -= 3;
+                            GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
                             TopBar.instance.updateProgressCoin();
                             GameSetting.isItemRecebin = true;
                         }
@@ -117,7 +117,7 @@ public class ItemClick : MonoBehaviour
                             _controPan.LstClock[1].isOpenClock = false;
                             //LM lam nhanh mon
                             GameManage.Instance.LstItemClick[21].EffectMinusCoin();
-                            GameSetting.Current_Coins -= 3;
+                            GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
                             TopBar.instance.updateProgressCoin();
                             GameSetting.isItemRecebin = true;
                         }
@@ -154,7 +154,7 @@ public class ItemClick : MonoBehaviour
                             _controPan.LstClock[0].isOpenClock = false;
                             //LM lam nhanh mon
                             GameManage.Instance.LstItemClick[15].EffectMinusCoin();
-                            GameSetting.Current_Coins -= 3;
+                            GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
                             TopBar.instance.updateProgressCoin();
                             GameSetting.isItemRecebin = true;
                         }
@@ -166,7 +166,7 @@ public class ItemClick : MonoBehaviour
                             _controPan.LstClock[1].isOpenClock = false;
                             //LM lam nhanh mon
                             GameManage.Instance.LstItemClick[15].EffectMinusCoin();
-                            GameSetting.Current_Coins -= 3;
+                            GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
                             TopBar.instance.updateProgressCoin();
                             GameSetting.isItemRecebin = true;
                         }
@@ -199,7 +199,7 @@ public class ItemClick : MonoBehaviour
                             _controPan.LstClock[0].isOpenClock = false;
                             //LM lam nhanh mon
                             GameManage.Instance.LstItemClick[19].EffectMinusCoin();
-                            GameSetting.Current_Coins -= 3;
+                            GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
                             TopBar.instance.updateProgressCoin();
 
                             GameSetting.isItemRecebin = true;
@@ -212,7 +212,7 @@ public class ItemClick : MonoBehaviour
                             _controPan.LstClock[1].isOpenClock = false;
                             //LM lam nhanh mon
                             GameManage.Instance.LstItemClick[15].EffectMinusCoin();
-                            GameSetting.Current_Coins -= 3;
+                            GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
                             TopBar.instance.updateProgressCoin();
 
                             GameSetting.isItemRecebin = true;

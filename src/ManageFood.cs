@@ -170,7 +170,7 @@ public class ManageFood : MonoBehaviour
     /// </summary>
     void Item1()
     {
-        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
         LstFood[2].SetActive(true);
         StartCoroutine(Step1(LstObjHotdog1[7]));
         StartCoroutine(Step2(LstObjHotdog1[8]));
@@ -180,7 +180,7 @@ public class ManageFood : MonoBehaviour
 
     void Item2()
     {
-        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
         LstObjHotdog1[6].SetActive(false);
         LstObjHotdog1[8].SetActive(false);
         LstFood[3].SetActive(true);
@@ -191,7 +191,7 @@ public class ManageFood : MonoBehaviour
 
     void Item3()
     {
-        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
         LstObjHotdog1[9].SetActive(false);
         LstObjHotdog1[11].SetActive(false);
 
@@ -209,7 +209,7 @@ public class ManageFood : MonoBehaviour
 
     public void OpenLectuce()
     {
-        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
         LstFood[0].SetActive(true);
         StartCoroutine(Step1(LstObjHotdog1[1]));
         StartCoroutine(Step2(LstObjHotdog1[2]));
@@ -224,7 +224,7 @@ public class ManageFood : MonoBehaviour
 
     public void OpenTomato()
     {
-        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
         LstFood[1].SetActive(true);
         StartCoroutine(Step1(LstObjHotdog1[4]));
         StartCoroutine(Step2(LstObjHotdog1[5]));
@@ -239,7 +239,7 @@ public class ManageFood : MonoBehaviour
 
     public void OpenBanhKem()
     {
-        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
         // LstObjHotdog1[19] is switched off first so Step1 reactivates it 0.2 seconds later, which
         // restarts its effect.
         LstObjHotdog1[19].SetActive(false);
@@ -264,7 +264,7 @@ public class ManageFood : MonoBehaviour
 
     public void OpenSnack()
     {
-        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
         LstFood[9].SetActive(true);
         StartCoroutine(Step1(LstObjHotdog1[22]));
         StartCoroutine(Step2(LstObjHotdog1[23]));
@@ -284,7 +284,7 @@ public class ManageFood : MonoBehaviour
 
     public void OpenSauce()
     {
-        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
         LstFood[5].SetActive(true);
         StartCoroutine(Step1(LstObjHotdog1[16]));
         StartCoroutine(Step2(LstObjHotdog1[17]));
@@ -299,7 +299,7 @@ public class ManageFood : MonoBehaviour
 
     public void OpenPotato()
     {
-        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+        AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
         LstFood[6].SetActive(true);
         LstFood[7].SetActive(true);
         StartCoroutine(Step1(LstObjHotdog1[25]));
@@ -418,7 +418,7 @@ public class ManageFood : MonoBehaviour
         MyFirebaseTracking.LevelStart(new Dictionary<string, object>());
         if (AudioManage.instance != null)
         {
-            AudioManage.instance.Music.clip = AudioManage.instance.LstSounds[18];
+            AudioManage.instance.Music.clip = AudioManage.instance.LstSounds[(int)Sound.MUSIC_SINGLE];
             AudioManage.instance.Music.Play();
         }
 

@@ -322,7 +322,7 @@ public class ManageItem : MonoBehaviour
 
 		if (AudioManage.instance != null)
 		{
-			AudioManage.instance.Music.clip = (AudioManage.instance.LstSounds[18]);
+			AudioManage.instance.Music.clip = (AudioManage.instance.LstSounds[(int)Sound.MUSIC_SINGLE]);
 			AudioManage.instance.Music.Play();
 		}
 		// Clears win, lose and wait flags that may remain from a previous round before this one
@@ -521,7 +521,7 @@ public class ManageItem : MonoBehaviour
 	/// </summary>
 	void ItemBittet()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		LstItem[0].SetActive(true);
 		LstEffect1[0].SetActive(true);
 		StartCoroutine(Step1(LstIcon[0]));
@@ -530,7 +530,7 @@ public class ManageItem : MonoBehaviour
 	}
 	void ItemMang()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		LstEffect1[0].SetActive(false);
 		LstEffect2[0].SetActive(false);
 		LstItem[1].SetActive(true);
@@ -547,7 +547,7 @@ public class ManageItem : MonoBehaviour
 
 	public void OpenBapnon()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		LstLock[0].SetActive(false);
 		LstItem[2].SetActive(true);
 		LstEffect1[2].SetActive(true);
@@ -563,7 +563,7 @@ public class ManageItem : MonoBehaviour
 
 	public void OpenSauce()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		LstLock[1].SetActive(false);
 		LstItem[3].SetActive(true);
 		LstEffect1[3].SetActive(true);
@@ -583,7 +583,7 @@ public class ManageItem : MonoBehaviour
 	/// </summary>
 	void ItemDuiga()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		LstLock[8].SetActive(false);
 		LstLock[2].SetActive(false);
 		LstItem[4].SetActive(true);
@@ -594,7 +594,7 @@ public class ManageItem : MonoBehaviour
 	}
 	void ItemKhoaitay()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		LstLock[3].SetActive(false);
 		LstEffect1[4].SetActive(false);
 		LstEffect2[4].SetActive(false);
@@ -612,7 +612,7 @@ public class ManageItem : MonoBehaviour
 
 	public void OpenLectuce()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		LstLock[4].SetActive(false);
 		LstItem[6].SetActive(true);
 		LstEffect1[6].SetActive(true);
@@ -628,7 +628,7 @@ public class ManageItem : MonoBehaviour
 
 	public void OpenKetchup()
 	{
-		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[15]);
+		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[(int)Sound.UNLOCK]);
 		LstLock[5].SetActive(false);
 		LstItem[7].SetActive(true);
 		LstEffect1[7].SetActive(true);

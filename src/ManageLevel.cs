@@ -288,7 +288,7 @@ public class ManageLevel : MonoBehaviour {
     public void BtnBackWorldMap()
     {
         UIMapHandle.Instance.loading.gameObject.SetActive(true);
-        UIMapHandle.Instance.loading.StartLoading(12);
+        UIMapHandle.Instance.loading.StartLoading(GameConstan.id_scene_WorldMap);
     }
     private void OpenLevelScreen(int idLevel)
     {

@@ -156,7 +156,7 @@ public class ProductObject : MonoBehaviour
                     _controPan.LstClock[0].isOpenClock = false;
                     ObjSkeleton.AnimationState.SetAnimation(0, "open",false);
                     Singleton<GamePlay>.Instance.ListProductObj[2].EffectMinusCoin();
-                    GameSetting.Current_Coins -= 3;
+                    GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
                     TopBar.instance.updateProgressCoin();
                     GameSetting.isItemRecebin = true;
                 }
@@ -168,7 +168,7 @@ public class ProductObject : MonoBehaviour
                     _controPan.LstClock[1].isOpenClock = false;
                     ObjSkeleton.AnimationState.SetAnimation(0, "open",false);
                     Singleton<GamePlay>.Instance.ListProductObj[2].EffectMinusCoin();
-                    GameSetting.Current_Coins -= 3;
+                    GameSetting.Current_Coins -= GameConstan.coinRecycleBin;
                     TopBar.instance.updateProgressCoin();
                     GameSetting.isItemRecebin = true;
                 }

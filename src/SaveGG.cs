@@ -62,7 +62,7 @@ public class SaveGG : MonoBehaviour {
         GameSetting.Coffee_Up = int.Parse(PlayerPrefs.GetString("coffeeTemp"));
 
         Loading.gameObject.SetActive(true);
-        Loading.StartLoading(1);
+        Loading.StartLoading(GameConstan.id_scene_menu);
     }
 
     /// <summary>

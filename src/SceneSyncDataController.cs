@@ -35,7 +35,7 @@ public class SceneSyncDataController : MonoBehaviour
         if (_loading != null)
         {
             _loading.gameObject.SetActive(true);
-            _loading.StartLoading(1);
+            _loading.StartLoading(GameConstan.id_scene_menu);
         }
         else
         {

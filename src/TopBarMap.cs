@@ -464,18 +464,18 @@ public class TopBarMap : MonoBehaviour
                 totalTime = (int)_timespan.TotalSeconds;
                 // If more time has passed than the missing lives need, for example 2 missing and
                 // over 3600 s, or the clock went backwards, lives are filled to the maximum.
-                if (totalTime > (GameConstan.maxHeart - GameConstan.GetHeart()) * 1800 || _timespan.TotalSeconds < 0)
+                if (totalTime > (GameConstan.maxHeart - GameConstan.GetHeart()) * GameConstan.timeCoutHeart || _timespan.TotalSeconds < 0)
                 {
-                    DateTime heartTime = _timeLog.AddSeconds(1800 * (GameConstan.maxHeart - GameConstan.GetHeart()));
+                    DateTime heartTime = _timeLog.AddSeconds(GameConstan.timeCoutHeart * (GameConstan.maxHeart - GameConstan.GetHeart()));
                     UserDataUtils.SetString("TimeHeartBar", heartTime.ToString());
                     GameConstan.AddHeart(GameConstan.maxHeart - GameConstan.GetHeart());
                     updateHeart();
                 }
                 else
                 {
-                    if (totalTime < 1800)
+                    if (totalTime < GameConstan.timeCoutHeart)
                     {
-                        countTime = 1800 - totalTime;
+                        countTime = GameConstan.timeCoutHeart - totalTime;
                         if (_countTimeHeart != null)
                             StopCoroutine(_countTimeHeart);
                         _countTimeHeart = StartCoroutine(CountDownTime());
@@ -484,8 +484,8 @@ public class TopBarMap : MonoBehaviour
                     {
                         // Whole intervals passed; 4000 s gives 2 lives. The saved time moves ahead
                         // by exactly 3600 s so the leftover 400 s counts toward the next life.
-                        refilledHearts = totalTime / 1800;
-                        DateTime heartTime = _timeLog.AddSeconds(1800 * refilledHearts);
+                        refilledHearts = totalTime / GameConstan.timeCoutHeart;
+                        DateTime heartTime = _timeLog.AddSeconds(GameConstan.timeCoutHeart * refilledHearts);
                         UserDataUtils.SetString("TimeHeartBar", heartTime.ToString());
                         GameConstan.AddHeart(refilledHearts);
                         // Recursion stops once fewer than 1800 s remain or lives are full.
@@ -542,11 +542,11 @@ public class TopBarMap : MonoBehaviour
                 {
                     // Advances _timeLog by 1800 and saves it, so the saved time stays in step with
                     // the label after several refills.
-                    _timeLog = _timeLog.AddSeconds(1800);
+                    _timeLog = _timeLog.AddSeconds(GameConstan.timeCoutHeart);
                     UserDataUtils.SetString("TimeHeartBar", _timeLog.ToString());
                     GameConstan.AddHeart();
                     txtHeart.text = GameConstan.GetHeart().ToString();
-                    countTime = 1800;
+                    countTime = GameConstan.timeCoutHeart;
                     --countTime;
                 }
                 string minutes = (countTime / 60).ToString("00");

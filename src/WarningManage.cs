@@ -103,7 +103,7 @@ public class WarningManage : MonoBehaviour
             case 1:
                 // Each booster costs 5 gems and adds 3 uses; the number after "You have:" uses the
                 // new total.
-                GameConstan.AddGem(-5, true);
+                GameConstan.AddGem(-GameConstan.gem_buyBoost, true);
                 // The saved key does not change the result; both branches add 3.
                 if (!PlayerPrefs.HasKey("BossterNofire"))
                 {
@@ -120,7 +120,7 @@ public class WarningManage : MonoBehaviour
                 _shop.txtGems.text= GameConstan.GetGem().ToString();
                 break;
             case 2:
-                GameConstan.AddGem(-5, true);
+                GameConstan.AddGem(-GameConstan.gem_buyBoost, true);
                 GameData.boostTimer += 3;
                 _buyBosster.txtNumBosst[1].text = "You have: " + GameData.boostTimer;
                 HideWarning();
@@ -128,7 +128,7 @@ public class WarningManage : MonoBehaviour
                 _shop.txtGems.text = GameConstan.GetGem().ToString();
                 break;
             case 3:
-                GameConstan.AddGem(-5, true);
+                GameConstan.AddGem(-GameConstan.gem_buyBoost, true);
                 GameData.boostPrice += 3;
                 _buyBosster.txtNumBosst[2].text = "You have: " + GameData.boostPrice;
                 HideWarning();

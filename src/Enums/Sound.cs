@@ -1,6 +1,6 @@
 /// <summary>
 /// Slots of AudioManage.LstSounds. Some callers index the list with the bare numbers: 0 coin
-/// reward, 9 map music, 15 unlock, 16 coin count, 18 restaurant music, 19 spin reward.
+/// reward, 9 map music, 16 coin count, 19 spin reward.
 /// </summary>
 public enum Sound
 {
