@@ -29,6 +29,7 @@ public class ItemUpgrage : MonoBehaviour
     public SkeletonGraphic BunHotDogUpgrade;
     public SkeletonGraphic KetChupUpgrade;
     public SkeletonGraphic CoffeUpgrade;
+    private List<System.Action> pendingSwaps = new List<System.Action>();
     void Start()
     {
 
@@ -40,10 +41,15 @@ public class ItemUpgrage : MonoBehaviour
     {
         RunAnimation();
     }
-    private List<System.Action> pendingSwaps = new List<System.Action>();
+    /// <summary>
+    /// A wait cut short by the panel closing still swaps its item back in.
+    /// </summary>
     void OnDisable()
     {
-        foreach (System.Action swap in pendingSwaps) swap();
+        foreach (System.Action swap in pendingSwaps)
+        {
+            swap();
+        }
         pendingSwaps.Clear();
     }
     // Update is called once per frame

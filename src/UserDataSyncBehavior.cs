@@ -743,10 +743,6 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
             try
             {
                 var jsonResult = SimpleJSON.JSON.Parse(rs);
-                if (!jsonResult["status"].Value.Equals("0"))
-                {
-                    PlayerPrefs.SetInt("SYNC_ALL_AFTER_ERROR", 1);
-                }
                 if (jsonResult["status"].Value.Equals("0"))
                 {
                     //Success
@@ -765,6 +761,7 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
                 }
                 else
                 {
+                    PlayerPrefs.SetInt("SYNC_ALL_AFTER_ERROR", 1);
                     try
                     {
                         var jsonData = SimpleJSON.JSON.Parse(jsonResult["data"].Value);
