@@ -590,10 +590,13 @@ public class LoadData : MonoBehaviour
         }
         else
         {
-            // A new day zeroes both counters in memory and saves today as the new reference date.
+            // A new day zeroes both counters, in memory and saved, and saves today as the new
+            // reference date.
             GameSetting.WatchAds = 0;
+            UserDataUtils.SetInt("CountWatchAds", GameSetting.WatchAds);
             UserDataUtils.SetString("DayWatchAds", DateTime.Now.ToString());
             GameSetting.WatchAdsShop = 0;
+            UserDataUtils.SetInt("CountWatchAdsShop", GameSetting.WatchAdsShop);
         }
     }
 }

@@ -144,5 +144,9 @@ public class SettingsJobTests
 		string over = start.Run(watch.Replace("press Accept; ", ""));
 		Assert.DoesNotContain("actionForSdkRewardDidGiven", over);
 		Assert.Contains("TopBarMap.popupVideo = popupVideo (inactive)", over);
+		// The first launch of a new day zeroes the saved count too, so a second launch that day still plays.
+		start.Save("DayWatchAds", System.DateTime.Now.AddDays(-1).ToString());
+		start.Run("wait 2");
+		Assert.Contains("actionForSdkRewardDidGiven", start.Run(watch.Replace("press Accept; ", "")));
 	}
 }
