@@ -1433,10 +1433,10 @@ public class GameSetting : UnityEngine.MonoBehaviour
 		bool result;
 		if (UnityEngine.PlayerPrefs.HasKey("ImmortalHeart"))
 		{
-			// The stored value is parsed with DateTime.Parse, so a string that is not a date
-			// throws here instead of returning false. The parse uses the current culture, so the
-			// value has to be read back in the same format it was written.
-			System.DateTime value = System.DateTime.Parse(UnityEngine.PlayerPrefs.GetString("ImmortalHeart"));
+			// The parse uses the current culture; a string it can't read (not a date, or saved
+			// under another language or region) yields MinValue, so the window counts as over.
+			System.DateTime value;
+			System.DateTime.TryParse(UnityEngine.PlayerPrefs.GetString("ImmortalHeart"), out value);
 			System.TimeSpan timeSpan = System.DateTime.Now - value;
 			// The heart stays active for Common.SpinRewardPack8 minutes after the stored time. For
 			// example, 30 gives a 1800-second window. Exactly 1800 seconds still counts as active.

@@ -278,9 +278,10 @@ public class LoadData : MonoBehaviour
         }
         else
         {
-            // Parses with the current culture, so the string must have been saved in the same
-            // culture.
-            DateTime timeSave = DateTime.Parse(PlayerPrefs.GetString("MaxDoubleCoin"));
+            // Parses with the current culture; a string saved under another culture can't be read
+            // and yields MinValue, so the saved day counts as past.
+            DateTime timeSave;
+            DateTime.TryParse(PlayerPrefs.GetString("MaxDoubleCoin"), out timeSave);
             if (DateTime.Now.Year != timeSave.Year)
             {
                 if (PlayerPrefs.HasKey("MaxDoubleCoin"))
@@ -578,7 +579,10 @@ public class LoadData : MonoBehaviour
     }
     public void CheckDayVideoAds()
     {
-        DateTime timeSave = DateTime.Parse(PlayerPrefs.GetString("DayWatchAds"));
+        // A day saved under another language or region can't be read and yields MinValue, so it
+        // counts as a new day.
+        DateTime timeSave;
+        DateTime.TryParse(PlayerPrefs.GetString("DayWatchAds"), out timeSave);
         DateTime timeCompare = DateTime.Now;
         // Only whole calendar days count: 23:59 and 00:01 on the next day give 1, which resets the
         // counters.

@@ -151,9 +151,10 @@ public class MapController : MonoBehaviour {
             _dailyBonus.ShowDailyBonus();
         } else {
             string Time = UserDataUtils.GetString("TimeLogin");
-            // DateTime.Parse throws on text it cannot read, so TimeLogin must hold a parseable
-            // date.
-            DateTime timeLogin = DateTime.Parse(Time);
+            // Text this culture can't read (saved under another language or region) yields
+            // MinValue, a gap of many days.
+            DateTime timeLogin;
+            DateTime.TryParse(Time, out timeLogin);
             DateTime TimeNow = DateTime.Now;
             int distance;
             if (TimeNow.Year > timeLogin.Year) {

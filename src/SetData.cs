@@ -27,8 +27,10 @@ public class SetData : MonoBehaviour
         else
         {
             // Parses the stored text with the current culture's format, the same format used by
-            // now.ToString() when it was saved.
-            DateTime Lasttime = DateTime.Parse(PlayerPrefs.GetString("TIME_PLAY"));
+            // now.ToString() when it was saved; text this culture can't read (saved under another
+            // language or region) yields MinValue, so the day counts and the time is saved again.
+            DateTime Lasttime;
+            DateTime.TryParse(PlayerPrefs.GetString("TIME_PLAY"), out Lasttime);
             TimeSpan subtract = now - Lasttime;
             // Days counts whole 24-hour spans, so the reward needs a full day since the last
             // recorded play, e.g. 23 hours later gives nothing.

@@ -31,8 +31,11 @@ public class UIMapFx : MonoBehaviour {
             AchievementControl.AddScoreAchiment(AchievementType.Type7, 1);
         } else {
             string date = PlayerPrefs.GetString("TIME_PLAY");
-            // Parses with the current culture, matching how ToString wrote the value.
-            DateTime lastLogin = DateTime.Parse(date);
+            // Parses with the current culture, matching how ToString wrote the value; a stamp this
+            // culture can't read (saved under another language or region) yields MinValue, so the
+            // day counts and the stamp is saved again.
+            DateTime lastLogin;
+            DateTime.TryParse(date, out lastLogin);
             TimeSpan timespan = currentTime - lastLogin;
             if (timespan.Days >= 1) {
                 AchievementControl.AddScoreAchiment(AchievementType.Type7, 1);

@@ -729,9 +729,10 @@ public class WorldmapControll : MonoBehaviour
         }
         else
         {
-             // The value is parsed with the current culture, so "TimeLogin" has to have been
-             // written in a format that culture can read.
-             DateTime target = DateTime.Parse(PlayerPrefs.GetString("TimeLogin"));
+             // The value is parsed with the current culture; a "TimeLogin" written in a format
+             // that culture can't read yields MinValue, a gap of many days.
+             DateTime target;
+             DateTime.TryParse(PlayerPrefs.GetString("TimeLogin"), out target);
              DateTime today = DateTime.Now;
 
              // This first value is always replaced below. When the year has changed, the gap

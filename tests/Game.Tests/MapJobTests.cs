@@ -98,6 +98,9 @@ public class MapJobTests
 		Assert.Contains("DailyBonus = 2", next);
 		start.Save("TimeLogin", DateTime.Now.AddDays(-3).ToString());
 		Assert.Contains("DailyBonus.CurDay = 1", start.Run(claim));
+		// A login time saved under another language or region counts as a missed day: day 1 is paid again.
+		start.Save("TimeLogin", "14.12.2026 09:00:00");
+		Assert.Contains("PlayerCoins = 500", start.Run(claim));
 	}
 
 	[Fact]
@@ -182,6 +185,8 @@ public class MapJobTests
 		Assert.Matches("txtTimeHeart = 2[89]:\\d\\d", refill);
 		string unlimited = Player("PlayerHeart", 0, "ImmortalHeart", DateTime.Now.AddMinutes(-10).ToString()).Run(bar);
 		Assert.Matches("txtTimeHeart = 19:\\d\\d", unlimited);
+		// Unlimited hearts saved under another language or region count as over.
+		Assert.Contains("TopBarMap.txtTimeHeart = 5/5", Player("ImmortalHeart", "14.12.2026 09:00:00").Run(bar));
 		// Lives short with no refill time saved: the wait starts now, and no life comes at once.
 		string unsaved = Player("PlayerHeart", 2).Run(bar);
 		Assert.Contains("TopBarMap.txtHeart = 2", unsaved);

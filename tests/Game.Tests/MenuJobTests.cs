@@ -14,6 +14,11 @@ public class MenuJobTests
 		Assert.Contains("GameSetting.LevBossterTimer = 5", output);
 		Assert.Contains("GameSetting.IAPCoinsPack1 = 5000", output);
 		Assert.Contains("GameSetting.Cb1_Boost1 = 1", output);
+		// Days saved under another language or region don't stop the loading.
+		Start start = new Start();
+		start.Save("MaxDoubleCoin", "14.12.2026 09:00:00");
+		start.Save("DayWatchAds", "14.12.2026 09:00:00");
+		Assert.Contains("GameSetting.Cb1_Boost1 = 1", start.Run("wait 2; get GameSetting.Cb1_Boost1"));
 	}
 
 	[Fact]

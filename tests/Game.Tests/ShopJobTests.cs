@@ -208,5 +208,7 @@ public class ShopJobTests
 		Assert.Contains("PlayerGems1 = 5", output);
 		Assert.Contains("AchievementControl.listAchievementItem.6.btnClaim cannot be tapped", output);
 		Assert.DoesNotContain("PlayerGems1 = 10", output);
+		// A play time saved under another language or region counts as a day ago.
+		Assert.Contains("ScoreType7 = 5", Player(("ScoreType7", 4), ("TIME_PLAY", "14.12.2026 09:00:00")).Run(WorldMap + "prefs ScoreType7"));
 	}
 }
