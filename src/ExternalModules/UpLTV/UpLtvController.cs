@@ -102,15 +102,19 @@ namespace ExternalModules.UpLTV
 
         public void showInterstitial(Action action, string AdPlace)
         {
-            // Players at or below the minimum level, or with ads switched off, see no interstitial
-            // and the callback is never run.
+            // Players at or below the minimum level, or with ads switched off, see no interstitial;
+            // the callback runs at once, as if the ad had closed.
             if (PlayerPrefs.GetInt("Levels_1", 0) <= GameSetting.Interstitial_Min_Level || GameSetting.State_Ads != 1)
             {
+                if (action != null)
+                    action();
                 return;
             }
             // Only the presence of NoAds matters, not its value.
             if (PlayerPrefs.HasKey("NoAds"))
             {
+                if (action != null)
+                    action();
                 return;
             }
             InterstitialAdName = AdPlace;
